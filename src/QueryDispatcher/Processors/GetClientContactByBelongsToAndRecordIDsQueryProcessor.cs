@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using BraveNor.LIMS.ServiceObjects;
+using System.Linq;
+using BraveNor.LIMS.ServicesLibrary.QueryDispatcher;
+using Newtonsoft.Json;
+using System;
+
+namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors
+{
+    /// <summary>
+    /// Processes queries of type QueryMethodEnum.GetClientContactByBelongsToAndRecordIDs.
+    /// </summary>
+    public class GetClientContactByBelongsToAndRecordIDsQueryProcessor : IQueryProcessor
+    {
+        /// <summary>
+        /// QueryMethod supported by this query processor.
+        /// </summary>
+        public QueryMethodEnum QueryMethod => QueryMethodEnum.GetClientContactByBelongsToAndRecordIDs;
+
+        /// <summary>
+        /// Processes the query for fetching client contact by belongs to and records ids.
+        /// </summary>
+        /// <param name="queryModel">An instance of QuerySO containing query parameters.</param>
+        /// <param name="currentReturnData">Dictionary containing previously processed query return data.</param>
+        /// <returns>List of ClientContactSO objects.</returns>
+        public object DoQuery(QuerySO queryModel, IDictionary<string, QueryReturnData> currentReturnData)
+        {
+            // Every early exit returns this empty list rather than null.
+            List<ClientContactSO> results = new List<ClientContactSO>();
+
+            var belongsToParam = queryModel.QueryParams.FirstOrDefault(x => x.Name == QueryParamEnum.PROPERTY);
+            // The BelongsTo value is passed to the search as raw text, so only a missing or empty
+            // value is rejected here.
+            if (belongsToParam == null || string.IsNullOrEmpty(belongsToParam.Value))
+                return results;
+
+            var recordIDsParam = queryModel.QueryParams.FirstOrDefault(x => x.Name == QueryParamEnum.VALUE);
+            if (recordIDsParam == null)
+                return results;
+
+            // Record IDs are kept as strings, so numeric and non-numeric IDs both pass through
+            // unchanged.
+            if (!QueryProcessorHelper.GetParamValues(recordIDsParam, currentReturnData, out List<string> recordIDParamList))
+                return results;
+
+            // An empty ID list ends the query before any service call.
+            if (recordIDParamList == null || recordIDParamList.Count < 1)
+                return results;
+
+            // The keys BelongsTo and RecordIDs form the request the named search reads, so
+            // renaming either changes what it receives.
+            string json = JsonConvert.SerializeObject(new Dictionary<string, object>
+            {
+                { "BelongsTo", belongsToParam.Value },
+                { "RecordIDs", recordIDParamList ?? new List<string>() }
+            }, Newtonsoft.Json.Formatting.Indented);
+
+            // The search returns a JSON string that is deserialized into the result list; this
+            // replaces the empty list built above.
+            results = JsonConvert.DeserializeObject<List<ClientContactSO>>(new Services.CommonService().GenericSearchByJsonWithoutCompression("ClientContact.GetClientContactByBelongsToAndRecordIDs", json));
+            return results;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace BraveNor.LIMS.ServicesLibrary
+{
+public partial class SampleService
+{
+}
+}
