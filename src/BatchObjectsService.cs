@@ -36,7 +36,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // Every method logs with this same message text, so the exception and its stack
                 // trace, not the message, identify which operation failed.
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -70,7 +70,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -99,7 +99,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -134,7 +134,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -180,7 +180,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -206,7 +206,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -234,7 +234,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -259,7 +259,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -287,7 +287,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -318,7 +318,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 return BatchObjectsSO;
             }catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             } 
@@ -354,7 +354,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             }catch(Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -385,7 +385,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }
@@ -417,7 +417,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary BatchObjectsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 //throw the exception so the client can handle it 
                 throw;
             }

@@ -35,7 +35,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // The exception is logged and then rethrown with "throw;", which keeps the
                 // original stack trace. No partial result is returned. Every method in this class
                 // follows the same log-and-rethrow pattern with the same message text.
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             return objSO;
@@ -63,7 +63,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             return objSO;
@@ -90,7 +90,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             return objSO;
@@ -120,7 +120,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             return objSO;
@@ -146,7 +146,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             // This is the caller's own instance, changed in place, not a new object. The list
@@ -185,7 +185,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             return lstSO;
@@ -208,7 +208,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
         }
@@ -234,7 +234,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
         }
@@ -255,7 +255,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
         }
@@ -281,7 +281,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
         }
@@ -309,7 +309,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
         }
@@ -348,7 +348,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ChartConfigurationTestItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return lstSO;

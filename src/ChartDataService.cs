@@ -35,7 +35,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // Every public method logs with this same fixed message before rethrowing, so the
                 // log entry does not say which method failed. The exception's own stack trace
                 // does.
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // A bare throw rethrows the original exception with its stack trace intact.
                 // Writing "throw ex" would reset the trace to this line.
                 throw;
@@ -56,7 +56,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return objChartData;
@@ -84,7 +84,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return ChartDataSOList;
@@ -110,7 +110,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return ChartDataSOList;
@@ -132,7 +132,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             // The same instance the caller passed in is returned, now holding the stored ID and
@@ -172,7 +172,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return ChartDataSOList;
@@ -193,7 +193,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -218,7 +218,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -238,7 +238,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -263,7 +263,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -289,7 +289,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -324,7 +324,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in " + "OblavanServiceLibrary ChartDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return ChartDataSOList;

@@ -42,7 +42,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // A bare throw rethrows the same exception with its original stack trace, so
                 // callers see the data-layer failure and not this method as its source.
                 throw;
@@ -69,7 +69,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -93,7 +93,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -124,7 +124,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -145,7 +145,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -165,7 +165,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -190,7 +190,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -258,7 +258,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -279,7 +279,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -305,7 +305,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -324,7 +324,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -343,7 +343,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -366,7 +366,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -431,7 +431,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -452,7 +452,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -477,7 +477,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -496,7 +496,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -515,7 +515,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -538,7 +538,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -602,7 +602,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -624,7 +624,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -653,7 +653,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // This log message names ProductionListService, not CommonService, so search the
                 // logs for that text when tracing this method.
-                DraleBex.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return reportTemplateSOs;
@@ -679,7 +679,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -698,7 +698,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -717,7 +717,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -740,7 +740,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

@@ -67,7 +67,7 @@ namespace BraveNor.LIMS.ServicesLibrary {
                 }
             }
             catch (Exception err) {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class. -> BraveNor.LIMS.ServicesLibrary", err);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class. -> BraveNor.LIMS.ServicesLibrary", err);
                 throw;
             }
 
@@ -256,7 +256,7 @@ namespace BraveNor.LIMS.ServicesLibrary {
                 }                
             }
             catch (Exception err) {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", err);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", err);
                 throw;
             }
 

@@ -415,7 +415,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The error is logged and then rethrown, so the caller still receives the original
                 // exception.
-                DraleBex.LogException("Error in OblavanServiceLibrary DataItemWrapperService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DataItemWrapperService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

@@ -47,7 +47,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // A bare throw rethrows the original exception with its stack trace intact, after
                 // logging. Every method in this class follows the same log-and-rethrow pattern.
                 throw;
@@ -75,7 +75,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary AnalyticalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary AnalyticalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -104,7 +104,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary AnalyticalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary AnalyticalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -134,7 +134,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -158,7 +158,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -182,7 +182,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -217,7 +217,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return lstDigestSO;
@@ -247,7 +247,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -274,7 +274,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary DigestService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary DigestService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -369,7 +369,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -394,7 +394,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -420,7 +420,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary DigestService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary DigestService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -448,7 +448,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -471,7 +471,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -494,7 +494,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 //Logging
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary CommonService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

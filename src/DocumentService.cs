@@ -31,7 +31,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -55,7 +55,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -79,7 +79,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -106,7 +106,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -170,7 +170,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return prepValue;
@@ -203,7 +203,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -248,7 +248,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -268,7 +268,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -291,7 +291,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -309,7 +309,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -331,7 +331,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -354,7 +354,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

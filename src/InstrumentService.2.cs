@@ -23,7 +23,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The exception is logged, then rethrown with a bare throw so the original stack
                 // trace is kept for the caller.
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -45,7 +45,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -71,7 +71,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -93,7 +93,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -117,7 +117,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -151,7 +151,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -168,7 +168,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -187,7 +187,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -206,7 +206,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -225,7 +225,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -249,7 +249,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary InstrumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

@@ -37,7 +37,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobVerifuelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobVerifuelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -60,7 +60,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -99,7 +99,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -154,7 +154,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return jobCoalSO;
@@ -183,7 +183,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -226,7 +226,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobVerifuelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobVerifuelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -247,7 +247,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobCoalService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -346,7 +346,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -360,7 +360,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -467,7 +467,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

@@ -5,7 +5,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 {
     /// <summary>
     /// Stateless service: every method builds its own JobLocationDataController, and every failure
-    /// is logged through DraleBex with the same message and then rethrown. Callers still receive
+    /// is logged through BVLogger with the same message and then rethrown. Callers still receive
     /// the exception.
     /// </summary>
     public class JobLocationService
@@ -36,7 +36,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // A bare throw rethrows the original exception with its stack trace intact.
                 // Logging here does not swallow the failure.
                 throw;
@@ -76,7 +76,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -110,7 +110,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return retObjects;
@@ -142,7 +142,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return retObjects;
@@ -183,7 +183,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -231,7 +231,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return ret;
@@ -259,7 +259,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -290,7 +290,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -316,7 +316,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -347,7 +347,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -379,7 +379,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobLocationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

@@ -9,7 +9,7 @@ namespace BraveNor.LIMS.ServicesLibrary
     /// <summary>
     /// Service facade over JobReportControlDataController: every public method builds a new
     /// controller, maps between JobReportControlSO and the data-layer entity, and on any exception
-    /// logs through DraleBex.LogException and rethrows with "throw;" so callers still see the
+    /// logs through BVLogger.LogException and rethrows with "throw;" so callers still see the
     /// original exception and stack trace.
     /// </summary>
     public class JobReportControlService
@@ -37,7 +37,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // Rethrowing with "throw;" keeps the original stack trace; the log call runs first
                 // so the failure is recorded even if the caller swallows it.
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -78,7 +78,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -110,7 +110,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -144,7 +144,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -178,7 +178,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -229,7 +229,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -255,7 +255,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -285,7 +285,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -309,7 +309,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -341,7 +341,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -374,7 +374,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobReportControlService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -421,7 +421,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The log message in this method names AssetClientContactToReportService, so log
                 // entries from it carry that class name.
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             // An empty input list yields whatever the controller returns for an empty batch,

@@ -13,7 +13,7 @@ namespace BraveNor.LIMS.ServicesLibrary
     /// <br />Service class includes the GetOneByID,GetManyByID, GetAll, InsertOne,InsertMany, UpdateOne, DeleteByID and wherever the implementation of the other methods is required.
     /// Exceptions are logged by calling :
     ///             
-    ///             BraveNor.Utilities.DraleBex.LogException(message, ex);
+    ///             BraveNor.Utilities.BVLogger.LogException(message, ex);
     /// <br />and then rethrown to the caller.
     /// </summary>
     public partial class JobService
@@ -503,7 +503,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // The bare throw keeps the original stack trace after logging.
                 throw;
             }
@@ -549,7 +549,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return jobTypes;
@@ -591,7 +591,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -636,7 +636,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -699,7 +699,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -739,7 +739,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary JobTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

@@ -24,7 +24,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The message is the same in every method of this class, so the logged exception's
                 // stack trace, not the text, shows which operation failed.
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 // A bare throw rethrows the same exception with its original stack trace; the
                 // caller always sees the failure after it is logged.
                 throw;
@@ -48,7 +48,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
             return _objSOList;
@@ -68,7 +68,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
             return _objSOList;
@@ -93,7 +93,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
             // Returns the same instance that was passed in, now changed in place, not a fresh
@@ -126,7 +126,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
             return _objSOList;
@@ -142,7 +142,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
         }
@@ -164,7 +164,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
         }
@@ -185,7 +185,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
         }
@@ -209,7 +209,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
         }
@@ -233,7 +233,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateStandardService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
 

@@ -24,7 +24,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The same message is used by every method here, so the logged stack trace is what
                 // identifies the failing operation.
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 // A bare throw keeps the original stack trace; the failure still reaches the
                 // caller after logging.
                 throw;
@@ -48,7 +48,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
             return _objSOList;
@@ -68,7 +68,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
             return _objSOList;
@@ -94,7 +94,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
             // The returned object is the instance passed in, changed in place.
@@ -127,7 +127,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
             return _objSOList;
@@ -143,7 +143,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
         }
@@ -165,7 +165,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
         }
@@ -186,7 +186,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
         }
@@ -210,7 +210,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
         }
@@ -234,7 +234,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception _exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobTemplateWorksheetMessageService Class -> BraveNor.LIMS.ServicesLibrary" ,_exc);
                 throw;
             }
 

@@ -9,7 +9,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 {
 /// <summary>
 /// Service facade over LanguageDataController that maps each Language record to a LanguageSO and
-/// back. Every public method logs any exception through Utilities.DraleBex.LogException and then
+/// back. Every public method logs any exception through Utilities.BVLogger.LogException and then
 /// rethrows it with "throw;" so the caller still sees the original stack trace.
 /// </summary>
 public class LanguageService
@@ -34,7 +34,7 @@ public LanguageSO GetLanguageByLanguageID(int id)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   // A bare throw keeps the original stack trace, while "throw ex" would reset it to this line.
   throw;
   }
@@ -63,7 +63,7 @@ public List<LanguageSO> GetManyLanguage(List<int> id)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
   return Language;
@@ -88,7 +88,7 @@ public List<LanguageSO> GetAllLanguage()
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
   return Language;
@@ -119,7 +119,7 @@ public LanguageSO InsertLanguage(LanguageSO Language)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
   return Language;
@@ -155,7 +155,7 @@ public List<LanguageSO> InsertManyLanguage(List<LanguageSO> Language)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
   return Languagereturn;
@@ -179,7 +179,7 @@ public void UpdateLanguage(LanguageSO Language)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }
@@ -203,7 +203,7 @@ public void UpdateManyLanguage(List<LanguageSO> Language)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }
@@ -226,7 +226,7 @@ public void DeleteLanguage(LanguageSO Language)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }
@@ -251,7 +251,7 @@ public void DeleteManyLanguage(List<LanguageSO> Language)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }
@@ -283,7 +283,7 @@ public List<LanguageSO> LanguageSearch(WCFSearchParameter parameter)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LanguageService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }

@@ -9,7 +9,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 {
 /// <summary>
 /// Service facade over LimitTypeDataController with the same shape as LanguageService. Each call
-/// logs any exception through Utilities.DraleBex.LogException and then rethrows it with "throw;",
+/// logs any exception through Utilities.BVLogger.LogException and then rethrows it with "throw;",
 /// so failures still reach the caller.
 /// </summary>
 public class LimitTypeService
@@ -34,7 +34,7 @@ public LimitTypeSO GetLimitTypeByLimitTypeID(int id)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   // A bare throw keeps the original stack trace for the caller after logging.
   throw;
   }
@@ -63,7 +63,7 @@ public List<LimitTypeSO> GetManyLimitType(List<int> id)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
   return LimitType;
@@ -88,7 +88,7 @@ public List<LimitTypeSO> GetAllLimitType()
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
   return LimitType;
@@ -119,7 +119,7 @@ public LimitTypeSO InsertLimitType(LimitTypeSO LimitType)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
   return LimitType;
@@ -155,7 +155,7 @@ public List<LimitTypeSO> InsertManyLimitType(List<LimitTypeSO> LimitType)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
   return LimitTypereturn;
@@ -179,7 +179,7 @@ public void UpdateLimitType(LimitTypeSO LimitType)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }
@@ -203,7 +203,7 @@ public void UpdateManyLimitType(List<LimitTypeSO> LimitType)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }
@@ -226,7 +226,7 @@ public void DeleteLimitType(LimitTypeSO LimitType)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }
@@ -251,7 +251,7 @@ public void DeleteManyLimitType(List<LimitTypeSO> LimitType)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }
@@ -283,7 +283,7 @@ public List<LimitTypeSO> LimitTypeSearch(WCFSearchParameter parameter)
   }
   catch(Exception ex)
   {
-    Utilities.DraleBex.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
+    Utilities.BVLogger.LogException("Error in OblavanServiceLibrary LimitTypeService Class -> BraveNor.LIMS.ServicesLibrary" , ex);
   throw;
   }
 }

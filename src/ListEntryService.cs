@@ -34,7 +34,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 // A bare throw keeps the original stack trace; every method in this class logs and
                 // then rethrows, so callers always see the exception and never a partial result.
@@ -66,7 +66,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }
@@ -104,7 +104,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // This message names StandardService rather than this class, so log searches by
                 // class name miss failures from this method.
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -128,7 +128,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }
@@ -157,7 +157,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }
@@ -198,7 +198,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }
@@ -222,7 +222,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }
@@ -248,7 +248,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }
@@ -271,7 +271,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }
@@ -297,7 +297,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }
@@ -327,7 +327,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary ListEntryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }
@@ -366,7 +366,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // This message names AssetClientContactToReportService rather than this class, so
                 // log searches by class name miss failures from this method.
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 throw;
             }

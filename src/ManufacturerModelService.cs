@@ -42,7 +42,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // The message text is the same in every method of this class, so the log entry
                 // identifies the class but not which operation failed; the exception itself
                 // carries that detail.
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objSO;
@@ -82,7 +82,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objListSO;
@@ -118,7 +118,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objListSO;
@@ -159,7 +159,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return ManufacturerModel;
@@ -213,7 +213,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objListSO;
@@ -240,7 +240,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -276,7 +276,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -303,7 +303,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -339,7 +339,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -380,7 +380,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerModelService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -435,7 +435,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                 // This log message names a different service class, so errors from this method are
                 // logged under that label rather than ManufacturerModelService.
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
 
             }

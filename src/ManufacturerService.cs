@@ -39,7 +39,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The message text is the same for every method in this class, so the log names
                 // the class but not the failing operation.
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objSO;
@@ -77,7 +77,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objListSO;
@@ -112,7 +112,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objListSO;
@@ -152,7 +152,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return Manufacturer;
@@ -205,7 +205,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objListSO;
@@ -232,7 +232,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -268,7 +268,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -294,7 +294,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -330,7 +330,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -371,7 +371,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary ManufacturerService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -426,7 +426,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                 // This log message names a different service class, so errors here are logged
                 // under that label rather than ManufacturerService.
-                logger.DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                logger.BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
 
             }

@@ -33,7 +33,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // A bare throw rethrows the original exception with its stack trace, after the log
                 // entry has been written.
                 throw;
@@ -66,7 +66,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnManyObject;
@@ -92,7 +92,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnManyObject;
@@ -122,7 +122,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnManyObject;
@@ -154,7 +154,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return MasterConfigMapping;
@@ -198,7 +198,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnManyObject;
@@ -222,7 +222,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -251,7 +251,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -274,7 +274,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -303,7 +303,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -335,7 +335,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MasterConfigMappingService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -376,7 +376,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnManyObject;

@@ -26,7 +26,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -55,7 +55,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -80,7 +80,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -111,7 +111,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -150,7 +150,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -175,7 +175,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -198,7 +198,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -221,7 +221,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -244,7 +244,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -262,7 +262,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -292,7 +292,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary MillsService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

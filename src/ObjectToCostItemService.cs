@@ -25,7 +25,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return objSO;
@@ -51,7 +51,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soList;
@@ -75,7 +75,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soList;
@@ -98,7 +98,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return ObjectToCostItem;
@@ -135,7 +135,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return result;
@@ -153,7 +153,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -177,7 +177,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -194,7 +194,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -215,7 +215,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -237,7 +237,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -259,7 +259,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary ObjectToCostItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -290,7 +290,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return insertedItems;

@@ -34,7 +34,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // Every failure, including a null-list NullReferenceException, is logged once here
                 // and rethrown unchanged with its original stack trace.
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soOrderItem;
@@ -72,7 +72,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soList;
@@ -104,7 +104,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soList;
@@ -135,7 +135,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return OrderItem;
@@ -179,7 +179,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soList;
@@ -202,7 +202,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -229,7 +229,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -251,7 +251,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -278,7 +278,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -310,7 +310,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -348,7 +348,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 

@@ -33,7 +33,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // Logged with this class name and rethrown with throw, which keeps the original
                 // stack trace.
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soOrder;
@@ -67,7 +67,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soList;
@@ -99,7 +99,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soList;
@@ -130,7 +130,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return Order;
@@ -172,7 +172,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return soList;
@@ -195,7 +195,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -222,7 +222,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -244,7 +244,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -270,7 +270,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -300,7 +300,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary OrderService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -339,7 +339,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                Utilities.DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                Utilities.BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 

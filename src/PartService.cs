@@ -27,7 +27,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return obj;
@@ -47,7 +47,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return obj;
@@ -67,7 +67,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return obj;
@@ -92,7 +92,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // This log text names StandardService although the failure happened in
                 // PartService, so log searches by class name will not find it under PartService.
-                DraleBex.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -114,7 +114,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return Part;
@@ -143,7 +143,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return objSO;
@@ -161,7 +161,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -183,7 +183,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -200,7 +200,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -221,7 +221,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -243,7 +243,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PartService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

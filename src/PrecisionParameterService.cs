@@ -32,7 +32,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // Every public method logs and then rethrows with a bare throw, which keeps the
                 // original stack trace. The caller still sees the exception, and the log gets one
                 // entry per failure at this layer.
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -60,7 +60,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -83,7 +83,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return objList;
@@ -110,7 +110,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The log text names a different service than this class, so log searches by class
                 // name will not find failures from this method.
-                DraleBex.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -137,7 +137,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return PrecisionParameter;
@@ -170,7 +170,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return objList;
@@ -191,7 +191,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -216,7 +216,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -235,7 +235,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -259,7 +259,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -287,7 +287,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary PrecisionParameterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -324,7 +324,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The log text names a different service than this class, so log searches by class
                 // name will not find failures from this method.
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return objList;

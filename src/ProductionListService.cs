@@ -35,7 +35,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 // A bare throw keeps the original stack trace after logging.
                 throw;
             }
@@ -63,7 +63,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -175,7 +175,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -267,7 +267,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -308,7 +308,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -341,7 +341,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -375,7 +375,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary ProductionListService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 

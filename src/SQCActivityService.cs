@@ -31,7 +31,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -66,7 +66,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -94,7 +94,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -126,7 +126,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -171,7 +171,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -193,7 +193,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -218,7 +218,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -238,7 +238,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -263,7 +263,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -296,7 +296,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActivityService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -335,7 +335,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // This context string names a different service, so log entries from this method
                 // will not show under SQCActivityService.
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;

@@ -27,7 +27,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch(Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary",ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary",ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -60,7 +60,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -89,7 +89,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -119,7 +119,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -161,7 +161,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -183,7 +183,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -208,7 +208,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -228,7 +228,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -252,7 +252,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -285,7 +285,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCChartTemplateService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;
@@ -324,7 +324,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // This context string names a different service, so errors from this method are
                 // logged under that name, not SQCChartTemplateService.
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 
                 //rethrow to ensure it continues to get logged to the service for the client
                 throw;

@@ -50,7 +50,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // A bare throw keeps the original stack trace after logging. Changing it to "throw
                 // ex" would reset the trace to this line.
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -80,7 +80,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -126,7 +126,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -169,7 +169,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -214,7 +214,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -289,7 +289,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -327,7 +327,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -370,7 +370,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -406,7 +406,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -449,7 +449,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleConfigurationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

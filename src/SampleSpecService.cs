@@ -9,7 +9,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 {
     /// <summary>
     /// Service facade over SampleSpecDataController: every method converts between SampleSpecSO and
-    /// SampleSpec, logs any exception through DraleBex.LogException, then rethrows it with the
+    /// SampleSpec, logs any exception through BVLogger.LogException, then rethrows it with the
     /// original stack, so callers always see the failure.
     /// </summary>
     public class SampleSpecService
@@ -30,7 +30,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return objSO;
@@ -58,7 +58,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return lstSO;
@@ -93,7 +93,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // This log message names a different service class than the one it is in, so log
                 // searches for SampleSpecService will not match failures from this method.
-                DraleBex.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -120,7 +120,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -152,7 +152,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return SampleSpec;
@@ -190,7 +190,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return lstSO;
@@ -216,7 +216,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -237,7 +237,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -261,7 +261,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -281,7 +281,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -313,7 +313,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleSpecService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             
@@ -356,7 +356,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The log message here names another service class, so failures from this method
                 // are logged under that name.
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return lstSO;

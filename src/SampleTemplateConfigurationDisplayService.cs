@@ -35,7 +35,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // The logged text is the same in every method of this class, so the exception
                 // itself is what identifies the failing operation.
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
             return _objSO;
@@ -59,7 +59,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
             return _objSOList;
@@ -83,7 +83,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
             return _objSOList;
@@ -108,7 +108,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
             return SampleTemplateConfigurationDisplay;
@@ -144,7 +144,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
             return _objSO;
@@ -163,7 +163,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
         }
@@ -186,7 +186,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
         }
@@ -204,7 +204,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
         }
@@ -228,7 +228,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
         }
@@ -253,7 +253,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exc)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
+                BVLogger.LogException("Error in OblavanServiceLibrary SampleTemplateConfigurationDisplayService Class -> BraveNor.LIMS.ServicesLibrary", exc);
                 throw;
             }
         }

@@ -24,7 +24,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // Throw without an argument keeps the original stack trace after logging; using
                 // throw exp would reset it. Every public method follows this log-then-rethrow
                 // pattern, so callers still see the failure.
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -49,7 +49,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -72,7 +72,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -102,7 +102,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // This message names a different service and namespace than the rest of the class,
                 // so log searches by class name will not find failures from this method.
-                DraleBex.LogException("Error in OblavanServiceLibrary JobToProductService Class -> BraveNor.SInspect.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobToProductService Class -> BraveNor.SInspect.ServicesLibrary", exp);
                 throw;
             }
             return _itemSpecElementRuleSOList;
@@ -130,7 +130,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // Like the group rule lookup, this logs under another service's name; search the
                 // log by that text to find failures here.
-                DraleBex.LogException("Error in OblavanServiceLibrary JobToProductService Class -> BraveNor.SInspect.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary JobToProductService Class -> BraveNor.SInspect.ServicesLibrary", exp);
                 throw;
             }
             return _itemSpecElementRuleSOList;
@@ -156,7 +156,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -191,7 +191,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -210,7 +210,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -234,7 +234,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
         }
@@ -254,7 +254,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -278,7 +278,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -303,7 +303,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (System.Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecElementRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
 
@@ -341,7 +341,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // Failures from the batch XML processing are logged under yet another service
                 // name, not this class.
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
             return _itemSpecElementRuleSOList;

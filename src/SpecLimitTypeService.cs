@@ -30,7 +30,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 // A bare throw keeps the original stack trace. Rethrowing the caught variable
                 // instead would reset it to this line.
                 throw;
@@ -61,7 +61,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return _objSO;
@@ -83,7 +83,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return _objSO;
@@ -112,7 +112,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return _objSO;
@@ -141,7 +141,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return SpecLimitType;
@@ -175,7 +175,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return _objResultSO;
@@ -197,7 +197,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }
@@ -218,7 +218,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }
@@ -239,7 +239,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }
@@ -260,7 +260,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }
@@ -286,7 +286,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecLimitTypeService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }

@@ -29,7 +29,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 // A bare throw keeps the original exception and stack trace for the caller after
                 // logging.
                 throw;
@@ -58,7 +58,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return _objSO;
@@ -80,7 +80,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return _objSO;
@@ -108,7 +108,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return _objSO;
@@ -136,7 +136,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return SpecRule;
@@ -170,7 +170,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
             return _objResultSO;
@@ -192,7 +192,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }
@@ -213,7 +213,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }
@@ -234,7 +234,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }
@@ -258,7 +258,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }
@@ -284,7 +284,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception i_Exception)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", i_Exception);
                 throw;
             }
         }

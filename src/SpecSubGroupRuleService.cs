@@ -29,7 +29,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // A bare throw keeps the original stack trace after logging. Every method here
                 // follows the same log-then-rethrow pattern, so callers still see the data-layer
                 // exception.
@@ -59,7 +59,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -85,7 +85,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -115,7 +115,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.SInspect.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.SInspect.ServicesLibrary", ex);
                 throw;
             }
             return specSubGroupRuleSOCollection;
@@ -140,7 +140,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.SInspect.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.SInspect.ServicesLibrary", ex);
                 throw;
             }
             return specSubGroupRuleSOCollection;
@@ -167,7 +167,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return SpecSubGroupRule;
@@ -204,7 +204,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return specSubGroupRuleSOCollection;
@@ -224,7 +224,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -248,7 +248,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -267,7 +267,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -290,7 +290,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -316,7 +316,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecSubGroupRuleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -349,7 +349,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return specSubGroupRuleSOCollection;

@@ -37,7 +37,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 // The exception is logged, then rethrown with a bare throw so the original stack
                 // trace reaches the caller.
                 throw;
@@ -63,7 +63,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
             return _obj;
@@ -119,7 +119,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
             return _list;
@@ -142,7 +142,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
             return _obj;
@@ -163,7 +163,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
             return SpecTestItemCheckRule;
@@ -193,7 +193,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
             return _obj;
@@ -208,7 +208,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
         }
@@ -229,7 +229,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
         }
@@ -245,7 +245,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
         }
@@ -266,7 +266,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
         }
@@ -291,7 +291,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary SpecTestItemCheckRuleService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
         }
@@ -325,7 +325,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception exp)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", exp);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", exp);
                 throw;
             }
             return _objSOs;

@@ -33,7 +33,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // A bare throw keeps the original stack trace; throw ex would reset it to this
                 // line.
                 throw;
@@ -66,7 +66,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnVal;
@@ -93,7 +93,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnVal;
@@ -121,7 +121,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return StatusChangeHistory;
@@ -158,7 +158,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnVal;
@@ -181,7 +181,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}
@@ -209,7 +209,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}
@@ -231,7 +231,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}
@@ -253,7 +253,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}
@@ -279,7 +279,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 			}
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StatusChangeHistoryService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}

@@ -30,7 +30,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 			return returnVal;
@@ -57,7 +57,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnVal;
@@ -80,7 +80,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnVal;
@@ -111,7 +111,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return StorageItemCaution;
@@ -147,7 +147,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return returnVal;
@@ -170,7 +170,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}
@@ -197,7 +197,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}
@@ -219,7 +219,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}
@@ -241,7 +241,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}
@@ -264,7 +264,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 			}
             catch (Exception ex)
             {
-                BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StorageItemCautionService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 		}
@@ -297,7 +297,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 			{
 				// This log message names a different service class than this one, so log searches
 				// by class name will not find these failures under this class.
-				BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+				BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary StandardService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 				throw;
 			}
 		}
@@ -331,7 +331,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 			catch (Exception ex)
 			{
 				// This log message also names another service class.
-				BraveNor.Utilities.DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+				BraveNor.Utilities.BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
 				throw;
 			}
 			return returnVal;

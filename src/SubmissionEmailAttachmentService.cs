@@ -30,7 +30,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // Each method logs and then rethrows with a bare throw, which keeps the original
                 // stack trace for the caller. The log text is the same in every method, so the
                 // stack trace is the only way to tell which operation failed.
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objSO;
@@ -58,7 +58,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objList;
@@ -118,7 +118,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return lstSubmissionEmailAttachments;
@@ -143,7 +143,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objList;
@@ -171,7 +171,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return submissionEmailAttachment;
@@ -208,7 +208,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return _objList;
@@ -231,7 +231,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -256,7 +256,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -279,7 +279,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -304,7 +304,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -332,7 +332,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary SubmissionEmailAttachmentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }

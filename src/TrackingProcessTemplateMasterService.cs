@@ -32,7 +32,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return TrackingProcessTemplateMasterSO;
@@ -57,7 +57,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return TrackingProcessTemplateMasterSOList;
@@ -81,7 +81,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return TrackingProcessTemplateMasterSOList;
@@ -107,7 +107,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return TrackingProcessTemplateMaster;
@@ -140,7 +140,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return TrackingProcessTemplateMasterSOList;
@@ -160,7 +160,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -184,7 +184,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -203,7 +203,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -227,7 +227,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -251,7 +251,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -287,7 +287,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary TrackingProcessTemplateMasterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return itemsSOList;

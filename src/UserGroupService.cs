@@ -41,7 +41,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 // A bare throw keeps the original stack trace after logging.
                 throw;
             }
@@ -80,7 +80,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             return insertedList;
@@ -105,7 +105,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }            
             return userGroupServiceObject;
@@ -133,7 +133,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }            
             return userGroupServiceObjectList;
@@ -159,7 +159,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }            
             return userGroupServiceObjectList;
@@ -190,7 +190,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
         }
@@ -274,7 +274,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             return userGroupServiceObjectList;
@@ -297,7 +297,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }            
         }
@@ -324,7 +324,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             
@@ -354,7 +354,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch(Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             return returnList;
@@ -377,7 +377,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             
@@ -404,7 +404,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception e)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                BVLogger.LogException("Error in OblavanServiceLibrary UserGroupService Class -> BraveNor.LIMS.ServicesLibrary", e);
                 throw;
             }
             

@@ -10,7 +10,7 @@ namespace BraveNor.LIMS.ServicesLibrary
     /// <summary>
     /// WCF service for weighing alerts. Every public method builds its own data controller, copies
     /// records between the data-layer entity and the client-facing service object, and on any
-    /// exception logs it through DraleBex.LogException and rethrows it with "throw;", so the caller
+    /// exception logs it through BVLogger.LogException and rethrows it with "throw;", so the caller
     /// sees the original exception and stack trace.
     /// </summary>
     public class WeighingAlertService
@@ -35,7 +35,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // Every method in this class shares this log text except the search ones, so the
                 // log alone does not show which operation failed; the exception's stack trace
                 // does.
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // "throw;" rather than "throw ex;" keeps the data layer's stack trace intact for
                 // the caller.
                 throw;
@@ -64,7 +64,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -91,7 +91,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -116,7 +116,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -153,7 +153,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -174,7 +174,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -198,7 +198,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -217,7 +217,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -241,7 +241,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -266,7 +266,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> weighingAlertService() method. BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> weighingAlertService() method. BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return weighingAlertSOs;
@@ -306,7 +306,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> weighingAlertService() method. BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> weighingAlertService() method. BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return weighingAlertSOs;
@@ -337,7 +337,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> weighingAlertService() method. BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingAlertService Class -> weighingAlertService() method. BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return weighingAlertSOs;

@@ -32,7 +32,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // Every non-search method shares this log text; the stack trace identifies the
                 // failing operation.
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -58,7 +58,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -84,7 +84,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -106,7 +106,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -141,7 +141,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
 
@@ -162,7 +162,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -186,7 +186,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -204,7 +204,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -228,7 +228,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }
@@ -253,7 +253,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> weighingDataDetailService() method. BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary weighingDataDetailService Class -> weighingDataDetailService() method. BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return weighingDataDetailSOs;

@@ -25,7 +25,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // A bare throw keeps the original stack trace; a caller that catches it sees the
                 // data-layer exception, not a wrapped one.
                 throw;
@@ -55,7 +55,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return list;
@@ -80,7 +80,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return list;
@@ -106,7 +106,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return WorkCenter;
@@ -144,7 +144,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return list;
@@ -165,7 +165,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//UpdateWorkCenter
@@ -190,7 +190,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//UpdateManyWorkCenter
@@ -210,7 +210,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//DeleteWorkCenter
@@ -231,7 +231,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//DeleteManyWorkCenter
@@ -259,7 +259,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//WorkCenterSearch
@@ -294,7 +294,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 // This log text names a different service than the rest of the class, so log
                 // searches for WorkCenterService will not find failures from this method.
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return list;

@@ -24,7 +24,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 // Rethrows with the original stack trace after logging, so WCF callers get the
                 // underlying exception.
                 throw;
@@ -51,7 +51,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return list;
@@ -73,7 +73,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return list;
@@ -96,7 +96,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return WorkCenterType;
@@ -132,7 +132,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return list;
@@ -153,7 +153,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//UpdateWorkCenterType
@@ -178,7 +178,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//UpdateManyWorkCenterType
@@ -198,7 +198,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//DeleteWorkCenterType
@@ -219,7 +219,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//DeleteManyWorkCenterType
@@ -246,7 +246,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch (Exception ex)
             {
-                DraleBex.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary WorkCenterTypeService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
         }//WorkCenterTypeSearch
@@ -280,7 +280,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch (Exception ex)
             {
                 // This log text names another service, which matters when filtering logs by class.
-                DraleBex.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                BVLogger.LogException("Error in OblavanServiceLibrary AssetClientContactToReportService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
             return list;

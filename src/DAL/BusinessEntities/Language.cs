@@ -1,0 +1,17 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class Language
+    {
+        public int RCount { get; set; }
+        public int LanguageID { get; set; }
+        public string LanguageName { get; set; }
+        public int Flags { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public string LanguageCode { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class WorkType
+    {
+        public int RCount { get; set; }
+        public int WorkTypeID { get; set; }
+        public string WorkTypeName { get; set; }
+        public string WorkTypeDescription { get; set; }
+        public int Flags { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public int DivisionID { get; set; }
+    }
+}

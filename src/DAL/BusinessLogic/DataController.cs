@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Linq;
+using System.Reflection;
+using BraveNor.LIMS.ServiceObjects;
+using Dapper;
+
+namespace BraveNor.LIMS.DAL.BusinessLogic
+{
+    /// <summary>
+    /// The base of every data controller: the table of entity T (see Database), its CRUD calls,
+    /// Search and the ProcessMany...XML processing. Each call takes the caller's transaction, if any.
+    /// A controller adds only its own methods, and names the columns that its Search positions filter.
+    /// </summary>
+    public class DataController<T> where T : class, new()
+    {
+        protected static readonly string Table = Database.Quote(typeof(T).Name);
+        protected static readonly PropertyInfo KeyProperty = Database.Key(typeof(T));
+        protected static readonly PropertyInfo[] ColumnProperties = Database.Columns(typeof(T));
+        private static readonly PropertyInfo RCountProperty = typeof(T).GetProperty("RCount");
+
+        #region Search positions
+        /// <summary>The column that each position of SearchInts filters; a null name or value does not filter.</summary>
+        protected virtual string[] SearchIntColumns { get { return new string[0]; } }
+        protected virtual string[] SearchBigIntColumns { get { return new string[0]; } }
+        protected virtual string[] SearchStringColumns { get { return new string[0]; } }
+        protected virtual string[] SearchDateColumns { get { return new string[0]; } }
+        protected virtual string[] SearchObjectColumns { get { return new string[0]; } }
+        #endregion
+
+        #region Queries
+        /// <summary>Runs SQL (given SQL passes through Database.Translate) and maps its rows to T.</summary>
+        protected List<T> Query(string sql, object parameters = null, DbTransaction dbTransaction = null)
+        {
+            return Database.Run(dbTransaction, c => c.Query<T>(Database.Translate(sql), parameters, dbTransaction).ToList());
+        }
+
+        protected int Execute(string sql, object parameters = null, DbTransaction dbTransaction = null)
+        {
+            return Database.Run(dbTransaction, c => c.Execute(Database.Translate(sql), parameters, dbTransaction));
+        }
+
+        private static string KeyColumn
+        {
+            get
+            {
+                if (KeyProperty == null) throw new InvalidOperationException(typeof(T).Name + " has no key column");
+                return Database.Quote(KeyProperty.Name);
+            }
+        }
+
+        private static object KeyOf(T item)
+        {
+            return KeyProperty.GetValue(item);
+        }
+
+        private static bool HasKey(T item)
+        {
+            object key = KeyOf(item);
+            return key != null && !key.Equals(Activator.CreateInstance(KeyProperty.PropertyType));
+        }
+
+        private static void Stamp(T item, string property)
+        {
+            PropertyInfo stamp = typeof(T).GetProperty(property);
+            if (stamp == null || (Nullable.GetUnderlyingType(stamp.PropertyType) ?? stamp.PropertyType) != typeof(DateTime)) return;
+            object value = stamp.GetValue(item);
+            if (value == null || (DateTime)value == default(DateTime))
+                stamp.SetValue(item, DateTime.Now);
+        }
+        #endregion
+
+        #region Select
+        public virtual T GetOne(long id, DbTransaction dbTransaction = null)
+        {
+            return Query("select * from " + Table + " where " + KeyColumn + " = @id", new { id }, dbTransaction).FirstOrDefault();
+        }
+
+        public virtual List<T> GetMany(List<int> ids, DbTransaction dbTransaction = null)
+        {
+            return GetMany(ids == null ? null : ids.Select(i => (long)i).ToList(), dbTransaction);
+        }
+
+        public virtual List<T> GetMany(List<long> ids, DbTransaction dbTransaction = null)
+        {
+            return Query("select * from " + Table + " where " + KeyColumn + " = any(@ids) order by " + KeyColumn,
+                new { ids = (ids ?? new List<long>()).ToArray() }, dbTransaction);
+        }
+
+        public virtual List<T> GetAll(DbTransaction dbTransaction = null)
+        {
+            return Query("select * from " + Table + (KeyProperty == null ? "" : " order by " + KeyColumn), null, dbTransaction);
+        }
+        #endregion
+
+        #region Insert, update, delete
+        /// <summary>Inserts the row (a key of 0 lets the database number it) and returns it as stored.</summary>
+        public virtual T InsertOne(T item, DbTransaction dbTransaction = null)
+        {
+            Stamp(item, "CreatedOn");
+            PropertyInfo[] columns = ColumnProperties.Where(p => p != KeyProperty || HasKey(item)).ToArray();
+            string sql = "insert into " + Table + " (" + string.Join(", ", columns.Select(p => Database.Quote(p.Name))) + ") values ("
+                + string.Join(", ", columns.Select(p => "@" + p.Name)) + ") returning *";
+            return Query(sql, item, dbTransaction).First();
+        }
+
+        public virtual List<T> InsertMany(List<T> items, DbTransaction dbTransaction = null)
+        {
+            return items.Select(item => InsertOne(item, dbTransaction)).ToList();
+        }
+
+        /// <summary>Writes every column of the row with the item's key, and returns the row as stored.</summary>
+        public virtual T UpdateOne(T item, DbTransaction dbTransaction = null)
+        {
+            Stamp(item, "LastUpdatedOn");
+            string sql = "update " + Table + " set " + string.Join(", ", ColumnProperties.Where(p => p != KeyProperty).Select(p => Database.Quote(p.Name) + " = @" + p.Name))
+                + " where " + KeyColumn + " = @" + KeyProperty.Name + " returning *";
+            return Query(sql, item, dbTransaction).FirstOrDefault();
+        }
+
+        public virtual List<T> UpdateMany(List<T> items, DbTransaction dbTransaction = null)
+        {
+            return items.Select(item => UpdateOne(item, dbTransaction)).ToList();
+        }
+
+        /// <summary>Deletes the row with the item's key; true when there was one.</summary>
+        public virtual bool DeleteOne(T item, DbTransaction dbTransaction = null)
+        {
+            return Execute("delete from " + Table + " where " + KeyColumn + " = @id", new { id = KeyOf(item) }, dbTransaction) > 0;
+        }
+
+        public virtual void DeleteMany(List<T> items, DbTransaction dbTransaction = null)
+        {
+            foreach (T item in items)
+                DeleteOne(item, dbTransaction);
+        }
+
+        /// <summary>
+        /// Applies each item's ActionRequired (Insert, Update or Delete; any other leaves it as it is)
+        /// in one transaction: the caller's, or one of its own that commits at the end. Returns the
+        /// items that were not deleted, inserted ones with their new keys.
+        /// </summary>
+        public virtual List<T> ProcessManyXML(List<T> items, DbTransaction dbTransaction = null)
+        {
+            if (dbTransaction == null)
+                return DatabaseTransactionDataController.Execute(null, (data, transaction) => ProcessManyXML(items, transaction));
+            PropertyInfo action = typeof(T).GetProperty("ActionRequired");
+            var result = new List<T>();
+            foreach (T item in items)
+            {
+                switch (((action == null ? null : action.GetValue(item)) as string ?? "").ToLowerInvariant())
+                {
+                    case "insert": result.Add(InsertOne(item, dbTransaction)); break;
+                    case "update": result.Add(UpdateOne(item, dbTransaction) ?? item); break;
+                    case "delete": DeleteOne(item, dbTransaction); break;
+                    default: result.Add(item); break;
+                }
+            }
+            return result;
+        }
+        #endregion
+
+        #region Search
+        /// <summary>
+        /// Where SearchObjects[2] holds SQL, runs that SQL and maps its rows; otherwise filters by
+        /// each non-null position of the parameter's arrays, on the columns that this controller names.
+        /// Fills RCount with the number of rows found.
+        /// </summary>
+        public virtual List<T> Search(WCFSearchParameter parameter, DbTransaction dbTransaction = null)
+        {
+            object[] objects = parameter == null ? null : parameter.SearchObjects as object[];
+            if (objects != null && objects.Length > 2 && objects[2] is string sql && sql.Trim().Length > 0)
+                return Counted(Query(sql, null, dbTransaction));
+
+            var conditions = new List<string>();
+            var values = new DynamicParameters();
+            if (parameter != null)
+            {
+                Filter(conditions, values, SearchIntColumns, parameter.SearchInts);
+                Filter(conditions, values, SearchBigIntColumns, parameter.SearchBigInts);
+                Filter(conditions, values, SearchStringColumns, parameter.SearchStrings);
+                Filter(conditions, values, SearchDateColumns, parameter.SearchDates);
+                Filter(conditions, values, SearchObjectColumns, objects);
+            }
+            string where = conditions.Count == 0 ? "" : " where " + string.Join(" and ", conditions);
+            return Counted(Query("select * from " + Table + where + (KeyProperty == null ? "" : " order by " + KeyColumn), values, dbTransaction));
+        }
+
+        private static void Filter<TValue>(List<string> conditions, DynamicParameters values, string[] columns, TValue[] given)
+        {
+            if (given == null) return;
+            for (int i = 0; i < given.Length && i < columns.Length; i++)
+            {
+                if (given[i] == null || columns[i] == null) continue;
+                string name = "p" + conditions.Count;
+                conditions.Add(Database.Quote(columns[i]) + " = @" + name);
+                values.Add(name, given[i]);
+            }
+        }
+
+        private static List<T> Counted(List<T> rows)
+        {
+            if (RCountProperty != null && RCountProperty.CanWrite)
+                foreach (T row in rows)
+                    RCountProperty.SetValue(row, Convert.ChangeType(rows.Count, Nullable.GetUnderlyingType(RCountProperty.PropertyType) ?? RCountProperty.PropertyType));
+            return rows;
+        }
+        #endregion
+    }
+}
