@@ -7,19 +7,21 @@ using Xunit;
 namespace BraveNor.LIMS.Tests
 {
     /// <summary>
-    /// Makes the tests' own database (lims_test) afresh, points LIMS_DB at it and ensures the schema.
+    /// Makes the tests' own database afresh (LIMS_DB's database name with _test: lims_test by
+    /// default), points LIMS_DB at it and ensures the schema.
     /// </summary>
     public class DatabaseFixture
     {
         public DatabaseFixture()
         {
-            var server = new NpgsqlConnectionStringBuilder(Database.ConnectionString);
-            var test = new NpgsqlConnectionStringBuilder(server.ConnectionString) { Database = "lims_test" };
+            var test = new NpgsqlConnectionStringBuilder(Database.ConnectionString);
+            test.Database += "_test";
+            var server = new NpgsqlConnectionStringBuilder(test.ConnectionString) { Database = "postgres" };
             using (var connection = new NpgsqlConnection(server.ConnectionString))
             {
                 connection.Open();
-                connection.Execute("drop database if exists lims_test with (force)");
-                connection.Execute("create database lims_test");
+                connection.Execute("drop database if exists " + test.Database + " with (force)");
+                connection.Execute("create database " + test.Database);
             }
             Environment.SetEnvironmentVariable("LIMS_DB", test.ConnectionString);
             Database.EnsureCreated();
