@@ -6,11 +6,13 @@ using System.Linq;
 //*********************************Import Namespaces**************************************
 using BVDAL = BraveNor.LIMS.DAL;
 using BVServiceObjects = BraveNor.LIMS.ServiceObjects;
-using BVUtilities = BraveNor.Utilities;
 //****************************************************************************************
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
+    // Inside the namespace, so that it is found before the global namespace BVUtilities (BVUtilities.Helpers).
+    using BVUtilities = BraveNor.Utilities;
+
     /// <summary>
     /// Class to handle all Analysis related functionality.
     /// </summary>

@@ -20,7 +20,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         /// <param name="chartSetID"></param>
         /// <param name="chartDataId"></param>
         /// <returns></returns>
-        public List<ChartDataPointSO> SearchByChartSetID(long? chartSetID, long? chartDataId)
+        public List<ChartDataPointSO> SearchByChartSetID(long? chartSetID, long? chartDataId = null)
         {
             try
             {

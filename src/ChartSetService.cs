@@ -1,4 +1,4 @@
-using Bravenor.LIMS.ServiceObjects;
+using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServicesLibrary;
 using System;

@@ -6,7 +6,7 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.DAL.BusinessEntities;
 using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.Utilities;
-using DralaNo.Helpers;
+using BVUtilities.Helpers;
 
 namespace BraveNor.LIMS.ServicesLibrary {
     public partial class CommonService {
@@ -238,7 +238,7 @@ namespace BraveNor.LIMS.ServicesLibrary {
                             float.TryParse(Convert.ToString(labelsetting.Height), out height);
                         }
 
-                        var pdfLabelGenenerator = new QuadaZo(height, width, reporttemplate.HtmlTemplate, quantity);
+                        var pdfLabelGenenerator = new BVPdfLabelGenerator(height, width, reporttemplate.HtmlTemplate, quantity);
 
                         #region Generating hazard images
                         if (hazards != null && hazards.Count > 0) {

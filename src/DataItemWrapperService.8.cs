@@ -1,5 +1,4 @@
 using BraveNor.LIMS.ServiceObjects;
-using BraveNor.LIMS.BusinessEntities;
 
 using System;
 using System.ServiceModel;

@@ -793,13 +793,5 @@ namespace BraveNor.LIMS.ServicesLibrary
             return subsetSamples;
         }        
 
-       /// <summary>
-       /// Doubles every single quote so a value stays inside one quoted SQL literal, for example
-       /// a'b becomes a''b. Null is returned unchanged.
-       /// </summary>
-       private static string EscapeSqlLiteral(string value)
-       {
-           return value == null ? null : value.Replace("'", "''");
-       }
    }
 }

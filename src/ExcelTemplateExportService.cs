@@ -5,7 +5,6 @@ using System.Text;
 using BraveNor.LIMS.ServiceObjects;
 using Infragistics.Documents.Excel;
 using BraveNor.LIMS.BusinessServices;
-using BraveNor.LIMS.BusinessEntities;
 using System.IO;
 using BraveNor.Utilities;
 using System.Data;

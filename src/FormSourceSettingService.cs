@@ -1,9 +1,9 @@
 using BraveNor.LIMS.ServiceObjects;
-using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
-using BusinessEntities = BraveNor.LIMS.DAL.BusinessEntities;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
+    using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
+    using BusinessEntities = BraveNor.LIMS.DAL.BusinessEntities;
     /// <summary>
     /// Maps form source settings between the data layer's entities and the client service objects.
     /// Each call creates its own data controller, and every failure is logged and rethrown, never

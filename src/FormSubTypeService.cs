@@ -1,10 +1,10 @@
 using BraveNor.LIMS.ServiceObjects;
 using System.Collections.Generic;
-using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
-using BusinessEntities = BraveNor.LIMS.DAL.BusinessEntities;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
+    using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
+    using BusinessEntities = BraveNor.LIMS.DAL.BusinessEntities;
     /// <summary>
     /// Maps form subtypes between data layer entities and client service objects. Each call uses a
     /// new data controller, and every error is logged and rethrown.

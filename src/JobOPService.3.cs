@@ -1,5 +1,3 @@
-using BusinessEntities;
-using BusinessEntities.BraveNor.PetraLIMS.BusinessEntities;
 using BusinessLogic;
 using BraveNor.LIMS.DAL.BusinessEntities;
 using BraveNor.LIMS.ServiceObjects;

@@ -9,7 +9,7 @@ using BraveNor.Utilities;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
-    public class JobOPService
+    public partial class JobOPService
     {
         #region UpdateOne
         public JobOPSO UpdateJobOPlIncludedRelatedData(JobOPSO jobOPSO)

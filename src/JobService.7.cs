@@ -5,7 +5,7 @@ using Global = BraveNor.LIMS.DAL.BusinessLogic.Global;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
-    public class JobService
+    public partial class JobService
     {
         #region Private Methods
         /// <summary>

@@ -1,6 +1,5 @@
 #region NameSpaces
 
-using BraveNor.LIMS.BusinessEntities;
 using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.LIMS.ServiceObjects;
 using System;

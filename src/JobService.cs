@@ -234,10 +234,10 @@ namespace BraveNor.LIMS.ServicesLibrary
                     // The caller's note list is replaced with the stored notes, so the returned
                     // job carries the database-assigned note IDs.
                     job.InstructionNotes = new List<NoteSO>();
-                    foreach (var objBE in debws)
+                    foreach (var noteBE in debws)
                     {
                         var objSO = new NoteSO();
-                        noteService.TranslateBusinessEntityToServiceObject(objBE, ref objSO);
+                        noteService.TranslateBusinessEntityToServiceObject(noteBE, ref objSO);
                         job.InstructionNotes.Add(objSO);
                     }
                 }

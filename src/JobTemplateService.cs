@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using BraveNor.LIMS.ServiceObjects;
+using BraveNor.LIMS.DAL.BusinessEntities;
 using BraveNor.Utilities;
 
 namespace BraveNor.LIMS.ServicesLibrary

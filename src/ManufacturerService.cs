@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using BraveNor.LIMS.DAL.BusinessEntities;
-using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
 using SO = BraveNor.LIMS.ServiceObjects;
 using logger = BraveNor.Utilities;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
+    // Inside the namespace, so that it is found before the namespace BraveNor.LIMS.BusinessLogic.
+    using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
+
     /// <summary>
     /// Provides the Service methods for the Manufacturer Service Objects
     /// </summary>

@@ -5,10 +5,12 @@ using System.ServiceModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
-using BVUtilities = BraveNor.Utilities;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
+    // Inside the namespace, so that it is found before the global namespace BVUtilities (BVUtilities.Helpers).
+    using BVUtilities = BraveNor.Utilities;
+
     /// <summary>
     /// Thin facade over MaterialSafetyDataDataController. Every public method copies between the
     /// storage shape and the service shape, logs any failure with the same message, then rethrows

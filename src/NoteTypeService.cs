@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 
-using BVUtilities = BraveNor.Utilities;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
+    using BVUtilities = BraveNor.Utilities;
     /// <summary>
     /// Read-only service. It only lists note types, and failures are logged under a message naming
     /// NoteService, the file name, not this class.

@@ -1,5 +1,3 @@
-using BraveNor.LIMS.BusinessEntities;
-using BraveNor.LIMS.BusinessLogic;
 using BraveNor.LIMS.DAL.BusinessEntities;
 using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.LIMS.ServiceObjects;

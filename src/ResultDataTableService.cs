@@ -449,7 +449,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             catch { }
             return samplecatlist;
         }
-        private string GetSampleCategoryName(int CategoryID, List<DAL.BusinessEntities.SampleCategory> samplecatagorieslist)
+        private string GetSampleCategoryName(int? CategoryID, List<DAL.BusinessEntities.SampleCategory> samplecatagorieslist)
         {
             string SampleCatagorynames = string.Empty;
             if (samplecatagorieslist.Any())

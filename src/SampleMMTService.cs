@@ -5,7 +5,6 @@ using System.Linq;
 using BraveNor.LIMS.DAL.BusinessEntities;
 using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.LIMS.ServiceObjects;
-using BraveNor.LIMS.Utilities;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {

@@ -1,6 +1,5 @@
 using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.LIMS.ServiceObjects;
-using BraveNor.LIMS.ServicesLibrary.Utilities;
 using BraveNor.LIMS.ServicesLibrary.ReferenceData;
 using BraveNor.Utilities;
 using System;

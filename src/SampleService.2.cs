@@ -3,7 +3,6 @@ namespace BraveNor.LIMS.ServicesLibrary
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using BusinessEntities;
     using DAL.BusinessEntities;
     using DAL.BusinessLogic;
     using ServiceObjects;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using BVUtilities;
-using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
 using BusinessType = BraveNor.LIMS.DAL.BusinessEntities;
 using BusinessServices = BraveNor.LIMS.BusinessServices;
 using ServiceObjectType = BraveNor.LIMS.ServiceObjects;
@@ -16,6 +15,9 @@ using CoreApiServiceOM = BraveNor.LIMS.ServicesLibrary.API.CoreApi.CoreServices.
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
+    // Inside the namespace, so that it is found before the namespace BraveNor.LIMS.BusinessLogic.
+    using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
+
     public partial class SampleService
     {
         private bool DoCopySampleListToJobs(IDictionary<string, object> dataDictionary, DbTransaction dbTransaction)

@@ -1,6 +1,7 @@
 using BraveNor.LIMS.DAL.BusinessEntities;
 using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.LIMS.ServiceObjects;
+using BraveNor.LIMS.ServicesLibrary.Constants;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

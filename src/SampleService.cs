@@ -6,7 +6,6 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.Utilities;
 using Newtonsoft.Json;
-using BraveNor.LIMS.Utilities;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {

@@ -6,6 +6,8 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.DAL.BusinessEntities;
 using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.LIMS.ServicesLibrary.Utilities;
+// Both namespaces above hold a BVLogger (the same logger): this one is meant.
+using BVLogger = BraveNor.Utilities.BVLogger;
 using System.ServiceModel;
 namespace BraveNor.LIMS.ServicesLibrary
 {

@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using BraveNor.LIMS.ServiceObjects;
 using BraveNor.Utilities;
 using BusinessEntities = BraveNor.LIMS.DAL.BusinessEntities;
-using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
+    // Inside the namespace, so that it is found before the namespace BraveNor.LIMS.BusinessLogic.
+    using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
+
     /// <summary>
     /// Thin layer between callers and the data controller: each method turns service objects into
     /// data-layer entities or back, and every failure is logged and rethrown rather than swallowed.

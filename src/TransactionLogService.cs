@@ -449,7 +449,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         {
                             fileName = string.Format("{0}.txt", returnLog.TransactionLogID);
                         }
-                        var filePath = string.Format("{0}\\{1}", mappingPath, fileName);
+                        var filePath = Path.Combine(mappingPath, fileName);
                         // The connection scope is disposed right after the write, so the share is
                         // held open only for that call.
                         using (ConnectNetwork.NegotiateServerConnection(mappingPath, false, false))
@@ -551,9 +551,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                         if (foundPrepAdmin != null)
                         {
                             belongsToPattern = "Job";
-                            // The folder is "<PrepValue>\Job\<job name>". For PrepValue
-                            // "\\srv\docs" and job "A12" that is "\\srv\docs\Job\A12".
-                            filePattern = string.Format("{0}\\{1}\\{2}", foundPrepAdmin.PrepValue, belongsToPattern, rawJobName);
+                            // The folder is "<PrepValue>/Job/<job name>", with the machine's path
+                            // separator. For PrepValue "/srv/docs" and job "A12" that is "/srv/docs/Job/A12".
+                            filePattern = Path.Combine(foundPrepAdmin.PrepValue, belongsToPattern, rawJobName);
                             // From here on recordID holds the database key rather than the
                             // caller's value, and it feeds BelongsTo below.
                             recordID = foundJob.JobID.ToString();
@@ -586,7 +586,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         if (foundPrepAdmin != null)
                         {
                             belongsToPattern = "Sample";
-                            filePattern = string.Format("{0}\\{1}\\{2}", foundPrepAdmin.PrepValue, belongsToPattern, rawSampleName);
+                            filePattern = Path.Combine(foundPrepAdmin.PrepValue, belongsToPattern, rawSampleName);
                             recordID = foundSample.SampleID.ToString();
                             documentType = DocumentTypeSample;
                         }
@@ -603,7 +603,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         // A new GUID names the stored file so repeated uploads of the same name
                         // never overwrite each other. The original name is kept only in the
                         // Document row.
-                        var mappedPath = string.Format("{0}\\{1}{2}", filePattern, guid, fileExtension);
+                        var mappedPath = Path.Combine(filePattern, guid + fileExtension);
                         using (ConnectNetwork.NegotiateServerConnection(filePattern, false, false))
                         {
                             // CreateDirectory does nothing if the folder exists. It must run

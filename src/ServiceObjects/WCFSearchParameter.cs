@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace BraveNor.LIMS.ServiceObjects
 {
@@ -13,6 +14,20 @@ namespace BraveNor.LIMS.ServiceObjects
         public long?[] SearchBigInts { get; set; }
         public string[] SearchStrings { get; set; }
         public DateTime?[] SearchDates { get; set; }
-        public object SearchObjects { get; set; }
+        /// <summary>
+        /// An object[]. Given as JSON (the Host's arguments), the array arrives as a JArray: it is
+        /// kept as an object[] of plain values, as the data layer reads it.
+        /// </summary>
+        public object SearchObjects
+        {
+            get { return searchObjects; }
+            set
+            {
+                var array = value as Newtonsoft.Json.Linq.JArray;
+                searchObjects = array == null ? value
+                    : array.Select(t => t is Newtonsoft.Json.Linq.JValue v ? v.Value : (object)t).ToArray();
+            }
+        }
+        private object searchObjects;
     }
 }

@@ -35,5 +35,11 @@ namespace BraveNor.Utilities
         {
             log.Info(message);
         }
+
+        /// <summary>An information message under a category (the work it tells of); the level is kept in the text.</summary>
+        public static void LogInformation(string message, string category, int level = 0)
+        {
+            log.Info("[" + category + (level != 0 ? " " + level : "") + "] " + message);
+        }
     }
 }

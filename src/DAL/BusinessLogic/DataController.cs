@@ -55,9 +55,16 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return KeyProperty.GetValue(item);
         }
 
+        /// <summary>
+        /// Whether the item carries its own key. An integer key of 0 or less (callers mark new rows
+        /// with -1 as well as 0) has none: the database numbers the row.
+        /// </summary>
         private static bool HasKey(T item)
         {
             object key = KeyOf(item);
+            if (key is int || key is long || key is short)
+                return Convert.ToInt64(key) > 0;
+            if (key is string) return ((string)key).Length > 0;
             return key != null && !key.Equals(Activator.CreateInstance(KeyProperty.PropertyType));
         }
 
@@ -88,9 +95,47 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 new { ids = (ids ?? new List<long>()).ToArray() }, dbTransaction);
         }
 
+        /// <summary>The rows whose keys are listed comma-separated ("5,7,9"); none for an empty list.</summary>
+        public virtual List<T> GetMany(string ids, DbTransaction dbTransaction = null)
+        {
+            return GetMany((ids ?? "").Split(',').Where(s => s.Trim().Length > 0).Select(s => long.Parse(s.Trim())).ToList(), dbTransaction);
+        }
+
         public virtual List<T> GetAll(DbTransaction dbTransaction = null)
         {
             return Query("select * from " + Table + (KeyProperty == null ? "" : " order by " + KeyColumn), null, dbTransaction);
+        }
+
+        /// <summary>
+        /// The rows whose column <paramref name="field"/> holds one of the values listed in the XML
+        /// that HelperMethods.XMLStringBuilder makes (&lt;Root&gt;&lt;Field&gt;value&lt;/Field&gt;...&lt;/Root&gt;);
+        /// values compare as text, so numbers and strings alike match.
+        /// </summary>
+        protected List<T> GetManyByField(string xml, string field, DbTransaction dbTransaction = null)
+        {
+            PropertyInfo column = ColumnProperties.FirstOrDefault(p => string.Equals(p.Name, field, StringComparison.OrdinalIgnoreCase));
+            if (column == null) throw new ArgumentException(typeof(T).Name + " has no column " + field);
+            string[] values = System.Xml.Linq.XElement.Parse(xml).Elements().Select(e => e.Value.Trim()).ToArray();
+            return Query("select * from " + Table + " where " + Database.Quote(column.Name) + "::text = any(@values)"
+                + (KeyProperty == null ? "" : " order by " + KeyColumn), new { values }, dbTransaction);
+        }
+
+        /// <summary>
+        /// GetManyByField, kept to the rows that also match each "Column=Value" pair of extraParameter
+        /// (pairs separated by ',', ';' or '&amp;'; "BelongsTo=SchemeElement", say); an empty one adds nothing.
+        /// </summary>
+        protected List<T> GetManyByField(string xml, string field, string extraParameter, DbTransaction dbTransaction)
+        {
+            List<T> rows = GetManyByField(xml, field, dbTransaction);
+            foreach (string pair in (extraParameter ?? "").Split(new[] { ',', ';', '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = pair.Split(new[] { '=' }, 2);
+                PropertyInfo column = ColumnProperties.FirstOrDefault(p => string.Equals(p.Name, parts[0].Trim(), StringComparison.OrdinalIgnoreCase));
+                if (column == null || parts.Length < 2) throw new ArgumentException(typeof(T).Name + ": no column for the filter " + pair);
+                string value = parts[1].Trim();
+                rows = rows.Where(r => string.Equals(Convert.ToString(column.GetValue(r), System.Globalization.CultureInfo.InvariantCulture), value, StringComparison.OrdinalIgnoreCase)).ToList();
+            }
+            return rows;
         }
         #endregion
 
@@ -110,6 +155,14 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return items.Select(item => InsertOne(item, dbTransaction)).ToList();
         }
 
+        /// <summary>InsertMany as one unit: in the caller's transaction, or in one of its own.</summary>
+        public virtual List<T> InsertManyXML(List<T> items, DbTransaction dbTransaction = null)
+        {
+            if (dbTransaction == null)
+                return DatabaseTransactionDataController.Execute(null, (data, transaction) => InsertMany(items, transaction));
+            return InsertMany(items, dbTransaction);
+        }
+
         /// <summary>Writes every column of the row with the item's key, and returns the row as stored.</summary>
         public virtual T UpdateOne(T item, DbTransaction dbTransaction = null)
         {
@@ -122,6 +175,14 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         public virtual List<T> UpdateMany(List<T> items, DbTransaction dbTransaction = null)
         {
             return items.Select(item => UpdateOne(item, dbTransaction)).ToList();
+        }
+
+        /// <summary>UpdateMany as one unit: in the caller's transaction, or in one of its own.</summary>
+        public virtual List<T> UpdateManyXML(List<T> items, DbTransaction dbTransaction = null)
+        {
+            if (dbTransaction == null)
+                return DatabaseTransactionDataController.Execute(null, (data, transaction) => UpdateMany(items, transaction));
+            return UpdateMany(items, dbTransaction);
         }
 
         /// <summary>Deletes the row with the item's key; true when there was one.</summary>

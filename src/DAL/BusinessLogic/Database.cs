@@ -71,6 +71,8 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return entity.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && !NotStored.Contains(p.Name))
                 .Where(p => SqlType(p.PropertyType) != null)
+                // Names that differ only in case are one column in PostgreSQL: the first (most derived) is stored.
+                .GroupBy(p => p.Name.ToLowerInvariant()).Select(g => g.First())
                 .ToArray();
         }
 

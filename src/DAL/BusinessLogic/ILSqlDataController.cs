@@ -62,6 +62,10 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             for (int i = 0; i < reader.FieldCount; i++)
                 if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
                     return i;
+            // A name bound as the query writes it, with its table alias ("sit.Flags"), is the column Flags.
+            int dot = name == null ? -1 : name.LastIndexOf('.');
+            if (dot >= 0)
+                return Ordinal(reader, name.Substring(dot + 1));
             return -1;
         }
     }

@@ -1,0 +1,22 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class AccreditationReportingRule
+    {
+        public int RCount { get; set; }
+        public int AccreditationReportingRuleID { get; set; }
+        public string RuleName { get; set; }
+        public int AccreditationBodyID { get; set; }
+        public string MinReportThreshold { get; set; }
+        public int DivisionID { get; set; }
+        public int LocationID { get; set; }
+        public bool Active { get; set; }
+        public int Flags { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public string ActionRequired { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class ClientConsolidationReq
+    {
+        public int RCount { get; set; }
+        public int ClientConsolidationReqID { get; set; }
+        public int ClientID { get; set; }
+        public string ClientConsolidationReqName { get; set; }
+        public string ConsolidationType { get; set; }
+        public string ConsolidationBasis { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+    }
+}

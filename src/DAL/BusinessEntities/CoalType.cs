@@ -1,0 +1,18 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class CoalType
+    {
+        public int CoalTypeID { get; set; }
+        public int LocationID { get; set; }
+        public string CoalTypeName { get; set; }
+        public string CoalTypeDescription { get; set; }
+        public bool Active { get; set; }
+        public int Flags { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class DisposalMethod
+    {
+        public int RCount { get; set; }
+        public int DisposalMethodID { get; set; }
+        public string DisposalMethodCode { get; set; }
+        public string DisposalMethodDescription { get; set; }
+        public bool Active { get; set; }
+        public int DivisionID { get; set; }
+        public int LocationID { get; set; }
+        public int Flags { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public string ActionRequired { get; set; }
+    }
+}

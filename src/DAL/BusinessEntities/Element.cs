@@ -1,0 +1,35 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class Element
+    {
+        public int RCount { get; set; }
+        public int ElementID { get; set; }
+        public bool Active { get; set; }
+        public string DetectionLimit { get; set; }
+        public string SignificantFigure { get; set; }
+        public string DigestCode { get; set; }
+        public string ElementName { get; set; }
+        public string ElementSymbol { get; set; }
+        public int EquationID { get; set; }
+        public int Flags { get; set; }
+        public bool AllowNegatives { get; set; }
+        public string AnalysisCode { get; set; }
+        public int UnitID { get; set; }
+        public string WeightColumn { get; set; }
+        public string Reported { get; set; }
+        public string ReportedName { get; set; }
+        public int ReportOrder { get; set; }
+        public string ResultIncrement { get; set; }
+        public bool PrintWorkSheet { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public int LocationID { get; set; }
+        public string MinDL { get; set; }
+        public string MaxDL { get; set; }
+        public int DivisionID { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class FormFormSourceSetting
+    {
+        public int RCount { get; set; }
+        public int FormFormSourceSettingID { get; set; }
+        public int FormSourceSettingID { get; set; }
+        public int FormID { get; set; }
+        public int Flags { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class JobPriorityTrackingStatus
+    {
+        public int AnalysisLocationID { get; set; }
+        public int TrackingProcessID { get; set; }
+        public int CurrentJobTrackingWorkflowDetailID { get; set; }
+        public int StatusID { get; set; }
+        public string StatusName { get; set; }
+        public string TrackingProcessName { get; set; }
+        public string ConnectingString { get; set; }
+        public int JobID { get; set; }
+        public string UpdatedBy { get; set; }
+        public DateTime? UpdatedOn { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class LimitCode
+    {
+        public string Code { get; set; }
+        public string DecimalValue { get; set; }
+        public int LimitCodeID { get; set; }
+    }
+}

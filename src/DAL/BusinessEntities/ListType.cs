@@ -1,0 +1,19 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class ListType
+    {
+        public int RCount { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public int Flags { get; set; }
+        public int ListTypeID { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public int LocationID { get; set; }
+        public string ListTypeName { get; set; }
+        public int DivisionID { get; set; }
+        public string DataType { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class PrepAdmin
+    {
+        public int PrepAdminID { get; set; }
+        public string PrepKey { get; set; }
+        public string PrepValue { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public int LocationID { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class StandardSet
+    {
+        public int RCount { get; set; }
+        public int StandardSetID { get; set; }
+        public string StandardSetName { get; set; }
+        public int StandardTypeID { get; set; }
+        public int LocationID { get; set; }
+        public int DivisionID { get; set; }
+        public bool Active { get; set; }
+        public int Flags { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string Standards { get; set; }
+    }
+}

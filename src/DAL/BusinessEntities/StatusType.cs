@@ -1,0 +1,17 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class StatusType
+    {
+        public int RCount { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public int LocationID { get; set; }
+        public int StatusTypeID { get; set; }
+        public string StatusTypeName { get; set; }
+        public int Flags { get; set; }
+    }
+}

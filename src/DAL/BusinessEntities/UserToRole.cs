@@ -1,0 +1,22 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class UserToRole
+    {
+        public bool Active { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public int LocationID { get; set; }
+        public string UserName { get; set; }
+        public int UserToRoleID { get; set; }
+        public int RoleID { get; set; }
+        public short? DivisionID { get; set; }
+        public int? DefaultLocationID { get; set; }
+        public bool IsDefault { get; set; }
+        public int Flags { get; set; }
+        public string UserInitial { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Linq;
+using System.Collections.Generic;
+using System.Data.Common;
+using BraveNor.LIMS.DAL.BusinessEntities;
+
+namespace BraveNor.LIMS.DAL.BusinessLogic
+{
+    public class InstrumentConfigurationDataController : DataController<InstrumentConfiguration>
+    {
+    }
+}

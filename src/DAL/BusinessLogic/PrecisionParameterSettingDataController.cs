@@ -1,0 +1,21 @@
+using System.Linq;
+using System.Collections.Generic;
+using System.Data.Common;
+using BraveNor.LIMS.DAL.BusinessEntities;
+
+namespace BraveNor.LIMS.DAL.BusinessLogic
+{
+    public class PrecisionParameterSettingDataController : DataController<PrecisionParameterSetting>
+    {
+        public List<PrecisionParameterSetting> ProcessManyPrecisionParameterSettingXML(List<PrecisionParameterSetting> items, DbTransaction dbTransaction = null)
+        {
+            return ProcessManyXML(items, dbTransaction);
+        }
+
+        /// <summary>The rows whose column <paramref name="searchField"/> holds one of the values in the XML list.</summary>
+        public List<PrecisionParameterSetting> GetManyPrecisionParameterSettingsByField(string xml, string searchField, string extraParameter, DbTransaction dbTransaction = null)
+        {
+            return GetManyByField(xml, searchField, dbTransaction);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.Data.Common;
+using BraveNor.LIMS.DAL.BusinessEntities;
+
+namespace BraveNor.LIMS.DAL.BusinessLogic
+{
+    public class StorageItemCautionDataController : DataController<StorageItemCaution>
+    {
+        public List<StorageItemCaution> ProcessManyStorageItemCautionXML(List<StorageItemCaution> items, DbTransaction dbTransaction = null)
+        {
+            return ProcessManyXML(items, dbTransaction);
+        }
+
+        /// <summary>The cautions whose field holds one of the values in the XML; extraParameter narrows nothing here.</summary>
+        public List<StorageItemCaution> GetManyStorageItemCautionsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
+        {
+            return GetManyByField(xml, searchField, dbTransaction);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+-- The active units whose unit type is named categoryName (DataItemWrapperService.GetUnitByCategoryName:
+-- "Unit Container" gives the container capacity units). UnitAbbrevation is spelled as the caller binds it.
+drop function if exists GetUnitByCategoryName(text);
+create or replace function GetUnitByCategoryName(categoryName text)
+returns table ("UnitID" integer, "LocationID" integer, "UnitAbbrevation" text, "UnitName" text, "UnitTypeID" integer)
+language sql stable as $$
+    select u.unitid, u.locationid, u.unitabbreviation, u.unitname, u.unittypeid
+    from unit u join unittype t on t.unittypeid = u.unittypeid
+    where t.unittypename = $1 and u.active
+    order by u.unitname, u.unitid
+$$;

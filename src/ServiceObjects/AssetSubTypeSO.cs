@@ -1,0 +1,19 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class AssetSubTypeSO
+    {
+        public int RCount { get; set; }
+        public int AssetSubTypeID { get; set; }
+        public string AssetSubTypeName { get; set; }
+        public int Flags { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public int AssetTypeID { get; set; }
+        public bool Active { get; set; }
+        public string ActionRequired { get; set; }
+    }
+}

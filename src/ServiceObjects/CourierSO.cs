@@ -1,0 +1,17 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class CourierSO
+    {
+        public int RCount { get; set; }
+        public int CourierID { get; set; }
+        public bool Active { get; set; }
+        public string CourierName { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public int LocationID { get; set; }
+    }
+}

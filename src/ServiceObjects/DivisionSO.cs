@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class DivisionSO
+    {
+        public int RCount { get; set; }
+        public int DivisionID { get; set; }
+        public string DivisionName { get; set; }
+        public string DivisionDescription { get; set; }
+        public int Flags { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public List<LocationSO> Locations { get; set; }
+    }
+}

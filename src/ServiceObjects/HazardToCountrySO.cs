@@ -1,0 +1,13 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class HazardToCountrySO
+    {
+        public int RCount { get; set; }
+        public int HazardToCountryID { get; set; }
+        public int HazardID { get; set; }
+        public string Country { get; set; }
+        public string ActionRequired { get; set; }
+    }
+}

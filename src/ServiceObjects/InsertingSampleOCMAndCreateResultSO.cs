@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class InsertingSampleOCMAndCreateResultSO : InsertingSampleAndCreateResultSOBase
+    {
+        public List<SampleOCMSO> Samples { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class NameValueSetMappingSO
+    {
+        public int RCount { get; set; }
+        public string BelongsTo { get; set; }
+        public int NameValueSetID { get; set; }
+        public int NameValueSetMappingID { get; set; }
+        public int RecordID { get; set; }
+    }
+}

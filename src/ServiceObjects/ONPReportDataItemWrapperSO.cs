@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    /// <summary>Everything needed to report on one oil and petroleum job.</summary>
+    public class ONPReportDataItemWrapperSO
+    {
+        public List<ClientSO> ClientSOList { get; set; }
+        public List<SampleSO> PreviousSampleSOList { get; set; }
+        public List<TestSO> PreviousTestSOList { get; set; }
+        public List<NameValueSetDetailSO> ReportLayoutSOList { get; set; }
+        public List<NameValueSetSO> ReportOrderTemplateSOList { get; set; }
+        public List<ResultSO> ResultSOList { get; set; }
+        public List<ResultSpecSO> ResultSpecSOList { get; set; }
+        public List<SampleSO> SampleSOList { get; set; }
+        public List<SampleSpecSO> SampleSpecSOList { get; set; }
+        public List<SampleToSpecSO> SampleToSpecSOList { get; set; }
+        public List<UserToRoleSO> SignatureSOList { get; set; }
+        public List<SpecSO> SpecSOList { get; set; }
+        public List<TestSO> TestSOList { get; set; }
+    }
+}

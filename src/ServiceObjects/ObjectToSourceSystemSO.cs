@@ -1,0 +1,15 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class ObjectToSourceSystemSO
+    {
+        public int RCount { get; set; }
+        public int ObjectToSourceSystemID { get; set; }
+        public string BelongTo { get; set; }
+        public int RecordID { get; set; }
+        public int SourceSystemID { get; set; }
+        public int SourceSystemRecordID { get; set; }
+        public string ActionRequired { get; set; }
+    }
+}

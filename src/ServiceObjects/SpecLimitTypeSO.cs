@@ -1,0 +1,22 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class SpecLimitTypeSO
+    {
+        public int RCount { get; set; }
+        public int SpecLimitTypeID { get; set; }
+        public int SpecID { get; set; }
+        public int LimitTypeID { get; set; }
+        public int DisplayOrder { get; set; }
+        public string Comment { get; set; }
+        public string Condition { get; set; }
+        public string ConditionAlias { get; set; }
+        public string ConditionColour { get; set; }
+        public int Flags { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class SpecTestItemCheckRuleSO
+    {
+        public int RCount { get; set; }
+        public int SpecTestItemCheckRuleID { get; set; }
+        public int SpecID { get; set; }
+        public int DisplayOrder { get; set; }
+        public string Action { get; set; }
+        public string ActionType { get; set; }
+        public int Flags { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string ActionRequired { get; set; }
+        public List<SpecTestItemCheckRuleDetailSO> SpecTestItemCheckRuleDetailSOs { get; set; }
+        public List<SpecTestItemVariantSO> SpecTestItemVariantSOs { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class VendorItemSO
+    {
+        public int RCount { get; set; }
+        public int VendorItemID { get; set; }
+        public int ItemID { get; set; }
+        public int VendorID { get; set; }
+        public string VendorPartNumber { get; set; }
+        public string ActionRequired { get; set; }
+    }
+}

@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BraveNor.LIMS.DAL.BusinessEntities;
+using BraveNor.LIMS.DAL.BusinessLogic;
+using BraveNor.LIMS.ServiceObjects;
+using BraveNor.LIMS.ServicesLibrary;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BraveNor.LIMS.Tests
+{
+    /// <summary>Jobs-core: jobs and their kinds, clients, locations, templates, types and charges.</summary>
+    [Collection("db")]
+    public class JobsCoreTests
+    {
+        private static JobSO NewJob(string name, int location = 1)
+        {
+            return new JobService().InsertJob(new JobSO { JobName = name, LocationID = location, StatusID = 2, CreatedBy = "ann" });
+        }
+
+        [Fact]
+        public void HostInsertsAJobWithItsOwnerLocationClientsAndNotes()
+        {
+            var (code, output) = SliceServiceTests.Host("JobService", "InsertJob",
+                "{\"JobName\":\"HJ-1\",\"LocationID\":4,\"ClientID\":0,\"JobClients\":[{\"ClientID\":7,\"ReportedClientName\":\"Acme\"}],"
+                + "\"InstructionNotes\":[{\"NoteText\":\"Keep cool\",\"NoteTypeID\":1},{\"NoteText\":\" \"}]}");
+            Assert.Equal(0, code);
+            JObject job = JObject.Parse(output);
+            long jobID = job.Value<long>("JobID");
+            Assert.True(jobID > 0);
+            Assert.Equal("Keep cool", Assert.Single(job["InstructionNotes"]).Value<string>("NoteText"));
+
+            JobLocationSO owner = Assert.Single(new JobLocationService().GetJobLocationsByJobID(jobID));
+            Assert.Equal(("Owner", 4), (owner.Type, owner.LocationID));
+            JobClientSO client = Assert.Single(new JobClientService().GetManyJobClientByJobID(jobID));
+            Assert.Equal((7, jobID.ToString()), (client.ClientID, client.RecordID));
+            Assert.Equal("HJ-1", new JobService().GetJobByID(jobID).JobName);
+        }
+
+        [Fact]
+        public void JobFieldsOrdersAndPrioritiesAreUpdated()
+        {
+            var service = new JobService();
+            JobSO a = NewJob("ORD-A"), b = NewJob("ORD-B");
+            service.UpdateJobTFDEFD(a.JobID, 9, 3, null, 5, 10, 12, 2, new DateTime(2026, 1, 2));
+            JobSO read = service.GetJobByID(a.JobID);
+            Assert.Equal((9, 3, 10, 12, (int?)2), (read.LocationID, read.ClientID, read.TargetDaysToFinish.Value, read.EstimatedDaysToFinish.Value, read.ProductionListPriority));
+
+            service.UpdateJobPreBookOrder(new List<JobSO> { b, a });
+            Assert.Equal(new int?[] { 2, 1 }, service.GetManyJob(new List<long> { a.JobID, b.JobID }).Select(j => j.PrebookSummaryOrder));
+            service.UpdatePrepOrder(new List<KeyValuePair<long, int?>> { new KeyValuePair<long, int?>(b.JobID, 7) }, 3);
+            JobSO prepped = service.GetJobByID(b.JobID);
+            Assert.Equal(((int?)7, 3), (prepped.ProductionListPriority, prepped.PriorityStatusID));
+
+            service.DeleteJob(a);
+            Assert.Equal(0, service.GetJobByID(a.JobID).JobID);
+        }
+
+        [Fact]
+        public void JobSummaryFiltersByStatusAndTheGivenClientAndLocation()
+        {
+            var controller = new JobDataController();
+            JobSO one = new JobService().InsertJob(new JobSO { JobName = "SUM-1", LocationID = 61, StatusID = 61, ClientID = 5 });
+            new JobService().InsertJob(new JobSO { JobName = "SUM-2", LocationID = 62, StatusID = 61, ClientID = 6 });
+            Assert.Equal(2, controller.GetJobSummaryByStatus(61, null, null, null).Count);
+            Assert.Equal(one.JobID, Assert.Single(controller.GetJobSummaryByStatus(61, 5, "", null)).JobID);
+            Assert.Empty(controller.GetJobSummaryByStatus(61, 5, null, 62));
+        }
+
+        [Fact]
+        public void LockingAJobMarksItAndWritesAnAudit()
+        {
+            JobSO job = NewJob("LOCK-1");
+            Job locked = new JobDataController().GetAndLockJobWithDetail(job.JobID, true, "bob", null, "Locked", "Opened for edit", 1, 3);
+            Assert.Equal((true, "bob"), (locked.IsLocked, locked.LockedBy));
+            var audits = new ILSqlDataController().ExecuteQuery("select d.audittypeid, d.description from audit a join auditdetail d on d.auditid = a.auditid where a.jobid = " + job.JobID, null);
+            Assert.Equal(new object[] { 3, "Opened for edit" }, Assert.Single(audits).Results);
+
+            Job read = new JobDataController().GetAndLockJobWithDetail(NewJob("LOCK-2").JobID, false, "bob", null, "", "", 1, 3);
+            Assert.False(read.IsLocked);
+        }
+
+        [Fact]
+        public void AVerifuelJobIsAJobRowAndItsOwnRowWithItsChildren()
+        {
+            var service = new JobVerifuelService();
+            JobVerifuelSO inserted = service.InsertJobVerifuel(new JobVerifuelSO
+            {
+                JobName = "VF-1", LocationID = 3, ClientOrderNO = "PO-9", CreatedBy = "ann",
+                JobVerifuelSeals = new List<JobVerifuelSealSO> { new JobVerifuelSealSO { SealNumber = "S1" }, new JobVerifuelSealSO { SealNumber = "S2" } },
+                JobTanks = new List<JobTankSO> { new JobTankSO { Grade = "RMG380", Quantity = 12.5m } },
+                JobVerifuelPickup = new JobVerifuelPickupSO { CompanyName = "Harbour Co" },
+                JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 11 } },
+            });
+            Assert.True(inserted.JobID > 0);
+
+            JobVerifuelSO read = service.GetJobVerifuelByJobIDWithDetail(inserted.JobID);
+            Assert.Equal(("VF-1", "PO-9"), (read.JobName, read.ClientOrderNO));
+            Assert.Equal(new[] { "S1", "S2" }, read.JobVerifuelSeals.Select(s => s.SealNumber));
+            Assert.Equal(12.5m, Assert.Single(read.JobTanks).Quantity);
+            Assert.Equal("Harbour Co", read.JobVerifuelPickup.CompanyName);
+            Assert.Equal("Owner", Assert.Single(new JobLocationService().GetJobLocationsByJobID(inserted.JobID)).Type);
+            Assert.Equal(11, Assert.Single(new JobClientService().GetManyJobClientByJobID(inserted.JobID)).ClientID);
+        }
+
+        [Fact]
+        public void TheOwnRowOfAJobKindIsReadJoinedAndWrittenAlone()
+        {
+            JobSO job = new JobService().InsertJob(new JobSO { JobName = "OP-1", LocationID = 8, SourceSystemID = 2, SourceSystemJobName = "EXT-1" });
+            var controller = new JobOPDataController();
+            controller.InsertOne(new JobOP { JobID = job.JobID, OperationType = "Survey", JobName = "ignored" });
+            JobOP read = controller.GetOne(job.JobID);
+            Assert.Equal(("OP-1", 8, "Survey"), (read.JobName, read.LocationID, read.OperationType));
+
+            read.OperationType = "Sampling";
+            read.JobName = "not written";
+            controller.UpdateOne(read);
+            Assert.Equal(("OP-1", "Sampling"), (new JobService().GetJobByID(job.JobID).JobName, controller.GetOne(job.JobID).OperationType));
+            Assert.Equal(job.JobID, Assert.Single(controller.SearchJobByLocationAndSourceSystemJobname(8, "EXT-1", 2, 1)).JobID);
+            Assert.Empty(controller.SearchJobByLocationAndSourceSystemJobname(8, "EXT-1", 3, 1));
+
+            Assert.Contains(new JobOPService().GetManyJobOP(new List<long> { job.JobID }), j => j.OperationType == "Sampling" && j.JobName == "OP-1");
+            controller.DeleteOne(read);
+            Assert.Null(controller.GetOne(job.JobID));
+            Assert.Equal("OP-1", new JobService().GetJobByID(job.JobID).JobName);
+        }
+
+        [Fact]
+        public void JobClientsAreFoundUpdatedAndDeletedByJobClientAndRecord()
+        {
+            var service = new JobClientService();
+            JobSO job = NewJob("JC-1");
+            service.InsertManyJobClient(new List<JobClientSO>
+            {
+                new JobClientSO { JobID = job.JobID, ClientID = 21, ReportedClientName = "Job level" },
+                new JobClientSO { JobID = job.JobID, ClientID = 21, BelongsTo = "Sample", RecordID = "501", ReportedClientName = "Sample level" },
+                new JobClientSO { JobID = job.JobID, ClientID = 22, BelongsTo = "Sample", RecordID = "502" },
+            });
+            Assert.Equal("Job level", service.GetJobClientByJobID(job.JobID, 21).ReportedClientName);
+            Assert.Equal(new[] { 21, 22 }, service.GetJobClientByBelongsToAndRecordID("Sample", "501,502").Select(c => c.ClientID).OrderBy(c => c));
+
+            JobClientSO sampleLevel = service.GetJobClientByBelongsToAndRecordID("Sample", "501").Single();
+            sampleLevel.ReportedClientName = "Renamed";
+            service.UpdateJobClient(sampleLevel);
+            service.DeleteJobClient(service.GetJobClientByBelongsToAndRecordID("Sample", "502").Single());
+            List<JobClientSO> left = service.GetManyJobClientByJobID(job.JobID);
+            Assert.Equal(new[] { "Job level", "Renamed" }, left.Select(c => c.ReportedClientName).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void TheLatestStatusChangeIsTheJobsStatusHistory()
+        {
+            var service = new JobStatusHistoryService();
+            service.InsertManyJobStatusHistorys(new List<JobStatusHistorySO>
+            {
+                new JobStatusHistorySO { JobID = 901, OldID = 1, NewID = 2, RecordDateTime = new DateTime(2026, 3, 1) },
+                new JobStatusHistorySO { JobID = 901, OldID = 2, NewID = 5, RecordDateTime = new DateTime(2026, 3, 4) },
+                new JobStatusHistorySO { JobID = 902, OldID = 5, NewID = 6, RecordDateTime = new DateTime(2026, 3, 9) },
+            });
+            JobStatusHistorySO latest = service.GetJobStatusHistoryByJobID(901);
+            Assert.Equal(5, latest.NewID);
+            Assert.Equal(2, service.GetJobStatusHistoryByJobStatusHistoryID(latest.JobStatusHistoryID).OldID);
+            Assert.Equal(0, service.GetJobStatusHistoryByJobID(903).JobStatusHistoryID);
+        }
+
+        [Fact]
+        public void JobMasterSearchGivesCoalJobsWhenAskedForJobCoal()
+        {
+            var service = new JobMasterService();
+            service.InsertJobMaster(new JobMasterSO { JobName = "JM-COAL", WorktypeID = 4 });
+            NewJob("JM-COAL");
+            var plain = service.JobMasterSearch(new WCFSearchParameter { SearchStrings = new[] { "JM-COAL", null, "" } });
+            Assert.Equal(4, Assert.Single(plain).WorktypeID);
+            Assert.IsType<JobCoalSO>(Assert.Single(service.JobMasterSearch(new WCFSearchParameter { SearchStrings = new[] { "JM-COAL", null, "JobCoal" } })));
+        }
+
+        [Fact]
+        public void JobChargesAreProcessedByTheirActions()
+        {
+            var service = new JobChargeService();
+            JobChargeSO kept = service.InsertJobCharge(new JobChargeSO { JobID = 77, Description = "Sieve", Price = 12.5m });
+            JobChargeSO gone = service.InsertJobCharge(new JobChargeSO { JobID = 77, Description = "Drying" });
+            kept.Price = 15m; kept.ActionRequired = "Update";
+            gone.ActionRequired = "Delete";
+            service.ProcessManyJobChargeXML(new List<JobChargeSO> { kept, gone, new JobChargeSO { JobID = 77, Description = "Split", ActionRequired = "Insert" } });
+            Assert.Equal(new[] { "Sieve", "Split" }, service.GetAllJobCharge().Where(c => c.JobID == 77).Select(c => c.Description));
+            Assert.Equal(15m, service.GetJobChargeByJobChargeID(kept.JobChargeID).Price);
+        }
+
+        [Fact]
+        public void TemplatePartsAreKeptAndDeleted()
+        {
+            var elements = new JobTemplateElementService();
+            JobTemplateElementSO element = elements.InsertJobTemplateElement(new JobTemplateElementSO { JobTemplateID = 31, ElementSymbol = "Fe" });
+            Assert.Equal("Fe", elements.GetJobTemplateElementByID(element.JobTemplateElementID).ElementSymbol);
+
+            var finalize = new JobTemplateFinalizeService();
+            JobTemplateFinalizeSO entry = finalize.InsertJobTemplateFinalize(new JobTemplateFinalizeSO { JobTemplateID = 31, Entry = "Sign" });
+            Assert.Contains(finalize.GetAllJobTemplateFinalize(), f => f.JobTemplateFinalizeID == entry.JobTemplateFinalizeID);
+
+            var configurations = new JobTemplateSampleConfigurationService();
+            JobTemplateSampleConfigurationSO configuration = configurations.InsertJobTemplateSampleConfiguration(new JobTemplateSampleConfigurationSO { JobTemplateID = 31, FirstSampleNumber = "A001" });
+            Assert.Equal("A001", configurations.GetJobTemplateSampleConfigurationByID(configuration.JobTemplateSampleConfigurationID).FirstSampleNumber);
+
+            var standards = new JobTemplateStandardService();
+            JobTemplateStandardSO standard = standards.InsertJobTemplateStandard(new JobTemplateStandardSO { JobTemplateID = 31, StandardID = 4 });
+            Assert.Equal(4, standards.GetJobTemplateStandardByID(standard.JobTemplateStandardID).StandardID);
+
+            var messages = new JobTemplateWorksheetMessageService();
+            JobTemplateWorksheetMessageSO message = messages.InsertJobTemplateWorksheetMessage(new JobTemplateWorksheetMessageSO { JobTemplateID = 31, NoteID = 8 });
+            messages.DeleteJobTemplateWorksheetMessage(message);
+            Assert.DoesNotContain(messages.GetAllJobTemplateWorksheetMessage(), m => m.JobTemplateWorksheetMessageID == message.JobTemplateWorksheetMessageID);
+        }
+
+        [Fact]
+        public void FieldTemplatesTypeDetailsTanksSealsAndPickupsAreKept()
+        {
+            JobFieldTemplateSO field = new JobFieldTemplateService().InsertJobFieldTemplate(new JobFieldTemplateSO { JobFieldTemplateName = "Vessel" });
+            Assert.Equal("Vessel", new JobFieldTemplateService().GetJobFieldTemplateByID(field.JobFieldTemplateID).JobFieldTemplateName);
+
+            JobTypeDetailSO detail = new JobTypeDetailService().InsertJobTypeDetail(new JobTypeDetailSO { JobTypeID = 2, Prefix = "MIN" });
+            Assert.Equal("MIN", new JobTypeDetailService().GetJobTypeDetailByJobTypeDetailID(detail.JobTypeDetailID).Prefix);
+
+            JobTankSO tank = new JobTankService().InsertJobTank(new JobTankSO { JobID = 55, Grade = "DMA" });
+            Assert.Equal("DMA", new JobTankService().GetJobTankByJobTankID(tank.JobTankID).Grade);
+
+            JobVerifuelSealSO seal = new JobVerifuelSealService().InsertJobVerifuelSeal(new JobVerifuelSealSO { JobID = 55, SealNumber = "Z9" });
+            Assert.Equal("Z9", new JobVerifuelSealService().GetJobVerifuelSealByJobVerifuelSealID(seal.JobVerifuelSealID).SealNumber);
+
+            new JobVerifuelPickupService().InsertJobVerifuelPickup(new JobVerifuelPickupSO { JobID = 55, CompanyName = "Tug Ltd" });
+            Assert.Equal("Tug Ltd", new JobVerifuelPickupService().GetJobVerifuelPickupByJobID(55).CompanyName);
+        }
+
+        [Fact]
+        public void OPJobSearchNamesTheJobsOwnClientsAndTheSampleLinksGoByProcedure()
+        {
+            JobSO job = NewJob("OPS-1");
+            new JobOPDataController().InsertOne(new JobOP { JobID = job.JobID, OperationType = "Survey" });
+            new JobClientService().InsertManyJobClient(new List<JobClientSO>
+            {
+                new JobClientSO { JobID = job.JobID, ClientID = 31, ReportedClientName = "B Co" },
+                new JobClientSO { JobID = job.JobID, ClientID = 32, ReportedClientName = "A Co" },
+                new JobClientSO { JobID = job.JobID, ClientID = 33, ReportedClientName = "S Co", BelongsTo = "Sample", RecordID = "71" },
+                new JobClientSO { JobID = job.JobID, ClientID = 34, ReportedClientName = "T Co", BelongsTo = "Sample", RecordID = "72" },
+            });
+            JobOPSO found = Assert.Single(new JobOPService().JobOPSearch(new WCFSearchParameter { SearchBigInts = new long?[] { job.JobID } }));
+            Assert.Equal(("Survey", "A Co, B Co"), (found.OperationType, found.ClientName));
+
+            var deleted = new ILSqlDataController().ExecuteQuery("exec dbo.DeleteJobClientsBySampleIDs @sampleIDs='71, 72,73'", null);
+            Assert.Equal(2, Assert.Single(deleted).Results[0]);
+            Assert.Equal(new[] { 31, 32 }, new JobClientService().GetManyJobClientByJobID(job.JobID).Select(c => c.ClientID).OrderBy(c => c));
+        }
+
+        [Fact]
+        public void AJobFromATemplateIsStoredUnderNewIdsWithEverythingItNames()
+        {
+            string xml = "<Jobs><Job><JobID>-1</JobID><JobName>TPL-NEW</JobName><DivisionID>3</DivisionID><LocationID>5</LocationID>"
+                + "<OperationType>Survey</OperationType><IsLocked>False</IsLocked><ContractID></ContractID></Job>"
+                + "<JobClients><JobClient><JobID>-1</JobID><ClientID>41</ClientID><BelongsTo>Sample</BelongsTo><RecordID>-1</RecordID></JobClient></JobClients>"
+                + "<Notes><Note><NoteText>From template</NoteText><BelongsTo>Job.-1</BelongsTo></Note></Notes>"
+                + "<Samples><Sample><SampleID>-1</SampleID><JobID>-1</JobID><ClientSampleNo>TPL-001</ClientSampleNo></Sample></Samples>"
+                + "<Tests><Test><TestID>-1</TestID><SampleID>-1</SampleID><JobID>-1</JobID></Test></Tests>"
+                + "<Results><Result><ResultID>-1</ResultID><TestID>-1</TestID><SampleID>-1</SampleID><ElementSymbol>Fe</ElementSymbol></Result></Results></Jobs>";
+            var sql = new ILSqlDataController();
+            object[] created = Assert.Single(sql.ExecuteQuery("exec dbo.CreateJobFromTemplate_LIMS @jobXML='" + xml + "'", new[] { "NewJobID", "DivisionID", "LocationID" })).Results;
+            long jobID = Convert.ToInt64(created[0]);
+            Assert.Equal(((short)3, 5), ((short)created[1], (int)created[2]));
+
+            Assert.Equal("Survey", new JobOPDataController().GetOne(jobID).OperationType);
+            object[] row = Assert.Single(sql.ExecuteQuery("select s.sampleid, s.clientsampleno, t.testid, r.elementsymbol from sample s join test t on t.sampleid = s.sampleid"
+                + " join result r on r.testid = t.testid and r.sampleid = s.sampleid where s.jobid = " + jobID + " and t.jobid = " + jobID + " and r.jobid = " + jobID, null)).Results;
+            Assert.Equal(("TPL-001", "Fe"), ((string)row[1], (string)row[3]));
+            JobClientSO client = Assert.Single(new JobClientService().GetManyJobClientByJobID(jobID));
+            Assert.Equal(row[0].ToString(), client.RecordID);
+            Assert.Equal("Job." + jobID, Assert.Single(sql.ExecuteQuery("select belongsto from note where notetext = 'From template'", null)).Results[0]);
+        }
+    }
+}

@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BraveNor.LIMS.DAL.BusinessEntities;
+using BraveNor.LIMS.DAL.BusinessLogic;
+using BraveNor.LIMS.ServiceObjects;
+using BraveNor.LIMS.ServicesLibrary;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BraveNor.LIMS.Tests
+{
+    /// <summary>
+    /// The results-tests part: results, tests, batches, instruments, equations, precision,
+    /// digests, normalising, standards and QC rules. One case per job through the Host, then the
+    /// rules, procedures and custom data-layer calls those jobs rest on.
+    /// </summary>
+    [Collection("db")]
+    public class ResultsTestsTests
+    {
+        private static (int, string) Host(params string[] args)
+        {
+            return SliceServiceTests.Host(args);
+        }
+
+        /// <summary>Each job stores a record through its insert operation and lists it back.</summary>
+        [Theory]
+        [InlineData("AssaySplitLimitService", "InsertAssaySplitLimit", "GetAllAssaySplitLimit", "AssaySplitLimitDesc")]
+        [InlineData("BatchObjectsService", "InsertBatchObjects", "GetAllBatchObjects", "ObjectType")]
+        [InlineData("BatchTemplateAnalysisService", "InsertBatchTemplateAnalysis", "GetAllBatchTemplateAnalysis", "StandardAtBeginning")]
+        [InlineData("CalibrationService", "InsertCalibration", "GetAllCalibration", "AchivedValue1")]
+        [InlineData("CrossStandardCalculationTemplateDetailService", "InsertCrossStandardCalculationTemplateDetail", "GetAllCrossStandardCalculationTemplateDetail", "DependentElementSymbol")]
+        [InlineData("CrossStandardCalculationTemplateService", "InsertCrossStandardCalculationTemplate", "GetAllCrossStandardCalculationTemplate", "TemplateName")]
+        [InlineData("DigestService", "InsertDigest", "GetAllDigests", "DigestCode")]
+        [InlineData("DryCalSampleResultService", "InsertDryCalSampleResult", "GetAllDryCalSampleResult", "SamSample")]
+        [InlineData("EquationService", "InsertEquation", "GetAllEquation", "EquationData")]
+        [InlineData("EquationSetService", "InsertEquationSet", "GetAllEquationSet", "EquationSetName")]
+        [InlineData("EquationTypeService", "InsertEquationType", "GetAllEquationType", "EquationTypeName")]
+        [InlineData("InstrumentConfigurationService", "InsertInstrumentConfiguration", "GetAllInstrumentConfiguration", "Model")]
+        [InlineData("InstrumentImportTemplateService", "InsertInstrumentImportTemplate", "GetAllInstrumentImportTemplate", "TemplateName")]
+        [InlineData("InstrumentService", "InsertInstrument", "GetAllInstrument", "InstrumentName")]
+        [InlineData("InstrumentTypeService", "InsertInstrumentType", "GetAllInstrumentType", "InstrumentType")]
+        [InlineData("InstrumentWorkflowService", "InsertInstrumentWorkflow", "GetAllInstrumentWorkflow", "InstrumentWorkflowDescription")]
+        [InlineData("LegacyQCSampleResultService", "InsertLegacyQCSampleResult", "GetAllLegacyQCSampleResult", "ElementSymbol")]
+        [InlineData("LegacyQCSampleService", "InsertLegacyQCSample", "GetAllLegacyQCSample", "ClientSampleNo")]
+        [InlineData("NormaliseSetDetailService", "InsertNormaliseSetDetail", "GetAllNormaliseSetDetail", "ElementSymbol")]
+        [InlineData("NormaliseSetService", "InsertNormaliseSet", "GetAllNormaliseSet", "NormaliseSetName")]
+        [InlineData("PrecisionParameterService", "InsertPrecisionParameter", "GetAllPrecisionParameter", "Name")]
+        [InlineData("PrecisionParameterSettingService", "InsertPrecisionParameterSetting", "GetAllPrecisionParameterSetting", "Type")]
+        [InlineData("QCRuleMethodService", "InsertQCRuleMethod", "GetAllQCRuleMethod", "QCRuleMethodName")]
+        [InlineData("QCRuleSetDetailService", "InsertQCRuleSetDetail", "GetAllQCRuleSetDetail", "FlagColour")]
+        [InlineData("QCRuleSetService", "InsertQCRuleSet", "GetAllQCRuleSet", "QCRuleSetName")]
+        [InlineData("QCTemplateService", "InsertJobElementFactors", "GetAllJobElementFactors", "ElementSymbol")]
+        [InlineData("ResultAdditionalUnitService", "InsertResultAdditionalUnit", "GetAllResultAdditionalUnit", "Entry")]
+        [InlineData("ResultHistoryService", "InsertResultHistory", "GetAllResultHistory", "JobSampleElement")]
+        [InlineData("ResultReportingService", "InsertResultReporting", "GetAllResultReportings", "ElementSymbol")]
+        [InlineData("ResultSpecLimitService", "InsertResultSpecLimit", "GetAllResultSpecLimit", "SpecName")]
+        [InlineData("StandardCertService", "InsertStandardCert", "GetAllStandardCert", "StandardCertNo")]
+        [InlineData("StandardCRMDefaultService", "InsertStandardCRMDefault", "GetAllStandardCRMDefault", "ElementSymbol")]
+        [InlineData("StandardCRMService", "InsertStandardCRM", "GetAllStandardCRM", "ElementSymbol")]
+        [InlineData("StandardItemService", "InsertStandardItem", "GetAllStandardItems", "ElementSymbol")]
+        [InlineData("StandardRevisionToAccreditationBodyService", "InsertStandardRevisionToAccreditationBody", "GetAllStandardRevisionToAccreditationBody", "MinReportThreshold")]
+        [InlineData("StandardService", "InsertStandard", "GetAllStandards", "StandardName")]
+        [InlineData("StandardSetDetailService", "InsertStandardSetDetail", "GetAllStandardSetDetails", "StandardSetDetailName")]
+        [InlineData("StandardSetService", "InsertStandardSet", "GetAllStandardSets", "StandardSetName")]
+        [InlineData("StandardTypeService", "InsertStandardType", "GetAllStandardType", "StandardTypeName")]
+        [InlineData("WeighingAlertService", "InsertWeighingAlert", "GetAllWeighingAlerts", "Alert")]
+        [InlineData("WeighingDataDetailService", "InsertWeighingDataDetail", "GetAllWeighingDataDetails", "ElementSymbol")]
+        [InlineData("WeighingDataService", "InsertWeighingData", "GetAllWeighingDatas", "UserName")]
+        [InlineData("WeightCategoryService", "InsertWeightCategory", "GetAllWeightCategorys", "WeightCategoryDescription")]
+        public void HostStoresARecordAndListsIt(string service, string insert, string getAll, string field)
+        {
+            string value = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var (code, output) = Host(service, insert, new JObject { [field] = value }.ToString());
+            Assert.True(code == 0, output);
+            var (listed, all) = Host(service, getAll);
+            Assert.Equal(0, listed);
+            Assert.Contains(JArray.Parse(all), r => r.Value<string>(field) == value);
+        }
+
+        [Fact]
+        public void AnalysesAndDigestsAreFoundByTheirCodes()
+        {
+            Assert.Equal(0, Host("AnalysisService", "InsertAnalysis", "{\"AnalysisCode\":\"XRF\",\"AnalysisName\":\"X-ray\"}").Item1);
+            var (_, analysis) = Host("AnalysisService", "GetAnalysisByCode", "\"XRF\"");
+            Assert.Equal("X-ray", JObject.Parse(analysis).Value<string>("AnalysisName"));
+            var (_, none) = Host("AnalysisService", "GetAnalysisByCode", "\"NONE\"");
+            Assert.Null(JObject.Parse(none).Value<string>("AnalysisCode"));
+
+            var digests = new DigestService();
+            digests.InsertDigest(new DigestSO { DigestCode = "FA30", DigestName = "Fire assay" });
+            digests.InsertDigest(new DigestSO { DigestCode = "AR", DigestName = "Aqua regia" });
+            Assert.Equal(new[] { "AR", "FA30" }, digests.GetManyDigestByCode(new List<string> { "FA30", "AR", "XX" }).Select(d => d.DigestCode));
+        }
+
+        [Fact]
+        public void StandardsJoinAndLeaveASetOnceAndCarryTheirStandard()
+        {
+            var standard = new StandardService().InsertStandard(new StandardSO { StandardName = "OREAS 45", LocationID = 1, Active = true });
+            var sets = new StandardSetService();
+            var set = sets.InsertStandardSet(new StandardSetSO { StandardSetName = "Gold", Active = true });
+            sets.AddStandardToStandardSet(standard.StandardID, set.StandardSetID, 2);
+            sets.AddStandardToStandardSet(standard.StandardID, set.StandardSetID, 5);
+            var detail = Assert.Single(sets.GetStandardDetailByStandardSetID(set.StandardSetID));
+            Assert.Equal(2, detail.StandardSequence);
+            Assert.Equal("OREAS 45", detail.StandardSO.StandardName);
+            sets.RemoveStandardFromStandardSet(standard.StandardID, set.StandardSetID);
+            Assert.Empty(sets.GetStandardDetailByStandardSetID(set.StandardSetID));
+        }
+
+        [Fact]
+        public void StandardLocationsAreAssignedAndRemovedBySettingActions()
+        {
+            var service = new StandardService();
+            var standard = service.InsertStandard(new StandardSO { StandardName = "GBM 908", LocationID = 1 });
+            service.ProcessManyStandardSettingXML(new List<StandardSO>
+            {
+                new StandardSO { StandardID = standard.StandardID, LocationID = 2, ActionRequired = "Insert" },
+                new StandardSO { StandardID = standard.StandardID, LocationID = 3, ActionRequired = "Insert" },
+                new StandardSO { StandardID = standard.StandardID, LocationID = 3, ActionRequired = "Update" }
+            });
+            Assert.Equal(new[] { 2, 3 }, service.GetLocationsByStandardIDs(new List<string> { standard.StandardID.ToString() }).Select(s => s.LocationID));
+            service.ProcessManyStandardSettingXML(new List<StandardSO> { new StandardSO { StandardID = standard.StandardID, LocationID = 2, ActionRequired = "Delete" } });
+            Assert.Equal(new[] { 3 }, service.GetLocationsByStandardIDs(new List<string> { standard.StandardID.ToString() }).Select(s => s.LocationID));
+        }
+
+        [Fact]
+        public void EquationsAreMappedToASetWithTheirPrefixAndRemoved()
+        {
+            var equation = new EquationService().InsertEquation(new EquationSO { EquationPrefix = "LOI", EquationDescription = "Loss on ignition", EquationData = "[A]-[B]" });
+            var sets = new EquationSetService();
+            var set = sets.InsertEquationSet(new EquationSetSO { EquationSetName = "Coal", Active = true });
+            sets.AddEquationToEquationSet(equation.EquationID, set.EquationSetID, "[A]-[B]*2");
+            sets.AddEquationToEquationSet(equation.EquationID, set.EquationSetID, "[A]");
+            var detail = Assert.Single(sets.GetAllEquationDetailSet(), d => d.EquationSetID == set.EquationSetID);
+            Assert.Equal("LOI", detail.EquationPrefix);
+            Assert.Equal("[A]-[B]*2", detail.Equation);
+            sets.RemoveEquationFromEquationSet(equation.EquationID, set.EquationSetID);
+            Assert.DoesNotContain(sets.GetAllEquationDetailSet(), d => d.EquationSetID == set.EquationSetID);
+        }
+
+        [Fact]
+        public void ResultHistoryIsReadNewestFirstAndDeltasSkipUnchangedValues()
+        {
+            var service = new ResultHistoryService();
+            service.InsertResultHistory(new ResultHistorySO { JobSampleElement = "9.90.Fe", AuditId = 1, ResultID = 900, Entry = "10", FormatedEntry = "10.0", LastUpdatedOn = new DateTime(2026, 1, 1) });
+            service.InsertResultHistoryDeltas(2, "<Results><Result><ResultID>900</ResultID><Entry>10</Entry><FormatedEntry>10.0</FormatedEntry><JobSampleElement>9.90.Fe</JobSampleElement></Result>"
+                + "<Result><ResultID>901</ResultID><Entry>3</Entry><FormatedEntry>3.0</FormatedEntry><JobSampleElement>9.90.Cu</JobSampleElement></Result></Results>", true);
+            Assert.Single(service.GetResultHistoryListByResultID(900));
+            Assert.Single(service.GetResultHistoryListByResultID(901));
+            service.InsertResultHistoryDeltas(3, "<Results><Result><ResultID>900</ResultID><Entry>11</Entry><FormatedEntry>11.0</FormatedEntry><JobSampleElement>9.90.Fe</JobSampleElement></Result></Results>", true);
+            Assert.Equal(new long[] { 3, 1 }, service.GetResultHistoryListByResultID(900).Select(h => h.AuditId));
+            Assert.Equal(new Dictionary<long, string> { { 3, "11.0" }, { 1, "10.0" } }, service.GetResultHistory("9.90.Fe"));
+            Assert.Empty(service.GetResultHistory("it's none"));
+        }
+
+        [Fact]
+        public void CertificatesAndReferenceValuesAreFoundByStandardAndLists()
+        {
+            var certs = new StandardCertService();
+            certs.InsertStandardCert(new StandardCertSO { StandardID = 41, StandardCertNo = "C-1" });
+            certs.InsertStandardCert(new StandardCertSO { StandardID = 41, StandardCertNo = "C-2" });
+            certs.InsertStandardCert(new StandardCertSO { StandardID = 42, StandardCertNo = "C-1" });
+            Assert.Equal(2, certs.GetManyStandardCertByStandardID(new List<string> { "41" }).Count);
+            Assert.Equal(42, certs.GetStandardCertByStandardIDAndCertNo(42, "C-1").StandardID);
+
+            var crms = new StandardCRMService();
+            crms.InsertStandardCRM(new StandardCRMSO { StandardID = 41, DigestCode = "FA30", ElementSymbol = "Au", LocationID = 1 });
+            crms.InsertStandardCRM(new StandardCRMSO { StandardID = 41, DigestCode = "AR", ElementSymbol = "Cu", LocationID = 1 });
+            crms.InsertStandardCRM(new StandardCRMSO { StandardID = 42, DigestCode = "FA30", ElementSymbol = "Au", LocationID = 2 });
+            Assert.Single(crms.GetStandardCRMByDigestByStandardID("'FA30'", "41", "1"));
+            Assert.Equal(2, crms.GetStandardCRMByDigestByStandardID("FA30,AR", "41", "").Count);
+            Assert.Equal("Cu", Assert.Single(crms.GetStandardCRMByElementbyDigestByStandardID("Cu", "AR, FA30", "41,42", null)).ElementSymbol);
+        }
+
+        [Fact]
+        public void DryCalResultsFromXmlFollowTheirActions()
+        {
+            var service = new DryCalSampleResultService();
+            var kept = service.InsertDryCalSampleResult(new DryCalSampleResultSO { SamSample = "keep" });
+            var gone = service.InsertDryCalSampleResult(new DryCalSampleResultSO { SamSample = "gone" });
+            var ids = service.GetAllDryCalSampleResult().Where(r => r.SamSample == "keep" || r.SamSample == "gone").ToDictionary(r => r.SamSample, r => r.DryCalSampleResultID);
+            var returned = service.ProcessManyDryCalSampleResultsXMLString("<Rows>"
+                + "<Row><ActionRequired>Insert</ActionRequired><SamSample>new</SamSample><samDate>2026-05-01T00:00:00</samDate></Row>"
+                + "<Row><ActionRequired>Update</ActionRequired><DryCalSampleResultID>" + ids["keep"] + "</DryCalSampleResultID><SamSample>kept</SamSample></Row>"
+                + "<Row><ActionRequired>Delete</ActionRequired><DryCalSampleResultID>" + ids["gone"] + "</DryCalSampleResultID></Row></Rows>");
+            Assert.Equal(new[] { "new", "kept" }, returned.Select(r => r.SamSample));
+            var all = service.GetAllDryCalSampleResult().Select(r => r.SamSample).ToList();
+            Assert.Contains("kept", all);
+            Assert.DoesNotContain("gone", all);
+            Assert.Equal(new DateTime(2026, 5, 1), service.GetAllDryCalSampleResult().Single(r => r.SamSample == "new").samDate);
+        }
+
+        [Fact]
+        public void ParametersAreSearchedByAnyFieldAndAnUnknownFieldFails()
+        {
+            var service = new PrecisionParameterService();
+            service.InsertPrecisionParameter(new PrecisionParameterSO { Name = "Repeatability", Caption = "r" });
+            service.InsertPrecisionParameter(new PrecisionParameterSO { Name = "Reproducibility", Caption = "R" });
+            Assert.Equal("Reproducibility", Assert.Single(service.GetManyPrecisionParametersByField(new List<string> { "R" }, "Caption")).Name);
+            Assert.Throws<ArgumentException>(() => service.GetManyPrecisionParametersByField(new List<string> { "x" }, "NoSuchField"));
+        }
+
+        [Fact]
+        public void LegacyQCSamplesOfAClientComeWithTheirResults()
+        {
+            var samples = new LegacyQCSampleService();
+            var results = new LegacyQCSampleResultService();
+            samples.InsertLegacyQCSample(new LegacyQCSampleSO { ClientID = 77, ClientSampleNo = "Q1" });
+            samples.InsertLegacyQCSample(new LegacyQCSampleSO { ClientID = 78, ClientSampleNo = "Q2" });
+            long id = samples.GetAllLegacyQCSample().Single(s => s.ClientSampleNo == "Q1").LegacyQCSampleID;
+            results.InsertLegacyQCSampleResult(new LegacyQCSampleResultSO { LegacyQCSampleID = (int)id, ElementSymbol = "Ni" });
+            var sample = Assert.Single(samples.GetLegacyQCSampleByClientID(77));
+            Assert.Equal("Ni", Assert.Single(sample.LegacyQCSampleResult).ElementSymbol);
+            Assert.Equal("Ni", Assert.Single(results.GetLegacyQCSampleResultByClientID(77)).ElementSymbol);
+            Assert.Empty(results.GetLegacyQCSampleResultByClientID(78));
+        }
+
+        [Fact]
+        public void WeighingRecordsOfAJobAreFilteredByTheElementsTheyCaptured()
+        {
+            var data = new WeighingDataService();
+            var details = new WeighingDataDetailService();
+            data.InsertWeighingData(new WeighingDataSO { JobID = 5150, UserName = "cu-run" });
+            data.InsertWeighingData(new WeighingDataSO { JobID = 5150, UserName = "fe-run" });
+            var runs = data.GetAllWeighingDatas().Where(w => w.JobID == 5150).ToDictionary(w => w.UserName, w => w.WeighingDataID);
+            details.InsertWeighingDataDetail(new WeighingDataDetailSO { WeighingDataID = runs["cu-run"], ElementSymbol = "Cu" });
+            details.InsertWeighingDataDetail(new WeighingDataDetailSO { WeighingDataID = runs["fe-run"], ElementSymbol = "Fe" });
+            Assert.Equal("cu-run", Assert.Single(data.GetWeighingDataByJobIDandXML(5150, new List<string> { "Cu" })).UserName);
+            Assert.Equal(2, data.GetWeighingDataByJobIDandXML(5150, new List<string>()).Count);
+        }
+
+        [Fact]
+        public void ResultTablesOfAnUnknownJobOrBatchAreEmpty()
+        {
+            var service = new ResultDataTableService();
+            Assert.Equal(0, service.GetResultDataTableAsCSVByJobName(1, "NO-SUCH-JOB").Columns.Count);
+            Assert.Equal(0, service.GetResultDataTableAsCSVByBatchName("NO-SUCH-BATCH").Rows.Count);
+        }
+
+        /// <summary>
+        /// The procedures behind TestService and ResultService: results are created from the
+        /// scheme's elements once, and the test XML procedures set and clear the given fields.
+        /// </summary>
+        [Fact]
+        public void TestsGetTheirSchemesResultsOnceAndTheXmlProceduresUpdateThem()
+        {
+            new SchemeElementDataController().InsertMany(new List<SchemeElement>
+            {
+                new SchemeElement { SchemeID = 610, ElementSymbol = "Au", DigestCode = "FA30", ReportOrder = 2, Active = true },
+                new SchemeElement { SchemeID = 610, ElementSymbol = "Ag", DigestCode = "FA30", ReportOrder = 1, Active = true },
+                new SchemeElement { SchemeID = 611, ElementSymbol = "Cu", DigestCode = "AR", Active = true }
+            });
+            var tests = new TestDataController();
+            Test test = tests.InsertTestsAndResults(new List<Test> { new Test { JobID = 61, SampleID = 6100, SuiteID = 610, LocationID = 1 } }).Single();
+            tests.InsertTestsAndResults(new List<Test> { new Test { JobID = 61, SampleID = 6100, SuiteID = 610, LocationID = 1 } });
+            var results = new ResultDataController();
+            Assert.Equal(new[] { "Ag", "Au" }, results.GetResultsByTestIDs(test.TestID.ToString()).Select(r => r.ElementSymbol));
+            Assert.Single(tests.GetTestByJobID(61));
+
+            var sql = new ILSqlDataController();
+            sql.ExecuteQuery("exec [dbo].[UpdateTestStatusApprovedFinishedByXML] @XML ='<JOB><Test><TestID>" + test.TestID + "</TestID><LastUpdatedOn>2026/03/04 02:05:09 PM</LastUpdatedOn>"
+                + "<LastUpdatedBy>ann</LastUpdatedBy><StatusID>5</StatusID><DateApproved>2026/03/04 01:00:00 PM</DateApproved><ApprovedBy>bob</ApprovedBy><DateFinished></DateFinished><FinishedBy></FinishedBy></Test></JOB>'", new[] { "TestID" });
+            Test updated = tests.GetOne(test.TestID);
+            Assert.Equal(5, updated.StatusID);
+            Assert.Equal(new DateTime(2026, 3, 4, 13, 0, 0), updated.DateApproved);
+            Assert.Equal(new DateTime(2026, 3, 4, 14, 5, 9), updated.LastUpdatedOn);
+            Assert.Null(updated.DateFinished);
+            sql.ExecuteQuery("exec [UpdateTestAnalysisLocationIDByXML] @XML ='<JOB><Test><TestID>" + test.TestID + "</TestID><LastUpdatedOn></LastUpdatedOn><LastUpdatedBy>cy</LastUpdatedBy><AnalysisLocationID>8</AnalysisLocationID></Test></JOB>'", new[] { "TestID" });
+            Assert.Equal(8, tests.GetOne(test.TestID).AnalysisLocationID);
+        }
+
+        /// <summary>
+        /// ResultService's XML saves: inserted results report their IDs, and an update under an
+        /// audit writes history only for the values that changed, naming the import they came from.
+        /// </summary>
+        [Fact]
+        public void ResultUpdatesReturnTheRowsFoundAndRecordOnlyChangedValues()
+        {
+            var results = new ResultDataController();
+            var ids = new List<long>();
+            var cu = new Result { JobID = 63, SampleID = 6300, TestID = 630, ElementSymbol = "Cu", Entry = "1", FormatedEntry = "1.0" };
+            var zn = new Result { JobID = 63, SampleID = 6300, TestID = 630, ElementSymbol = "Zn", Entry = "2", FormatedEntry = "2.0" };
+            results.InsertManyXML(new List<Result> { cu, zn }, ids, 70);
+            Assert.Equal(2, ids.Count);
+            Assert.Equal(new[] { 70L }, new ResultHistoryService().GetResultHistory("63.6300.Cu").Keys);
+
+            cu.Entry = "1.5"; cu.FormatedEntry = "1.50";
+            string updated = results.UpdateManyXML(new List<Result> { cu, zn, new Result { ResultID = -9 } }, "InstrumentRun", 4, "run4.csv", 71);
+            Assert.Equal(ids[0] + "," + ids[1], updated);
+            Assert.Equal(new[] { 71L, 70L }, new ResultHistoryService().GetResultHistory("63.6300.Cu").Keys);
+            Assert.Equal(new[] { 70L }, new ResultHistoryService().GetResultHistory("63.6300.Zn").Keys);
+            Assert.Equal("InstrumentRun.4 run4.csv", new ResultHistoryService().GetResultHistoryListByResultID(ids[0]).First().Text);
+            Assert.Equal("1.50", results.GetResultsByResultIDs(ids[0].ToString()).Single().FormatedEntry);
+        }
+
+        /// <summary>The batch procedures find the jobs and first samples a batch holds, and the batches of a job and scheme.</summary>
+        [Fact]
+        public void BatchProceduresFindTheirJobsSamplesAndBatches()
+        {
+            Job job = new JobDataController().InsertOne(new Job { JobName = "J-62" });
+            var sample = new SampleDataController().InsertOne(new Sample { JobID = job.JobID, ClientSampleNo = "S-1", SampleBarcode = 777, SampleCategoryID = 3, SampleSequence = 1 });
+            Test test = new TestDataController().InsertOne(new Test { JobID = job.JobID, SampleID = sample.SampleID, SuiteID = 620 });
+            var batch = new BatchObjectsService();
+            batch.InsertBatchObjects(new BatchObjectsSO { BatchID = 62, ObjectID = test.TestID, ObjectType = "Test", SampleID = sample.SampleID, SequenceNo = 2 });
+            Assert.Equal(62L, Assert.Single(batch.GetBatchObjectsByBatchID(62)).BatchID);
+
+            var sql = new ILSqlDataController();
+            var row = Assert.Single(sql.ExecuteQuery("exec GetBatchJobNameByBatchIDsSearch @batchIds = '62,63'", null)).Results;
+            Assert.Equal(62L, Convert.ToInt64(row[0]));
+            Assert.Equal("J-62", row[1]);
+            Assert.Equal("S-1", row[3]);
+            Assert.Equal(777L, Convert.ToInt64(row[4]));
+            Assert.Equal(62L, Convert.ToInt64(Assert.Single(sql.ExecuteQuery("exec GetAllBatchesByJobANDScheme @jobID=" + job.JobID + ", @schemeID=620", null)).Results[0]));
+            Assert.Empty(sql.ExecuteQuery("exec GetAllBatchesByJobANDScheme @jobID=" + job.JobID + ", @schemeID=621", null));
+        }
+    }
+}

@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BraveNor.LIMS.DAL.BusinessEntities;
+using BraveNor.LIMS.DAL.BusinessLogic;
+using BraveNor.LIMS.ServiceObjects;
+using BraveNor.LIMS.ServicesLibrary;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BraveNor.LIMS.Tests
+{
+    /// <summary>The samples part: one test per job, as the Host calls it, then the rules the jobs rest on.</summary>
+    [Collection("db")]
+    public class SamplesTests
+    {
+        [Fact]
+        public void HostStoresASampleTypeAndFindsItAgain()
+        {
+            var (code, inserted) = SliceServiceTests.Host("SampleTypeService", "InsertSampleType", "{\"SampleTypeName\":\"Core\",\"DivisionID\":2,\"Active\":true}");
+            Assert.Equal(0, code);
+            int id = JObject.Parse(inserted).Value<int>("SampleTypeID");
+            var (_, one) = SliceServiceTests.Host("SampleTypeService", "GetSampleTypeBySampleTypeID", id.ToString());
+            Assert.Equal("Core", JObject.Parse(one).Value<string>("SampleTypeName"));
+        }
+
+        [Fact]
+        public void SampleCategoriesAreKeptUpdatedAndDeleted()
+        {
+            var service = new SampleCategoryService();
+            SampleCategorySO category = service.InsertSampleCategory(new SampleCategorySO { SampleCategoryName = "Repeats", Active = true });
+            category.SampleCategoryDescription = "Repeat samples";
+            service.UpdateSampleCategory(category);
+            Assert.Equal("Repeat samples", service.GetSampleCategoryByID(category.SampleCategoryID).SampleCategoryDescription);
+            service.DeleteSampleCategory(category);
+            Assert.DoesNotContain(service.GetAllSampleCategorys(), c => c.SampleCategoryID == category.SampleCategoryID);
+        }
+
+        [Fact]
+        public void PrepSizesPrepTypesAndBlendsAreKept()
+        {
+            SamplePrepSizeSO size = new SamplePrepSizeService().InsertSamplePrepSize(new SamplePrepSizeSO { SampleID = 9000000001, JobID = 9000000002, SamplePrepSizeSampleNo = "S1" });
+            Assert.Equal(9000000001, new SamplePrepSizeService().GetSamplePrepSizeByID(size.SamplePrepSizeID).SampleID);
+            SamplePrepTypeSO type = new SamplePrepTypeService().InsertSamplePrepType(new SamplePrepTypeSO { SamplePrepName = "Pulp", Active = true });
+            Assert.Contains(new SamplePrepTypeService().GetAllSamplePrepTypes(), t => t.SamplePrepTypeID == type.SamplePrepTypeID && t.SamplePrepName == "Pulp");
+            var blends = new SampleBlendService();
+            List<SampleBlendSO> saved = blends.ProcessManySampleBlendXML(new List<SampleBlendSO>
+            {
+                new SampleBlendSO { SampleID = 7, Component = "A", Quantity = 1.5m, ActionRequired = "Insert" },
+                new SampleBlendSO { SampleID = 7, Component = "B", ActionRequired = "Insert" }
+            });
+            saved[0].ActionRequired = "Delete";
+            blends.ProcessManySampleBlendXML(saved.Take(1).ToList());
+            Assert.Equal(new[] { "B" }, blends.GetManySampleBlend(saved.Select(b => (long)b.SampleBlendID).ToList()).Select(b => b.Component));
+        }
+
+        [Fact]
+        public void ContractSamplesAreKeptAndDeleted()
+        {
+            var service = new ContractSampleService();
+            ContractSampleSO sample = service.InsertContractSample(new ContractSampleSO { ContractID = 3, ClientSampleNo = "CS-1" });
+            Assert.Equal("CS-1", service.GetContractSampleByContractSampleID(sample.ContractSampleID).ClientSampleNo);
+            service.DeleteManyContractSample(new List<ContractSampleSO> { sample });
+            Assert.Equal(0, service.GetContractSampleByContractSampleID(sample.ContractSampleID).ContractSampleID);
+        }
+
+        [Fact]
+        public void SampleConfigurationIsFoundByJobTypeAndLocationAndAMissGivesDefaults()
+        {
+            var service = new SampleConfigurationService();
+            service.InsertSampleConfiguration(new SampleConfigurationSO { JobTypeID = 41, LocationID = 5, CycleSize = "20" });
+            Assert.Equal("20", service.GetSampleConfigurationByJobTypeIDAndByLocationID(41, 5).CycleSize);
+            Assert.Equal(0, service.GetSampleConfigurationByJobTypeIDAndByLocationID(41, 6).SampleConfigurationID);
+        }
+
+        [Fact]
+        public void SampleSpecsAreFoundByFieldAndExtraCondition()
+        {
+            var service = new SampleSpecService();
+            service.InsertManySampleSpec(new List<SampleSpecSO>
+            {
+                new SampleSpecSO { SampleID = 8100, SpecID = 1, SpecName = "Fe" },
+                new SampleSpecSO { SampleID = 8100, SpecID = 2, SpecName = "Si" },
+                new SampleSpecSO { SampleID = 8101, SpecID = 1, SpecName = "Fe" }
+            });
+            Assert.Equal(3, service.GetManySampleSpecsByField(new List<string> { "8100", "8101" }, "SampleID").Count);
+            Assert.Equal(new[] { 8100L, 8101L }, service.GetManySampleSpecsByField(new List<string> { "8100", "8101" }, "SampleID", "SpecID=1").Select(s => s.SampleID));
+        }
+
+        [Fact]
+        public void SampleMillsAreSavedInsertedOrUpdatedAndListedByJob()
+        {
+            var job = new JobDataController().InsertOne(new Job { JobName = "MILL-1" });
+            Sample sample = new SampleDataController().InsertOne(new Sample { JobID = job.JobID, ClientSampleNo = "M1" });
+            var service = new SampleMillService();
+            service.SaveManySampleMillXML(new List<SampleMillSO> { new SampleMillSO { SampleID = sample.SampleID, MillID = 3 } });
+            SampleMillSO mill = service.GetSampleMillByJobID(job.JobID).Single();
+            mill.MillID = 4;
+            service.SaveManySampleMillXML(new List<SampleMillSO> { mill });
+            Assert.Equal(4, service.GetSampleMillByJobID(job.JobID).Single().MillID);
+        }
+
+        [Fact]
+        public void SamplesAreFoundByBarcodeAndJobName()
+        {
+            var jobs = new JobDataController();
+            var samples = new SampleDataController();
+            Job first = jobs.InsertOne(new Job { JobName = "BC-1" });
+            Job second = jobs.InsertOne(new Job { JobName = "BC-2" });
+            Sample wanted = samples.InsertOne(new Sample { JobID = first.JobID, SampleBarcode = 770001 });
+            samples.InsertOne(new Sample { JobID = second.JobID, SampleBarcode = 770002 });
+            List<SampleSO> found = new SampleMillService().GetManySampleIDFromBarcodeXML(new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>("770001", "BC-1"),
+                new KeyValuePair<string, string>("770002", "BC-1"),
+                new KeyValuePair<string, string>("770009", "BC-2")
+            });
+            Assert.Equal(wanted.SampleID, found.Single().SampleID);
+            Assert.Equal(770001L, found.Single().SampleBarcode);
+        }
+
+        [Fact]
+        public void ContainersInsertedWithAStorageRuleGetTheirRegime()
+        {
+            var service = new SampleContainerService();
+            var rule = new JobStorageRegimeSO { JobID = 51, StorageActionID = 1, HoldDays = 30 };
+            List<SampleContainerSO> saved = service.InsertManySampleContainerXML(new List<SampleContainerSO>
+            {
+                new SampleContainerSO { SampleID = 5100, Description = "Bag", JobStorageRegime = rule },
+                new SampleContainerSO { SampleID = 5100, Description = "Jar" }
+            });
+            SampleContainerSO bag = saved.Single(c => c.Description == "Bag");
+            Assert.True(bag.JobStorageRegime.JobStorageRegimeID > 0);
+            Assert.Null(saved.Single(c => c.Description == "Jar").JobStorageRegime);
+            Assert.Equal(2, service.GetManySampleContainerByIDs(new List<string> { "5100" }, "SampleID").Count);
+        }
+
+        [Fact]
+        public void CrossStandardCalculationsAreSearchedByJob()
+        {
+            var service = new SamplesJobCrossStandardCalculationService();
+            service.InsertManySamplesJobCrossStandardCalculation(new List<SamplesJobCrossStandardCalculationSO>
+            {
+                new SamplesJobCrossStandardCalculationSO { JobID = 6100, SampleID = 1 },
+                new SamplesJobCrossStandardCalculationSO { JobID = 6101, SampleID = 2 }
+            });
+            var parameter = new WCFSearchParameter { SearchInts = new int?[4], SearchStrings = new string[1], SearchBigInts = new long?[] { null, null, 6100, null } };
+            Assert.Equal(new[] { 1L }, service.SamplesJobCrossStandardCalculationSearch(parameter).Select(c => c.SampleID));
+        }
+
+        [Fact]
+        public void TemplateFiltersQcRulesAndDisplaysAreKept()
+        {
+            SampleTemplateConfigurationFilterSO filter = new SampleTemplateConfigurationFilterService().InsertSampleTemplateConfigurationFilter(
+                new SampleTemplateConfigurationFilterSO { SampleTemplateConfigurationID = 1, Field = "Fe", Operator = ">", Value = "3" });
+            Assert.Equal(">", new SampleTemplateConfigurationFilterService().GetSampleTemplateConfigurationFilterBySampleTemplateConfigurationFilterID(filter.SampleTemplateConfigurationFilterID).Operator);
+            SampleTemplateConfigurationQCRuleSO rule = new SampleTemplateConfigurationQCRuleService().InsertSampleTemplateConfigurationQCRule(
+                new SampleTemplateConfigurationQCRuleSO { SampleTemplateConfigurationID = 1, Equation = "Fe > 0" });
+            Assert.Equal("Fe > 0", new SampleTemplateConfigurationQCRuleService().GetSampleTemplateConfigurationQCRuleBySampleTemplateConfigurationQCRuleID(rule.SampleTemplateConfigurationQCRuleID).Equation);
+            SampleTemplateConfigurationDisplaySO display = new SampleTemplateConfigurationDisplayService().InsertSampleTemplateConfigurationDisplay(
+                new SampleTemplateConfigurationDisplaySO { SampleTemplateConfigurationID = 1, FieldName = "Fe", Caption = "Iron" });
+            Assert.Equal("Iron", new SampleTemplateConfigurationDisplayService().GetSampleTemplateConfigurationDisplayBySampleTemplateConfigurationDisplayID(display.SampleTemplateConfigurationDisplayID).Caption);
+        }
+
+        [Fact]
+        public void TemplateConfigurationsAreSavedWithTheirChildrenWhichASecondSaveReplaces()
+        {
+            var service = new SampleTemplateConfigurationService();
+            var configuration = new SampleTemplateConfigurationSO
+            {
+                SampleTemplateConfigurationName = "Iron ore",
+                SampleTemplateConfigurationDisplayList = new List<SampleTemplateConfigurationDisplaySO>
+                {
+                    new SampleTemplateConfigurationDisplaySO
+                    {
+                        FieldName = "Fe", Sequence = 1,
+                        SampleTemplateConfigurationDisplayElementSymbolList = new List<SampleTemplateConfigurationDisplayElementSymbolSO>
+                        {
+                            new SampleTemplateConfigurationDisplayElementSymbolSO { ElementSymbol = "Fe", Sequence = 2, LocationID = 9 }
+                        }
+                    }
+                },
+                SampleTemplateConfigurationFilterList = new List<SampleTemplateConfigurationFilterSO> { new SampleTemplateConfigurationFilterSO { Field = "Fe", Operator = ">", Value = "60" } },
+                SampleTemplateConfigurationQCRuleList = new List<SampleTemplateConfigurationQCRuleSO> { new SampleTemplateConfigurationQCRuleSO { Equation = "Fe < 70" } }
+            };
+            service.UpdateSampleTemplateConfigurationsXML(new List<SampleTemplateConfigurationSO> { configuration });
+            SampleTemplateConfigurationSO saved = service.SampleTemplateConfigurationSearch(new WCFSearchParameter { SearchStrings = new[] { "Iron ore" } }).Single();
+            SampleTemplateConfigurationDisplayElementSymbolSO symbol = saved.SampleTemplateConfigurationDisplayList.Single().SampleTemplateConfigurationDisplayElementSymbolList.Single();
+            Assert.Equal((2, 9), (symbol.Sequence, symbol.LocationID));
+            Assert.Equal("60", saved.SampleTemplateConfigurationFilterList.Single().Value);
+
+            saved.SampleTemplateConfigurationFilterList = new List<SampleTemplateConfigurationFilterSO>();
+            saved.SampleTemplateConfigurationQCRuleList = null;
+            service.UpdateSampleTemplateConfigurationsXML(new List<SampleTemplateConfigurationSO> { saved });
+            SampleTemplateConfigurationSO again = service.GetSampleTemplateConfigurationBySampleTemplateConfigurationID(saved.SampleTemplateConfigurationID);
+            Assert.Empty(again.SampleTemplateConfigurationFilterList);
+            Assert.Equal("Fe < 70", again.SampleTemplateConfigurationQCRuleList.Single().Equation);
+            Assert.Single(again.SampleTemplateConfigurationDisplayList);
+        }
+    }
+}

@@ -1,0 +1,288 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using BraveNor.LIMS.DAL.BusinessEntities;
+using BraveNor.LIMS.DAL.BusinessLogic;
+using BraveNor.LIMS.ServiceObjects;
+using BraveNor.LIMS.ServicesLibrary;
+using Dapper;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace BraveNor.LIMS.Tests
+{
+    /// <summary>The specs-schemes part: one job each, called as the Host calls them, then the rules they rest on.</summary>
+    [Collection("db")]
+    public class SpecsSchemesTests
+    {
+        private static (int, string) Host(params string[] args)
+        {
+            return SliceServiceTests.Host(args);
+        }
+
+        private static int Next()
+        {
+            return (int)(DateTime.Now.Ticks % 100000000) + new Random().Next(1000);
+        }
+
+        #region One test per job
+        /// <summary>Each record-keeping job stores what it is given and lists it again.</summary>
+        [Theory]
+        [InlineData("AccreditationBodyService", "InsertAccreditationBody", "GetAllAccreditationBody", "AccreditationBodyID")]
+        [InlineData("AccreditationReportingRuleService", "InsertAccreditationReportingRule", "GetAllAccreditationReportingRule", "AccreditationReportingRuleID")]
+        [InlineData("CategoryItemService", "InsertCategoryItem", "GetAllCategoryItem", "CategoryItemID")]
+        [InlineData("CategoryService", "InsertCategory", "GetAllCategory", "CategoryID")]
+        [InlineData("CaveatService", "InsertCaveat", "GetAllCaveat", "CaveatID")]
+        [InlineData("CoalTypeService", "InsertCoalType", "GetAllCoalType", "CoalTypeID")]
+        [InlineData("ElementAdditionalUnitService", "InsertElementAdditionalUnit", "GetAllElementAdditionalUnit", "ElementAdditionalUnitID")]
+        [InlineData("ElementService", "InsertElement", "GetAllElements", "ElementID")]
+        [InlineData("GradeToObjectService", "InsertGradeToObject", "GetAllGradeToObject", "GradeToObjectID")]
+        [InlineData("HazardObjectService", "InsertHazardObject", "GetAllHazardObject", "HazardObjectID")]
+        [InlineData("HazardService", "InsertHazard", "GetAllHazard", "HazardID")]
+        [InlineData("HazardToCountryService", "InsertHazardToCountry", "GetAllHazardToCountry", "HazardToCountryID")]
+        [InlineData("LimitCodeService", "InsertLimitCode", "GetAllLimitCodes", "LimitCodeID")]
+        [InlineData("LimitTypeService", "InsertLimitType", "GetAllLimitType", "LimitTypeID")]
+        [InlineData("MaterialSafetyDataService", "InsertMaterialSafetyData", "GetAllMaterialSafetyData", "MaterialSafetyDataID")]
+        [InlineData("ObjectLimitService", "InsertObjectLimit", "GetAllObjectLimit", "ObjectLimitID")]
+        [InlineData("PreFormedHeaderDetailService", "InsertPreFormedHeaderDetail", "GetAllPreFormedHeaderDetail", "PreFormedHeaderDetailID")]
+        [InlineData("PreformaDetailSchemeElementService", "InsertPreformaDetailSchemeElement", "GetAllPreformaDetailSchemeElement", "PreformaDetailSchemeElementID")]
+        [InlineData("ProductGradeService", "InsertProductGrade", "GetAllProductGrade", "ProductGradeID")]
+        [InlineData("ProductService", "InsertProduct", "GetAllProduct", "ProductID")]
+        [InlineData("SchemeToLocationService", "InsertSchemeToLocation", "GetAllSchemeToLocation", "SchemeToLocationID")]
+        [InlineData("SchemeToStandardRevisionService", "InsertSchemeToStandardRevision", "GetAllSchemeToStandardRevision", "SchemeToStandardRevisionID")]
+        [InlineData("SpecCommentService", "InsertSpecComment", "GetAllSpecComment", "SpecCommentID")]
+        [InlineData("SpecElementLimitService", "InsertSpecElementLimit", "GetAllSpecElementLimit", "SpecElementLimitID")]
+        [InlineData("SpecElementRuleCommentService", "InsertSpecElementRuleComment", "GetAllSpecElementRuleComment", "SpecElementRuleCommentID")]
+        [InlineData("SpecElementRuleExpressionService", "InsertSpecElementRuleExpression", "GetAllSpecElementRuleExpression", "SpecElementRuleExpressionID")]
+        [InlineData("SpecElementRuleService", "InsertSpecElementRule", "GetAllSpecElementRule", "SpecElementRuleID")]
+        [InlineData("SpecGroupRuleService", "InsertSpecGroupRule", "GetAllSpecGroupRule", "SpecGroupRuleID")]
+        [InlineData("SpecLimitTypeService", "InsertSpecLimitType", "GetAllSpecLimitType", "SpecLimitTypeID")]
+        [InlineData("SpecRuleService", "InsertSpecRule", "GetAllSpecRule", "SpecRuleID")]
+        [InlineData("SpecSampleCheckRuleService", "InsertSpecSampleCheckRule", "GetAllSpecSampleCheckRule", "SpecSampleCheckRuleID")]
+        [InlineData("SpecSubGroupRuleService", "InsertSpecSubGroupRule", "GetAllSpecSubGroupRule", "SpecSubGroupRuleID")]
+        [InlineData("SpecTestItemCheckRuleDetailService", "InsertSpecTestItemCheckRuleDetail", "GetAllSpecTestItemCheckRuleDetail", "SpecTestItemCheckRuleDetailID")]
+        [InlineData("SpecTestItemCheckRuleService", "InsertSpecTestItemCheckRule", "GetAllSpecTestItemCheckRule", "SpecTestItemCheckRuleID")]
+        [InlineData("SpecTestItemVariantService", "InsertSpecTestItemVariant", "GetAllSpecTestItemVariant", "SpecTestItemVariantID")]
+        [InlineData("SpecToLocationService", "InsertSpecToLocation", "GetAllSpecToLocation", "SpecToLocationID")]
+        [InlineData("SuiteInclusionExclusionElementService", "InsertSuiteInclusionExclusionElement", "GetAllSuiteInclusionExclusionElement", "SuiteInclusionExclusionElementID")]
+        [InlineData("SuiteInclusionExclusionService", "InsertSuiteInclusionExclusion", "GetAllSuiteInclusionExclusion", "SuiteInclusionExclusionID")]
+        [InlineData("UnitTypeService", "InsertUnitType", "GetAllUnitType", "UnitTypeID")]
+        public void HostKeepsARecordAndListsIt(string service, string insert, string getAll, string key)
+        {
+            string by = "host" + Next();
+            var (code, inserted) = Host(service, insert, "{\"CreatedBy\":\"" + by + "\",\"Active\":true}");
+            Assert.Equal(0, code);
+            long id = JObject.Parse(inserted).Value<long>(key);
+            Assert.True(id > 0);
+            var (listed, all) = Host(service, getAll);
+            Assert.Equal(0, listed);
+            Assert.Contains(JArray.Parse(all), r => r.Value<long>(key) == id);
+        }
+
+        [Fact]
+        public void HostKeepsASchemeElementAtALocationUnderTheElementsID()
+        {
+            int element = Next();
+            var (code, _) = Host("SchemeElementToLocationService", "InsertSchemeElementToLocation", "{\"SchemeElementID\":" + element + ",\"LocationID\":4,\"ElementSymbol\":\"Cu\"}");
+            Assert.Equal(0, code);
+            JObject found = JObject.Parse(Host("SchemeElementToLocationService", "GetSchemeElementToLocationBySchemeElementID", element.ToString()).Item2);
+            Assert.Equal(("Cu", 4), (found.Value<string>("ElementSymbol"), found.Value<int>("LocationID")));
+        }
+
+        [Fact]
+        public void HostKeepsSpecTypesInBatches()
+        {
+            var (code, inserted) = Host("SpecTypeService", "InsertManySpecTypes", "[{\"SpecTypeName\":\"Export\"},{\"SpecTypeName\":\"Domestic\"}]");
+            Assert.Equal(0, code);
+            int id = JArray.Parse(inserted).Last.Value<int>("SpecTypeID");
+            Assert.Equal("Domestic", JObject.Parse(Host("SpecTypeService", "GetSpecTypeByID", id.ToString()).Item2).Value<string>("SpecTypeName"));
+        }
+        #endregion
+
+        #region The rules the jobs rest on
+        [Fact]
+        public void ByFieldLookupsKeepToTheExtraColumnFilter()
+        {
+            int record = Next();
+            new ElementAdditionalUnitService().InsertManyElementAdditionalUnit(new List<ElementAdditionalUnitSO>
+            {
+                new ElementAdditionalUnitSO { BelongsTo = "SchemeElement", RecordID = record, Flags = 2 },
+                new ElementAdditionalUnitSO { BelongsTo = "PreformaDetailSchemeElement", RecordID = record, Flags = 8 }
+            });
+            List<ElementAdditionalUnitSO> units = new ElementAdditionalUnitService().GetManyElementAdditionalUnitsByField(new List<string> { record.ToString() }, "RecordID", "BelongsTo=SchemeElement");
+            Assert.Equal(2, units.Single().Flags);
+            Assert.Equal(2, new ElementAdditionalUnitService().GetManyElementAdditionalUnitsByField(new List<string> { record.ToString() }, "RecordID").Count);
+
+            var hazards = new HazardObjectService();
+            hazards.InsertHazardObject(new HazardObjectSO { BelongsTo = "StorageItem", RecordID = record.ToString(), Severity = "High" });
+            Assert.Equal("High", hazards.GetManyHazardObjectsByField(new List<string> { record.ToString() }, "RecordID", "BelongsTo=StorageItem").Single().Severity);
+            Assert.Empty(hazards.GetManyHazardObjectsByField(new List<string> { record.ToString() }, "RecordID", "BelongsTo=Sample"));
+            Assert.ThrowsAny<ArgumentException>(() => hazards.GetManyHazardObjectsByField(new List<string> { "1" }, "RecordID", "NoSuchColumn=1"));
+        }
+
+        [Fact]
+        public void SpecChildrenAreFoundBySpecOrByGroupRule()
+        {
+            int spec = Next();
+            var rules = new SpecElementRuleService();
+            rules.InsertManySpecElementRule(new List<SpecElementRuleSO>
+            {
+                new SpecElementRuleSO { SpecID = spec, SpecGroupRuleID = spec + 1 },
+                new SpecElementRuleSO { SpecID = spec, SpecGroupRuleID = spec + 2 }
+            });
+            Assert.Equal(2, rules.GetManySpecElementRuleBySpecID(new List<string> { spec.ToString() }).Count);
+            Assert.Equal(spec + 2, rules.GetManySpecElementRuleBySpecGroupRuleID(new List<string> { (spec + 2).ToString() }).Single().SpecGroupRuleID);
+
+            var checks = new SpecTestItemCheckRuleService();
+            SpecTestItemCheckRuleSO first = checks.InsertSpecTestItemCheckRule(new SpecTestItemCheckRuleSO { SpecID = spec });
+            SpecTestItemCheckRuleSO second = checks.InsertSpecTestItemCheckRule(new SpecTestItemCheckRuleSO { SpecID = spec });
+            new SpecTestItemCheckRuleDetailService().InsertSpecTestItemCheckRuleDetail(new SpecTestItemCheckRuleDetailSO { SpecID = spec, SpecTestItemCheckRuleID = first.SpecTestItemCheckRuleID });
+            new SpecTestItemVariantService().InsertSpecTestItemVariant(new SpecTestItemVariantSO { SpecID = spec, SpecTestItemCheckRuleID = second.SpecTestItemCheckRuleID });
+            List<SpecTestItemCheckRuleSO> found = checks.GetManySpecTestItemCheckRuleBySpecID(new List<string> { spec.ToString() });
+            SpecTestItemCheckRuleSO one = found.Single(c => c.SpecTestItemCheckRuleID == first.SpecTestItemCheckRuleID);
+            SpecTestItemCheckRuleSO two = found.Single(c => c.SpecTestItemCheckRuleID == second.SpecTestItemCheckRuleID);
+            Assert.Single(one.SpecTestItemCheckRuleDetailSOs);
+            Assert.Empty(one.SpecTestItemVariantSOs);
+            Assert.Empty(two.SpecTestItemCheckRuleDetailSOs);
+            Assert.Single(two.SpecTestItemVariantSOs);
+        }
+
+        [Fact]
+        public void SuitesOfAJobAreReplacedInOneStep()
+        {
+            long job = 5000000000L + Next();
+            var suites = new SuiteInclusionExclusionService();
+            List<SuiteInclusionExclusionSO> old = suites.InsertManySuiteInclusionExclusion(new List<SuiteInclusionExclusionSO>
+            {
+                new SuiteInclusionExclusionSO { JobID = job, BelongsTo = "Job", Sequence = 2 },
+                new SuiteInclusionExclusionSO { JobID = job, BelongsTo = "Sample", Sequence = 1 }
+            });
+            Assert.Equal(new[] { "Sample", "Job" }, suites.GetManySuiteInclusionExclusionByJobID(job).Select(s => s.BelongsTo));
+            suites.DeleteAndInsertSuite(old[0].SuiteInclusionExclusionID + "," + old[1].SuiteInclusionExclusionID,
+                new List<SuiteInclusionExclusionSO> { new SuiteInclusionExclusionSO { JobID = job, BelongsTo = "Element" } });
+            Assert.Equal("Element", suites.GetManySuiteInclusionExclusionByJobID(job).Single().BelongsTo);
+
+            var elements = new SuiteInclusionExclusionElementService();
+            elements.InsertSuiteInclusionExclusionElement(new SuiteInclusionExclusionElementSO { JobID = job, ElementSymbol = "Fe" });
+            Assert.Equal("Fe", elements.GetSuiteInclusionExclusionElementByJobIDs(new List<long> { job, job }).Single().ElementSymbol);
+            Assert.Equal("Fe", elements.GetSuiteInclusionExclusionElementByManyJobIDs(job.ToString()).Single().ElementSymbol);
+        }
+
+        [Fact]
+        public void LookupsByCodeDivisionAndHeader()
+        {
+            string code = "<" + Next();
+            new LimitCodeService().InsertLimitCode(new LimitCodeSO { Code = code, DecimalValue = "0.5" });
+            Assert.Equal("0.5", new LimitCodeService().GetLimitCodeByLimitCode(code).Single().DecimalValue);
+            Assert.Empty(new LimitCodeService().GetLimitCodeByLimitCode(code + "x"));
+
+            short division = (short)(Next() % 30000);
+            new HazardService().InsertHazard(new HazardSO { HazardName = "Corrosive", DivisionID = division });
+            Assert.Equal("Corrosive", new HazardService().GetAllHazardFilterByDivisionID(division).Single().HazardName);
+
+            int header = Next();
+            var details = new PreFormedHeaderDetailService();
+            details.InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = header, BelongsTo = "Scheme", RecordID = 1 });
+            details.InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = header + 1, BelongsTo = "Note", RecordID = 2 });
+            Assert.Single(details.GetPreFormedHeaderDetailsByPreformedHeaderID(header));
+            Assert.Equal(2, details.GetPreFormedHeaderDetailsByPreformedHeaderIDs(new List<int> { header, header + 1 }).Count);
+        }
+
+        [Fact]
+        public void SchemesAndSpecsOfAWorkItemComeWithTheirDigest()
+        {
+            int header = Next();
+            using (var connection = Database.Open())
+                connection.Execute("insert into digest (digestcode, digestname, locationid) values (@code, 'Total moisture', 3)", new { code = "TM" + header });
+            Scheme active = new SchemeDataController().InsertOne(new Scheme { SchemeName = "TM", DigestCode = "TM" + header, LocationID = 3, Active = true });
+            Scheme inactive = new SchemeDataController().InsertOne(new Scheme { SchemeName = "Old TM", Active = false });
+            Spec spec = new SpecDataController().InsertOne(new Spec { SpecName = "Export coal" });
+            var details = new PreFormedHeaderDetailService();
+            details.InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = header, BelongsTo = "Scheme", RecordID = active.SchemeID });
+            details.InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = header, BelongsTo = "Scheme", RecordID = inactive.SchemeID });
+            details.InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = header, BelongsTo = "Spec", RecordID = spec.SpecID });
+
+            var schemes = new SchemeDataController();
+            List<Scheme> all = schemes.GetSchemeByPreformedHeaderIDSearch(new WCFSearchParameter { SearchInts = new int?[] { header }, SearchObjects = new object[] { null } });
+            Assert.Equal(2, all.Count);
+            Assert.All(all, s => Assert.Equal(header, s.PreformedHeaderID));
+            Scheme found = schemes.GetSchemeByPreformedHeaderIDSearch(new WCFSearchParameter { SearchInts = new int?[] { header }, SearchObjects = new object[] { true } }).Single();
+            Assert.Equal("Total moisture", found.Digest.DigestName);
+            Assert.NotNull(schemes.GetOne(inactive.SchemeID).Digest);
+
+            Assert.Equal("Export coal", new SpecDataController().GetSpecsByPreformedHeaderIDsSearch(header.ToString()).Single().SpecName);
+            Assert.Empty(new SpecDataController().GetSpecsByPreformedHeaderIDsSearch(new WCFSearchParameter { SearchInts = new int?[] { header + 1 } }));
+        }
+
+        [Fact]
+        public void SpecsAreUpdatedFromXmlInTheColumnsItNames()
+        {
+            var specs = new SpecDataController();
+            Spec spec = specs.InsertOne(new Spec { SpecName = "Draft", SpecDescription = "kept", StatusID = 1 });
+            List<Spec> updated = specs.UpdateSpecsXML("<Specs><Spec><SpecID>" + spec.SpecID + "</SpecID><SpecName>Final</SpecName><StatusID>2</StatusID></Spec></Specs>");
+            Spec stored = specs.GetOne(spec.SpecID);
+            Assert.Equal(("Final", 2, "kept"), (stored.SpecName, stored.StatusID, stored.SpecDescription));
+            Assert.Equal("Final", updated.Single().SpecName);
+            Assert.Throws<ArgumentException>(() => specs.UpdateSpecsXML("<Specs><Spec><SpecName>No key</SpecName></Spec></Specs>"));
+        }
+
+        [Fact]
+        public void VariantStructureChangesTakeElementsOutAndBackIn()
+        {
+            var schemes = new SchemeDataController();
+            Scheme variant = schemes.InsertOne(new Scheme { SchemeName = "Variant", Active = true });
+            Scheme other = schemes.InsertOne(new Scheme { SchemeName = "Other", Active = true });
+            var elements = new SchemeElementDataController();
+            SchemeElement ash = elements.InsertOne(new SchemeElement { SchemeID = variant.SchemeID, ElementSymbol = "Ash", Active = true });
+            SchemeElement foreign = elements.InsertOne(new SchemeElement { SchemeID = other.SchemeID, ElementSymbol = "S", Active = true });
+
+            schemes.UpdateVariantStructureChange(variant.SchemeID, new List<int> { ash.SchemeElementID, foreign.SchemeElementID }, "Remove");
+            Assert.False(elements.GetOne(ash.SchemeElementID).Active);
+            Assert.True(elements.GetOne(foreign.SchemeElementID).Active);
+            Assert.NotNull(schemes.GetOne(variant.SchemeID).LastUpdatedOn);
+            schemes.UpdateVariantStructureChange(variant.SchemeID, new List<int> { ash.SchemeElementID }, "add");
+            Assert.True(elements.GetOne(ash.SchemeElementID).Active);
+            Assert.ThrowsAny<Exception>(() => schemes.UpdateVariantStructureChange(variant.SchemeID, new List<int> { ash.SchemeElementID }, "Rename"));
+        }
+
+        [Fact]
+        public void WorkItemsMatchAJobOnTheirSetCriteria()
+        {
+            int client = Next();
+            var headers = new PreFormedHeaderDataController();
+            PreFormedHeader anyGrade = headers.InsertOne(new PreFormedHeader { PreFormedHeaderName = "Any grade", ClientID = client, LocationID = 3, Active = true });
+            PreFormedHeader grade5 = headers.InsertOne(new PreFormedHeader { PreFormedHeaderName = "Grade 5", ClientID = client, LocationID = 3, GradeID = 5, Active = true });
+            headers.InsertOne(new PreFormedHeader { PreFormedHeaderName = "Retired", ClientID = client, LocationID = 3, Active = false });
+            headers.InsertOne(new PreFormedHeader { PreFormedHeaderName = "Other site", ClientID = client, LocationID = 4, Active = true });
+
+            List<PreFormedHeader> forGrade5 = headers.GetMatchingPreformedHeader(new WCFSearchParameter { SearchInts = new int?[] { client, 3, null, null, null, 5 } });
+            Assert.Equal(new[] { grade5.PreFormedHeaderID, anyGrade.PreFormedHeaderID }, forGrade5.Select(h => h.PreFormedHeaderID));
+            List<PreFormedHeader> forGrade6 = headers.GetMatchingPreformedHeader(new WCFSearchParameter { SearchInts = new int?[] { client, 3, null, null, null, 6 } });
+            Assert.Equal(anyGrade.PreFormedHeaderID, forGrade6.Single().PreFormedHeaderID);
+            Assert.Equal(2, headers.GetMatchingPreformedHeaderForMMT(new WCFSearchParameter { SearchInts = new int?[] { client, 3 } }).Count);
+        }
+
+        [Fact]
+        public void TheProductionListShowsALaboratorysOpenJobsAndTheirProgress()
+        {
+            int lab = Next();
+            long job = 900000000L + lab;
+            using (var connection = Database.Open())
+                connection.Execute(@"insert into job (jobid, jobprefix, statusid, datereceived, productionlistpriority) values (@job, 'J', 1, now() - interval '3 days', 2);
+                    insert into job (jobid, jobprefix, statusid, datefinished) values (@job + 1, 'J', 1, now());
+                    insert into joblocation (jobid, locationid, productionlistpriority) values (@job, @lab, 5), (@job + 1, @lab, 1);
+                    insert into sample (jobid, clientsampleno) values (@job, 'A-1'), (@job, 'A-2');
+                    insert into result (jobid, locationid, digestcode, analysiscode, elementid, entry) values (@job, @lab, 'TM', 'MOIST', 1, '5.2'), (@job, @lab, 'TM', 'MOIST', 2, null);",
+                    new { job, lab });
+
+            ProductionList row = new ProductionListDataController().GetProductionList(lab).Single();
+            Assert.Equal((job, "J" + job, "3", 5, 2, "A-1", "A-2"), (row.JobID, row.JobName, row.Age, row.ProductionListPriority, row.JobSampleCount, row.FirstClientSampleNo, row.LastClientSampleNo));
+            Assert.Single(new ProductionListDataController().GetProductionList(lab, clientSampleNo: "A-2"));
+            Assert.Empty(new ProductionListDataController().GetProductionList(lab, jobStatus: "2"));
+
+            JobDigestStatistic progress = new JobDigestStatisticDataController().GetJobDigestStatistic(lab).Single();
+            Assert.Equal(("1", "1", "2", "In progress"), (progress.ResultsIN, progress.ResultsNOTIN, progress.Determin, progress.Stage));
+        }
+        #endregion
+    }
+}
