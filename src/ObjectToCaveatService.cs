@@ -376,16 +376,15 @@ namespace BraveNor.LIMS.ServicesLibrary
                 List<long?> _sampleIDs = reportEvents.Where(x => x.ReportEventItemSOs != null).SelectMany(x => x.ReportEventItemSOs.Where(r => r.BelongsTo == "Sample").Select(r => r.RecordID)).Distinct().ToList();
                 if(_sampleIDs.Count > 0)
                 {
-                    string[] fields = { "SampleID", "ClientSampleNo", "JobID" };
+                    string[] fields = { "SampleID", "SchemeID", "SchemeElementID" };
                     // The stored procedure receives all sample IDs as one comma-separated string
                     // inside the command text. For example, sample IDs 12 and 40 give
                     // @sampleIDs='12,40'. The list is distinct, so each ID appears once. This
                     // branch runs only when at least one sample item exists, so the command is
                     // never built with an empty list.
                     string search = @"exec dbo.GetTestMethodAndSchemeBySampleIds @sampleIDs='" + string.Join(",", _sampleIDs) + "'";
-                    // The command text travels as the third search object, paired with the third
-                    // field name. The rows that come back are read by position, not by these field
-                    // names.
+                    // The command text travels as the third search object. The rows that come back
+                    // are read through these field names, in this order.
                     WCFSearchParameter parameter = new WCFSearchParameter { SearchStrings = fields, SearchObjects = new object[] { string.Empty, string.Empty, search } };
                     CommonService _common = new CommonService();
                     // Each row is read positionally: Results[0] is the sample, Results[1] the

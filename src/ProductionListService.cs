@@ -217,7 +217,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 var jobIDs = productionListBEs.Select(x => x.JobID).Distinct().ToList();
                 var jobIdsCommaSeparatedString = string.Join(",", jobIDs);
 
-                var rawsql = "GetManyJobLabSectionWithAnalysisDataByManyJobIDs @jobIDs='" + jobIdsCommaSeparatedString + "'";
+                var rawsql = "exec GetManyJobLabSectionWithAnalysisDataByManyJobIDs @jobIDs='" + jobIdsCommaSeparatedString + "'";
 
                 WCFSearchParameter wcfsp = new WCFSearchParameter
                 {

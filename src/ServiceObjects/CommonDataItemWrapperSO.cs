@@ -54,5 +54,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<TestSO> TestSOList { get; set; }
         public int BatchNoteCountSO { get; set; }
         public List<ObjectMappingSO> ObjectMappingDataSOList { get; set; }
+        public List<TrackingProcessTemplateSO> TrackingProcessTemplateSOList { get; set; }
+        public List<TrackingProcessWorkflowSO> TrackingProcessWorkflowSOList { get; set; }
     }
 }

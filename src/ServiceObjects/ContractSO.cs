@@ -18,7 +18,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public string SalesContact { get; set; }
         public string LabContact { get; set; }
         public string MinimumCharge { get; set; }
-        public string GST { get; set; }
+        public int? GST { get; set; }
         public int CurrencyID { get; set; }
         public string CurrencyType { get; set; }
         public int Flags { get; set; }

@@ -7,7 +7,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public int RCount { get; set; }
         public int HazardObjectID { get; set; }
         public int HazardID { get; set; }
-        public int NoteID { get; set; }
+        public long NoteID { get; set; }
         public string Severity { get; set; }
         public string BelongsTo { get; set; }
         public string RecordID { get; set; }

@@ -18,5 +18,6 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<UserToRoleSO> SignatureSOList { get; set; }
         public List<SpecSO> SpecSOList { get; set; }
         public List<TestSO> TestSOList { get; set; }
+        public List<ReportEventSO> ReportEventSOList { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace BraveNor.LIMS.ServiceObjects
     public class SampleContainerSO
     {
         public int RCount { get; set; }
-        public int SampleContainerID { get; set; }
+        public long SampleContainerID { get; set; }
         public long? SampleID { get; set; }
         public int ContainerTypeID { get; set; }
         public string Description { get; set; }
@@ -20,8 +20,8 @@ namespace BraveNor.LIMS.ServiceObjects
         public int Flags { get; set; }
         public string Qty { get; set; }
         public string QtyUnit { get; set; }
-        public string Capacity { get; set; }
-        public string CapacityUnit { get; set; }
+        public decimal? Capacity { get; set; }
+        public int? CapacityUnit { get; set; }
         public string DeliverTo { get; set; }
         public string SealNumber { get; set; }
         public string ActionRequired { get; set; }

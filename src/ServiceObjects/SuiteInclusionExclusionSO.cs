@@ -24,6 +24,6 @@ namespace BraveNor.LIMS.ServiceObjects
         public int Sequence { get; set; }
         public string ActionRequired { get; set; }
 
-        public int SourceSystemTestID { get; set; }
+        public string SourceSystemTestID { get; set; }
     }
 }

@@ -279,5 +279,25 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(found[1].TargetID, kept.TargetID);
             Assert.Equal(4, kept.Flags);
         }
+
+        [Fact]
+        public void AWorksheetScheduleIsSavedWithItsNewConfigItemsAndReadBackWithThem()
+        {
+            JToken saved = Host("SQCWorksheetScheduleService", "UpdateSQCWorksheetScheduleWithDetails",
+                "{\"SQCWorksheetScheduleID\":-1,\"Name\":\"Nightly\",\"Active\":true}",
+                "[{\"Source\":\"SQCWorksheetSchedule\",\"SourceID\":\"-1\",\"Target\":\"MasterConfigItem\",\"TargetID\":\"-5\",\"Active\":true,\"ActionRequired\":\"Insert\"}]",
+                "[{\"MasterConfigItemID\":-5,\"Name\":\"Shift\",\"Description\":\"Night\",\"Active\":true,\"ActionRequired\":\"Insert\"}]");
+            long id = saved.Value<long>("SQCWorksheetScheduleID");
+            Assert.True(id > 0);
+            JToken mapping = saved["MasterConfigMappingSOs"].Single();
+            JToken item = saved["MasterConfigItemSOs"].Single();
+            Assert.Equal(id.ToString(), mapping.Value<string>("SourceID"));
+            Assert.Equal(item.Value<int>("MasterConfigItemID").ToString(), mapping.Value<string>("TargetID"));
+            Assert.Equal("Shift", item.Value<string>("Name"));
+
+            SQCWorksheetScheduleSO read = new SQCWorksheetScheduleService().GetSQCWorksheetScheduleBySQCWorksheetScheduleID(id);
+            Assert.Equal("Nightly", read.Name);
+            Assert.Equal(new[] { "Shift" }, read.MasterConfigItemSOs.Select(i => i.Name));
+        }
     }
 }

@@ -300,6 +300,24 @@ namespace BraveNor.LIMS.Tests
             Assert.Null(service.GetPdfLabel(1, 1, labelType + 1, template.ReportTemplateID, 1, "Job", new List<string> { "7" }));
         }
 
+        [Fact]
+        public void ZplLabelsFillThePrinterTemplatesLinesPerRecordAndCopy()
+        {
+            var service = new CommonService();
+            ReportTemplateSO template = service.InsertReportTemplate(new ReportTemplateSO
+            {
+                Description = "@Line1##Code", ReportFormat = "@Line1#Batch: #Name", Active = true,
+                SqlQuery = "select 'Job' as \"BelongsTo\", v as \"RecordID\", 'B' || v as \"Name\", 'C' || v as \"Code\" from unnest(string_to_array('@ParamValue', ',')) v"
+            });
+            ReportTemplateSO printer = service.InsertReportTemplate(new ReportTemplateSO { Description = "~@Line1#~", ReportFormat = "^XA^FD@Line1#^FS@Line2#^XZ", Active = true });
+            int labelType = (int)(DateTime.Now.Ticks % 100000000);
+            new LabelSettingDataController().InsertOne(new LabelSetting { LocationID = 99999, WorkTypeID = 4, LabelTypeID = labelType, ReportTemplateID = template.ReportTemplateID, Active = true });
+
+            string zpl = service.GetZPLLabel(2, 4, labelType, template.ReportTemplateID, printer.ReportTemplateID, 2, "Job", new List<string> { "7", "8" }, null);
+            Assert.Equal("~C7~^XA^FDBatch: B7^FS^XZ~C7~^XA^FDBatch: B7^FS^XZ~C8~^XA^FDBatch: B8^FS^XZ~C8~^XA^FDBatch: B8^FS^XZ", zpl);
+            Assert.Null(service.GetZPLLabel(2, 4, labelType, template.ReportTemplateID, -1, 1, "Job", new List<string> { "7" }, null));
+        }
+
         private static string Inflate(byte[] data)
         {
             try
@@ -373,6 +391,31 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void SampleContainersRegimesAndSubsetsAreFoundByTheirFieldsIds()
+        {
+            var samples = new SampleDataController();
+            long sample = samples.InsertOne(new Sample { ClientSampleNo = "Sub", StatusID = 0 }).SampleID;
+            int type = new ContainerTypeDataController().InsertOne(new ContainerType { ContainerTypeDescription = "Bag", Active = true }).ContainerTypeID;
+            long container = new SampleContainerDataController().InsertOne(new SampleContainer { SampleID = sample, ContainerTypeID = type, Capacity = 5m, SealNumber = "S1" }).SampleContainerID;
+            var regimes = new JobStorageRegimeDataController();
+            regimes.InsertOne(new JobStorageRegime { SampleID = sample, Comments = "by sample" });
+            regimes.InsertOne(new JobStorageRegime { BelongsTo = "SampleContainer", RecordID = container.ToString(), Comments = "by container" });
+            new ObjectLockingService().InsertObjectLocking(new ObjectLockingSO { BelongsTo = "Sample", RecordID = sample, ProgramName = "SampleManager", IsLocked = true, LockedBy = "ann" });
+            var ilsql = new ILSqlDataController();
+
+            var containers = ilsql.ExecuteQuery(string.Format("EXEC [dbo].[GetSampleContainerBySampleIDs] @field = 'SampleID' , @iDs = '{0}'", sample), new[] { "SampleContainerID", "ContainerTypeDescription", "SealNumber" });
+            Assert.Equal(new object[] { (long)container, "Bag", "S1" }, containers.Single().Results);
+            Assert.Empty(ilsql.ExecuteQuery(string.Format("EXEC [dbo].[GetSampleContainerBySampleIDs] @field = 'Description' , @iDs = '{0}'", sample), null));
+
+            string[] comments = { "Comments" };
+            Assert.Equal("by sample", ilsql.ExecuteQuery(string.Format("EXEC [dbo].[GetManyJobStorageRegimeByFieldIDs] @fieldName = 'SampleID' , @itemIDs = '{0}'", sample), comments).Single().Results[0]);
+            Assert.Equal("by container", ilsql.ExecuteQuery(string.Format("EXEC [dbo].[GetManyJobStorageRegimeByFieldIDs] @fieldName = 'SampleContainerID' , @itemIDs = '0,{0}'", container), comments).Single().Results[0]);
+
+            var subset = ilsql.ExecuteQuery(string.Format("EXEC [dbo].[GetManySampleSubsetsBySampleIDs] @sampleIDs = '{0}'", sample), new[] { "ClientSampleNo", "IsLocked", "LockedBy" });
+            Assert.Equal(new object[] { "Sub", true, "ann" }, subset.Single().Results);
+        }
+
+        [Fact]
         public void XmlListsAreBuiltWithAddedBracketsAndRefuseMissingNames()
         {
             Assert.Equal("<Items>\r\n<Id>1</Id>\r\n<Id>2</Id>\r\n</Items>\r\n".Replace("\r\n", Environment.NewLine),
@@ -381,11 +424,22 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
-        public void AnUnknownJsonQueryFailsFromTheHostButGivesJsonDataServiceAnEmptyList()
+        public void JsonQueriesComeBackGZippedPlainOrManyAndAnUnknownOneFails()
         {
-            var (code, _) = Host("CommonService", "GenericSearchByJson", "\"NoSuchQuery.Mode\"", "\"{}\"");
-            Assert.Equal(1, code);
+            const string mode = "LabelPrinting.HtmlTemplatePrinting";
+            var service = new CommonService();
+            Assert.Equal("[{\"a\":1}]", Gunzip(service.GenericSearchByJson(mode, "select 1 as a")).Replace(" ", ""));
+            Assert.Equal("[]", service.GenericSearchByJsonWithoutCompression(mode, ""));
+            Assert.Equal("[{\"b\":\"x\"}]", Gunzip(service.GenericSearchMultipleResultsByJson(mode, "select 'x' as b").Single()).Replace(" ", ""));
+            Assert.Equal(1, Host("CommonService", "GenericSearchByJson", "\"NoSuchQuery.Mode\"", "\"{}\"").Item1);
             Assert.Empty(JsonDataService.Search<object>("not a mode", "{}"));
+        }
+
+        private static string Gunzip(byte[] data)
+        {
+            using (var input = new GZipStream(new MemoryStream(data), CompressionMode.Decompress))
+            using (var reader = new StreamReader(input, Encoding.UTF8))
+                return reader.ReadToEnd();
         }
         #endregion
     }

@@ -102,6 +102,14 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal("Harbour Co", read.JobVerifuelPickup.CompanyName);
             Assert.Equal("Owner", Assert.Single(new JobLocationService().GetJobLocationsByJobID(inserted.JobID)).Type);
             Assert.Equal(11, Assert.Single(new JobClientService().GetManyJobClientByJobID(inserted.JobID)).ClientID);
+
+            // An update with its related data replaces the seals and tanks with the ones it sends.
+            read.JobVerifuelSeals = new List<JobVerifuelSealSO> { new JobVerifuelSealSO { JobID = read.JobID, SealNumber = "S3" } };
+            read.JobTanks = new List<JobTankSO>();
+            service.UpdateJobVerifuelIncludedRelatedData(read);
+            JobVerifuelSO updated = service.GetJobVerifuelByJobIDWithDetail(inserted.JobID);
+            Assert.Equal("S3", Assert.Single(updated.JobVerifuelSeals).SealNumber);
+            Assert.Empty(updated.JobTanks);
         }
 
         [Fact]
@@ -274,6 +282,82 @@ namespace BraveNor.LIMS.Tests
             JobClientSO client = Assert.Single(new JobClientService().GetManyJobClientByJobID(jobID));
             Assert.Equal(row[0].ToString(), client.RecordID);
             Assert.Equal("Job." + jobID, Assert.Single(sql.ExecuteQuery("select belongsto from note where notetext = 'From template'", null)).Results[0]);
+        }
+
+        [Fact]
+        public void MMTUpdatesCancelOtherSchemesReceiveSamplesAndDropTheSamplesNoLongerSent()
+        {
+            JobSO job = NewJob("MMT-P");
+            Sample sample = new SampleDataController().InsertOne(new Sample { JobID = job.JobID, ClientSampleNo = "M-1" });
+            var tests = new TestDataController();
+            Test kept = tests.InsertOne(new Test { JobID = job.JobID, SampleID = sample.SampleID, SuiteID = 5 });
+            Test other = tests.InsertOne(new Test { JobID = job.JobID, SampleID = sample.SampleID, SuiteID = 6 });
+            var sql = new ILSqlDataController();
+
+            var cancelled = sql.ExecuteQuery(string.Format("exec dbo.CancelOMSSamples @sampleID={0}, @notForSchemeIDs='{1}', @lastUpdatedOn='{2:h:mm:ss tt dd-MMM-yyyy}', @lastUpdatedBy='{3}'",
+                sample.SampleID, "5", new DateTime(2026, 12, 13, 22, 5, 3), "ann"), null);
+            Assert.Equal(other.TestID, Convert.ToInt64(Assert.Single(cancelled).Results[0]));
+            Assert.Equal((DateTime?)new DateTime(2026, 12, 13, 22, 5, 3), tests.GetOne(other.TestID).CancelledOn);
+            Assert.Null(tests.GetOne(kept.TestID).CancelledOn);
+
+            sql.ExecuteQuery(string.Format("exec dbo.UpdateSampleReceivedByActivatedJob @jobID={0}, @sampleReceivedStatusID={1}, @receivedOn='{2:h:mm:ss tt dd-MMM-yyyy}', @receivedBy='{3}'",
+                job.JobID, 44, new DateTime(2026, 1, 3, 1, 5, 3), "bob"), null);
+            Sample received = new SampleDataController().GetOne(sample.SampleID);
+            Assert.Equal((44, "bob", (DateTime?)new DateTime(2026, 1, 3, 1, 5, 3)), (received.StatusID, received.ReceivedBy, received.ReceivedOn));
+
+            Assert.Equal(1, Assert.Single(sql.ExecuteQuery("exec dbo.DeleteMissingSamplesForMMT @jobID=" + job.JobID + ", @exceptSampleIds=''", null)).Results[0]);
+            Assert.Null(new SampleDataController().GetOne(sample.SampleID));
+            Assert.Null(tests.GetOne(kept.TestID));
+        }
+
+        [Fact]
+        public void SubJobsAreStoredWithOwnerLocationsAndTheirHistoriesFollowTheNewIds()
+        {
+            JobSO main = NewJob("MAIN-1");
+            main.JobDescription = "split";
+            var subJobs = new List<JobSO>
+            {
+                new JobSO { JobID = -1, JobName = "MAIN-1-A", LocationID = 6, ParentJobID = main.JobID },
+                new JobSO { JobID = -2, JobName = "MAIN-1-B", LocationID = 7, ParentJobID = main.JobID },
+            };
+            var histories = new List<ObjectDataHistorySO>
+            {
+                new ObjectDataHistorySO { BelongsTo = "Job", RecordID = "-2", FieldName = "JobName", ActionRequired = "Insert" },
+                new ObjectDataHistorySO { BelongsTo = "Job", RecordID = "-1", FieldName = "Kept", ActionRequired = "None" },
+            };
+            var (updatedMain, inserted, stored) = new JobService().CreateSubJobs(main, subJobs, histories);
+
+            Assert.Equal("split", updatedMain.JobDescription);
+            JobSO b = inserted.Single(j => j.JobName == "MAIN-1-B");
+            Assert.Equal(7, Assert.Single(new JobLocationService().GetJobLocationsByJobID(b.JobID)).LocationID);
+            Assert.Equal(new[] { b.JobID.ToString(), "-1" }, stored.Select(h => h.RecordID));
+        }
+
+        [Fact]
+        public void SamplingRequirementsAreRenumberedCancelledAndDroppedAndAnOPJobIsDeletedWhole()
+        {
+            int requirement = new SampleCategoryService().InsertSampleCategory(new SampleCategorySO { SampleCategoryName = "SampleRequirement" }).SampleCategoryID;
+            new StatusService().InsertStatus(new StatusSO { StatusName = "Cancelled" });
+            var sql = new ILSqlDataController();
+            int cancelled = Convert.ToInt32(sql.ExecuteQuery("select min(statusid) from status where statusname = 'Cancelled'", null)[0].Results[0]);
+            JobSO job = NewJob("REQ-1");
+            new JobOPDataController().InsertOne(new JobOP { JobID = job.JobID, OperationType = "Survey" });
+            var samples = new SampleDataController();
+            long[] ids = new[] { requirement, requirement, 0 }.Select(c => samples.InsertOne(new Sample { JobID = job.JobID, SampleCategoryID = c == 0 ? (int?)null : c, StatusID = 1 }).SampleID).ToArray();
+
+            Assert.Equal(new object[] { 1, 2 }, sql.ExecuteQuery("exec dbo.UpdateSampleRequirementSamples @jobID=" + job.JobID, new[] { "SampleSequence" }).Select(r => r.Results[0]));
+            sql.ExecuteQuery("exec dbo.CancelInitialSamples @jobID=" + job.JobID + ", @lastUpdatedBy='O''Neil'", null);
+            Sample first = samples.GetOne(ids[0]);
+            Assert.Equal((cancelled, "O'Neil"), (first.StatusID, first.LastUpdatedBy));
+            Assert.Equal(1, samples.GetOne(ids[2]).StatusID);
+
+            Assert.Equal(1, Assert.Single(sql.ExecuteQuery("exec dbo.DeleteMissingSamplingRequirements @jobID=" + job.JobID + ", @exceptSampleIds='" + ids[0] + "'", null)).Results[0]);
+            Assert.Null(samples.GetOne(ids[1]));
+            Assert.NotNull(samples.GetOne(ids[2]));
+
+            sql.ExecuteQuery("exec dbo.DeleteJobOPData @jobID=" + job.JobID, null);
+            Assert.Equal((0L, 0), (new JobService().GetJobByID(job.JobID).JobID, sql.ExecuteQuery("select 1 from sample where jobid = " + job.JobID, null).Count));
+            Assert.Null(new JobOPDataController().GetOne(job.JobID));
         }
     }
 }

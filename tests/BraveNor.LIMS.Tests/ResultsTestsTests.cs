@@ -55,6 +55,7 @@ namespace BraveNor.LIMS.Tests
         [InlineData("ResultHistoryService", "InsertResultHistory", "GetAllResultHistory", "JobSampleElement")]
         [InlineData("ResultReportingService", "InsertResultReporting", "GetAllResultReportings", "ElementSymbol")]
         [InlineData("ResultSpecLimitService", "InsertResultSpecLimit", "GetAllResultSpecLimit", "SpecName")]
+        [InlineData("ResultSpecService", "InsertResultSpec", "GetAllResultSpec", "SpecName")]
         [InlineData("StandardCertService", "InsertStandardCert", "GetAllStandardCert", "StandardCertNo")]
         [InlineData("StandardCRMDefaultService", "InsertStandardCRMDefault", "GetAllStandardCRMDefault", "ElementSymbol")]
         [InlineData("StandardCRMService", "InsertStandardCRM", "GetAllStandardCRM", "ElementSymbol")]
@@ -152,6 +153,9 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(new long[] { 3, 1 }, service.GetResultHistoryListByResultID(900).Select(h => h.AuditId));
             Assert.Equal(new Dictionary<long, string> { { 3, "11.0" }, { 1, "10.0" } }, service.GetResultHistory("9.90.Fe"));
             Assert.Empty(service.GetResultHistory("it's none"));
+            Assert.Equal(3L, service.GetResultHistoryByResultID(900).AuditId);
+            service.DeleteResultHistory(new ResultHistorySO { ResultID = 900, AuditId = 3 });
+            Assert.Equal(1L, service.GetResultHistoryByResultID(900).AuditId);
         }
 
         [Fact]
@@ -230,6 +234,47 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(2, data.GetWeighingDataByJobIDandXML(5150, new List<string>()).Count);
         }
 
+        /// <summary>ReStoreWeight puts each result's latest captured weight back, for the chosen elements only.</summary>
+        [Fact]
+        public void RestoringWeightsTakesTheLatestCaptureOfTheChosenElements()
+        {
+            var results = new ResultDataController();
+            List<Result> stored = results.InsertMany(new List<Result>
+            {
+                new Result { JobID = 5160, SampleID = 51600, ElementSymbol = "Cu", Entry = "typed" },
+                new Result { JobID = 5160, SampleID = 51600, ElementSymbol = "Fe", Entry = "typed" }
+            });
+            var data = new WeighingDataService();
+            data.InsertWeighingData(new WeighingDataSO { JobID = 5160, UserName = "balance" });
+            int run = data.GetAllWeighingDatas().Single(w => w.JobID == 5160).WeighingDataID;
+            var details = new WeighingDataDetailService();
+            details.InsertWeighingDataDetail(new WeighingDataDetailSO { WeighingDataID = run, ResultID = (int)stored[0].ResultID, ElementSymbol = "Cu", Entry = "0.251", CapturedDateTime = new DateTime(2026, 1, 1, 9, 0, 0) });
+            details.InsertWeighingDataDetail(new WeighingDataDetailSO { WeighingDataID = run, ResultID = (int)stored[0].ResultID, ElementSymbol = "Cu", Entry = "0.252", CapturedDateTime = new DateTime(2026, 1, 1, 10, 0, 0) });
+            details.InsertWeighingDataDetail(new WeighingDataDetailSO { WeighingDataID = run, ResultID = (int)stored[1].ResultID, ElementSymbol = "Fe", Entry = "0.300", CapturedDateTime = new DateTime(2026, 1, 1, 9, 0, 0) });
+            data.ReStoreWeight(5160, new List<string> { "Cu" });
+            Assert.Equal(new[] { "0.252", "typed" }, results.GetResultsByJobID(5160).Select(r => r.Entry));
+            data.ReStoreWeight(5160, new List<string>());
+            Assert.Equal(new[] { "0.252", "0.300" }, results.GetResultsByJobID(5160).Select(r => r.Entry));
+        }
+
+        [Fact]
+        public void AJobsResultTableHasARowPerSampleWithItsBarcodeAndElementValues()
+        {
+            Job job = new JobDataController().InsertOne(new Job { JobName = "J-66", LocationID = 6 });
+            var samples = new SampleDataController();
+            Sample product = samples.InsertOne(new Sample { JobID = job.JobID, SampleCategoryID = 3, Prefix = "70012", ClientSampleNo = "P-1", SampleSequence = 1 });
+            Sample duplicate = samples.InsertOne(new Sample { JobID = job.JobID, SampleCategoryID = 4, ParentSampleID = product.SampleID, ClientSampleNo = "D-1", SampleSequence = 2 });
+            new ResultDataController().InsertMany(new List<Result>
+            {
+                new Result { JobID = job.JobID, SampleID = product.SampleID, ElementSymbol = "Fe", DigestCode = "XRF", FormatedEntry = "61.2" },
+                new Result { JobID = job.JobID, SampleID = duplicate.SampleID, ElementSymbol = "Fe", DigestCode = "XRF", FormatedEntry = "61.0" }
+            });
+            var table = new ResultDataTableService().GetResultDataTableAsCSVByJobName(6, "J-66");
+            Assert.Equal(new object[] { 70012L, product.SampleID }, table.Rows.Cast<System.Data.DataRow>().Select(r => r["BarCode"]));
+            Assert.Equal(new object[] { "61.2", "61.0" }, table.Rows.Cast<System.Data.DataRow>().Select(r => r["Fe"]));
+            Assert.Contains("<Fe>61.2</Fe>", new ResultDataTableService().GetResultDataSetAsCSVByJobName(6, "J-66"));
+        }
+
         [Fact]
         public void ResultTablesOfAnUnknownJobOrBatchAreEmpty()
         {
@@ -292,6 +337,56 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(new[] { 70L }, new ResultHistoryService().GetResultHistory("63.6300.Zn").Keys);
             Assert.Equal("InstrumentRun.4 run4.csv", new ResultHistoryService().GetResultHistoryListByResultID(ids[0]).First().Text);
             Assert.Equal("1.50", results.GetResultsByResultIDs(ids[0].ToString()).Single().FormatedEntry);
+        }
+
+        /// <summary>ResultReportInsert copies the job's results of the chosen sample categories once, replacing earlier copies.</summary>
+        [Fact]
+        public void ResultReportsCopyTheChosenCategoriesResultsOnce()
+        {
+            Job job = new JobDataController().InsertOne(new Job { JobName = "J-65" });
+            var samples = new SampleDataController();
+            Sample product = samples.InsertOne(new Sample { JobID = job.JobID, SampleCategoryID = 3, ClientSampleNo = "P", SampleSequence = 1 });
+            Sample duplicate = samples.InsertOne(new Sample { JobID = job.JobID, SampleCategoryID = 4, ClientSampleNo = "D", SampleSequence = 2 });
+            var results = new ResultDataController();
+            results.InsertMany(new List<Result>
+            {
+                new Result { JobID = job.JobID, SampleID = product.SampleID, ElementSymbol = "Fe", FormatedEntry = "61.2" },
+                new Result { JobID = job.JobID, SampleID = duplicate.SampleID, ElementSymbol = "Fe", FormatedEntry = "61.0" }
+            });
+            results.ResultReportInsert(job.JobID, 3, null);
+            results.ResultReportInsert(job.JobID, 0, "3, 4");
+            var report = new ResultReportingService().GetResultReportingByJobID(job.JobID);
+            Assert.Equal(new[] { "P", "D" }, report.Select(r => r.ClientSampleNo));
+            Assert.Equal("61.2", report[0].FormatedEntry);
+        }
+
+        /// <summary>The Search positions that the services fill: alerts by job or record, results by job, digest and flag bits.</summary>
+        [Fact]
+        public void SearchPositionsFilterAlertsAndResults()
+        {
+            var alerts = new WeighingAlertService();
+            alerts.InsertWeighingAlert(new WeighingAlertSO { JobID = 8100, WeighingDataID = 8102, Alert = "low" });
+            alerts.InsertWeighingAlert(new WeighingAlertSO { JobID = 8100, WeighingDataID = 8103, Alert = "high" });
+            alerts.InsertWeighingAlert(new WeighingAlertSO { JobID = 8101, WeighingDataID = 8103, Alert = "other" });
+            Assert.Equal(new[] { "low", "high" }, alerts.GetWeighingAlertsByJobIDs(new List<long> { 8100 }).Select(a => a.Alert));
+            Assert.Equal(new[] { "high", "other" }, alerts.GetWeighingAlertsByWeighingDataID(8103).Select(a => a.Alert));
+
+            var results = new ResultDataController();
+            results.InsertMany(new List<Result>
+            {
+                new Result { JobID = 64, ElementSymbol = "A", DigestCode = "FA", Flags = 5 },
+                new Result { JobID = 64, ElementSymbol = "B", DigestCode = "FA", Flags = 1 },
+                new Result { JobID = 64, ElementSymbol = "C", DigestCode = "AR", Flags = 4 }
+            });
+            Func<int?, int?, string, IEnumerable<string>> search = (flags, op, digest) => results.Search(new WCFSearchParameter
+            {
+                SearchBigInts = new long?[] { null, 64, null },
+                SearchInts = new int?[] { null, null, null, null, flags, op },
+                SearchStrings = new[] { digest }
+            }).Select(r => r.ElementSymbol);
+            Assert.Equal(new[] { "A" }, search(4, null, "FA"));
+            Assert.Equal(new[] { "B" }, search(4, 1, "FA"));
+            Assert.Equal(new[] { "A", "C" }, search(4, 0, null));
         }
 
         /// <summary>The batch procedures find the jobs and first samples a batch holds, and the batches of a job and scheme.</summary>

@@ -197,5 +197,44 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal("Fe < 70", again.SampleTemplateConfigurationQCRuleList.Single().Equation);
             Assert.Single(again.SampleTemplateConfigurationDisplayList);
         }
+    
+
+        [Fact]
+        public void CopiedSamplesAreLinkedToTheCopiesOfTheirParents()
+        {
+            var samples = new SampleDataController();
+            long jobID = new JobDataController().InsertOne(new Job { JobName = "COPY-1" }).JobID;
+            Sample parent = samples.InsertOne(new Sample { JobID = jobID, ClientSampleNo = "P" });
+            Sample repeat = samples.InsertOne(new Sample { JobID = jobID, ClientSampleNo = "P Rpt 1", ParentSampleID = parent.SampleID });
+            long target = new JobDataController().InsertOne(new Job { JobName = "COPY-2" }).JobID;
+            var copies = new List<Sample>
+            {
+                new Sample { JobID = target, SampleID = -1, OldSampleID = parent.SampleID, ClientSampleNo = "P", ActionRequired = "Insert" },
+                new Sample { JobID = target, SampleID = -1, OldSampleID = repeat.SampleID, ParentSampleID = parent.SampleID, ClientSampleNo = "P Rpt 1", ActionRequired = "Insert" }
+            };
+            List<Sample> stored = samples.ProcessManySampleXML(copies);
+            Assert.Equal(stored[0].SampleID, samples.GetOne(stored[1].SampleID).ParentSampleID);
+            Assert.Equal("P", samples.GetSamplesBySampleIds(stored[1].SampleID.ToString(), true).Single().ClientSampleNo);
+            Assert.Equal("P Rpt 1", samples.GetSamplesBySampleIds(stored[1].SampleID.ToString()).Single().ClientSampleNo);
+        }
+
+        [Fact]
+        public void NextSequencesAndFinalConditionsComeFromTheProcedures()
+        {
+            var samples = new SampleDataController();
+            long jobID = new JobDataController().InsertOne(new Job { JobName = "SEQ-1" }).JobID;
+            Sample first = samples.InsertOne(new Sample { JobID = jobID, SampleSequence = 7 });
+            samples.InsertOne(new Sample { JobID = jobID, SampleSequence = 2 });
+            List<ILSql> rows = new ILSqlDataController().ExecuteQuery(
+                "EXEC [dbo].[GetNextSampleSequenceByJobIDList] @JobIDList = '[" + jobID + ",999999]'", new[] { "JobID", "MaxSequence", "SampleCount" });
+            Assert.Equal(new object[] { jobID, 7, 2 }, rows[0].Results);
+            Assert.Equal(new object[] { 999999L, null, 0 }, rows[1].Results);
+
+            var specs = new SampleSpecService();
+            specs.InsertSampleSpec(new SampleSpecSO { SampleID = first.SampleID, SpecID = 1, Condition = "Pass", ConditionColour = "Green" });
+            specs.InsertSampleSpec(new SampleSpecSO { SampleID = first.SampleID, SpecID = 2, Condition = "Fail", ConditionColour = "Red" });
+            samples.UpdateFinalSampleCondition(new List<long> { first.SampleID });
+            Assert.Equal(("Fail", "Red"), (samples.GetOne(first.SampleID).FinalCondition, samples.GetOne(first.SampleID).FinalConditionColor));
+        }
     }
 }

@@ -44,6 +44,7 @@ namespace BraveNor.LIMS.Tests
         [InlineData("LimitTypeService", "InsertLimitType", "GetAllLimitType", "LimitTypeID")]
         [InlineData("MaterialSafetyDataService", "InsertMaterialSafetyData", "GetAllMaterialSafetyData", "MaterialSafetyDataID")]
         [InlineData("ObjectLimitService", "InsertObjectLimit", "GetAllObjectLimit", "ObjectLimitID")]
+        [InlineData("ObjectToCaveatService", "InsertObjectToCaveat", "GetAllObjectToCaveat", "ObjectToCaveatID")]
         [InlineData("PreFormedHeaderDetailService", "InsertPreFormedHeaderDetail", "GetAllPreFormedHeaderDetail", "PreFormedHeaderDetailID")]
         [InlineData("PreformaDetailSchemeElementService", "InsertPreformaDetailSchemeElement", "GetAllPreformaDetailSchemeElement", "PreformaDetailSchemeElementID")]
         [InlineData("ProductGradeService", "InsertProductGrade", "GetAllProductGrade", "ProductGradeID")]
@@ -260,6 +261,63 @@ namespace BraveNor.LIMS.Tests
             List<PreFormedHeader> forGrade6 = headers.GetMatchingPreformedHeader(new WCFSearchParameter { SearchInts = new int?[] { client, 3, null, null, null, 6 } });
             Assert.Equal(anyGrade.PreFormedHeaderID, forGrade6.Single().PreFormedHeaderID);
             Assert.Equal(2, headers.GetMatchingPreformedHeaderForMMT(new WCFSearchParameter { SearchInts = new int?[] { client, 3 } }).Count);
+        }
+
+        [Fact]
+        public void SearchListPositionsKeepToTheListedIDs()
+        {
+            short division = (short)(Next() % 30000);
+            var rules = new AccreditationReportingRuleService();
+            rules.InsertManyAccreditationReportingRule(new List<AccreditationReportingRuleSO>
+            {
+                new AccreditationReportingRuleSO { RuleName = "L3", DivisionID = division, LocationID = 3, Active = true },
+                new AccreditationReportingRuleSO { RuleName = "L7", DivisionID = division, LocationID = 7, Active = true },
+                new AccreditationReportingRuleSO { RuleName = "L9", DivisionID = division, LocationID = 9, Active = true },
+                new AccreditationReportingRuleSO { RuleName = "L3 off", DivisionID = division, LocationID = 3, Active = false }
+            });
+            Assert.Equal(new[] { "L3", "L7" }, rules.SearchAccreditationReportingRuleByDivisionIdAndLocationIDs(division, new List<int> { 3, 7 }).Select(r => r.RuleName));
+            Assert.Equal(3, rules.SearchAccreditationReportingRuleByDivisionIdAndLocationIDs(division, new List<int>()).Count);
+
+            var specs = new SpecDataController();
+            Spec a = specs.InsertOne(new Spec { SpecName = "A", GradeID = division });
+            specs.InsertOne(new Spec { SpecName = "B", GradeID = division });
+            string[] strings = new string[12];
+            strings[10] = a.SpecID + ",0";
+            Assert.Equal("A", specs.Search(new WCFSearchParameter { SearchInts = new int?[] { null, null, null, division }, SearchStrings = strings }).Single().SpecName);
+        }
+
+        [Fact]
+        public void ReportCaveatsGatherWhatTheFlagsAskFor()
+        {
+            int n = Next();
+            long sample = 800000000L + n;
+            int scheme = n, element = n + 1, template = n + 2, reportEvent = n + 3;
+            using (var connection = Database.Open())
+                connection.Execute(@"insert into test (testid, sampleid, suiteid) values (@sample, @sample, @scheme);
+                    insert into schemeelement (schemeelementid, schemeid, elementid) values (@element, @scheme, 5);
+                    insert into result (testid, sampleid, elementid) values (@sample, @sample, 5);", new { sample, scheme, element });
+            var caveats = new ObjectToCaveatService();
+            caveats.InsertManyObjectToCaveat(new List<ObjectToCaveatSO>
+            {
+                new ObjectToCaveatSO { BelongsTo = "ReportEvent", RecordID = reportEvent.ToString(), CaveatText = "event", SequenceNo = "1" },
+                new ObjectToCaveatSO { BelongsTo = "Sample", RecordID = sample.ToString(), CaveatText = "sample", SequenceNo = "2" },
+                new ObjectToCaveatSO { BelongsTo = "SchemeElement", RecordID = element.ToString(), CaveatText = "item", SequenceNo = "3" }
+            });
+            new CaveatService().InsertCaveat(new CaveatSO { CaveatText = "template", ReportingTemplateID = template });
+            var events = new List<ReportEventSO> { new ReportEventSO { ReportEventID = reportEvent, ReportingTemplateID = template,
+                ReportEventItemSOs = new List<ReportEventItemSO> { new ReportEventItemSO { BelongsTo = "Sample", RecordID = sample } } } };
+
+            ReportCommentCaveatSO all = caveats.GetReportCommentCaveats(events, ReportCommentCaveatEnum.Caveats | ReportCommentCaveatEnum.Sample_Caveats
+                | ReportCommentCaveatEnum.TestItem_Caveats | ReportCommentCaveatEnum.TemplateCaveats);
+            Assert.Equal(new[] { "event", "sample", "item" }, all.ObjectToCaveats.Select(c => c.CaveatText));
+            Assert.Equal("template", all.ReportTemplateCaveats.Single().CaveatText);
+            ReportEventSampleData data = all.ReportEventSampleDataList.Single();
+            Assert.Equal((scheme, element), (data.TestMethods.Single(), data.TestItems.Single()));
+
+            ReportCommentCaveatSO samplesOnly = caveats.GetReportCommentCaveats(events, ReportCommentCaveatEnum.Sample_Caveats);
+            Assert.Equal("sample", samplesOnly.ObjectToCaveats.Single().CaveatText);
+            Assert.Empty(samplesOnly.ReportTemplateCaveats);
+            Assert.Equal(new[] { "item" }, caveats.GetBatchReportCommentCaveats(null, 1, new List<string> { "SchemeElement." + element }).ObjectToCaveats.Select(c => c.CaveatText));
         }
 
         [Fact]

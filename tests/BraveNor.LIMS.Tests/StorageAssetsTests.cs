@@ -171,6 +171,49 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void MovementsTakeTheirItemsStatusAndItemsAreDeletedByTheirIds()
+        {
+            var items = new StorageItemService();
+            var storage = new StorageService();
+            int kept = items.InsertStorageItem(new StorageItemSO { StorageItemName = "Kept" }).StorageItemID;
+            int gone = items.InsertStorageItem(new StorageItemSO { StorageItemName = "Gone" }).StorageItemID;
+            int moved = storage.InsertStorageMovement(new StorageMovementSO { StorageItemID = kept, StatusID = 1 }).StorageMovementID;
+            int other = storage.InsertStorageMovement(new StorageMovementSO { StorageItemID = gone, StatusID = 1 }).StorageMovementID;
+            storage.UpdateStorageMovementStatusIDByStorageItemID(kept, 9);
+            Assert.Equal((9, 1), (storage.GetStorageMovementByID(moved).StatusID, storage.GetStorageMovementByID(other).StatusID));
+
+            storage.DeleteManyStorageItemsByStorageItemIDs(new List<int> { gone });
+            Assert.Equal(new[] { kept }, items.GetManyStorageItem(new List<int> { kept, gone }).Select(i => i.StorageItemID));
+        }
+
+        [Fact]
+        public void AssetPartsComeWithTheirPartsAndGoWithTheirAsset()
+        {
+            int part = new PartService().InsertPart(new PartSO { PartDescription = "Pump" }).PartID;
+            int asset = new AssetService().InsertAsset(new AssetSO { AssetName = "Tanker" }).AssetID;
+            var assetParts = new AssetPartService();
+            int withPart = assetParts.InsertAssetPart(new AssetPartSO { AssetID = asset, PartID = part }).AssetPartID;
+            int withoutPart = assetParts.InsertAssetPart(new AssetPartSO { AssetID = asset, PartID = -1 }).AssetPartID;
+
+            List<AssetPartSO> found = assetParts.AssetPartSearch(new WCFSearchParameter());
+            Assert.Equal("Pump", found.Single(a => a.AssetPartID == withPart).Part.PartDescription);
+            Assert.DoesNotContain(found, a => a.AssetPartID == withoutPart);
+
+            assetParts.DeleteManyAssetPartByAssetID(asset);
+            Assert.Empty(assetParts.GetManyAssetPart(new List<int> { withPart, withoutPart }));
+        }
+
+        [Fact]
+        public void AllAssetsComeGZippedAsJson()
+        {
+            var assets = new AssetService();
+            int asset = assets.InsertAsset(new AssetSO { AssetName = "Barge" }).AssetID;
+            using (var gzip = new System.IO.Compression.GZipStream(new System.IO.MemoryStream(assets.GetAllAssetWithCompress()), System.IO.Compression.CompressionMode.Decompress))
+            using (var reader = new System.IO.StreamReader(gzip))
+                Assert.Contains(JArray.Parse(reader.ReadToEnd()), a => a.Value<int>("AssetID") == asset && a.Value<string>("AssetName") == "Barge");
+        }
+
+        [Fact]
         public void SiteToClientLinksAreFoundAndDeletedBySiteAndClient()
         {
             var service = new SiteToClientService();
@@ -185,7 +228,7 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
-        public void RecordsAreFoundByAnyFieldAndDetailsCarryTheirAsset()
+        public void RecordsAreFoundByAnyFieldAndCarryTheRecordsTheyExtend()
         {
             var parts = new PartService();
             int bolt = parts.InsertPart(new PartSO { PartDescription = "Bolt" }).PartID;
@@ -199,6 +242,14 @@ namespace BraveNor.LIMS.Tests
             int detail = details.InsertAssetDetail(new AssetDetailSO { AssetID = asset, SerialNo = "X1" }).AssetDetailID;
             Assert.Equal("Vessel", details.GetAssetDetailByAssetDetailID(detail).AssetSO.AssetName);
             Assert.Equal("Vessel", details.GetManyAssetDetailByFieldIDs(new List<string> { "X1" }, "SerialNo").Single().AssetSO.AssetName);
+
+            var consumables = new ConsumableService();
+            int consumable = consumables.InsertConsumable(new ConsumableSO { UNNumber = "UN1830", ItemSO = new ItemSO { ItemCode = "H2SO4" } }).ConsumableID;
+            ConsumableSO acid = consumables.GetConsumableByConsumableID(consumable);
+            Assert.Equal("H2SO4", acid.ItemSO.ItemCode);
+            acid.ItemSO.ItemCode = "HCl";
+            consumables.UpdateConsumable(acid);
+            Assert.Equal((acid.ItemSO.ItemID, "HCl"), (consumables.GetConsumableByConsumableID(consumable).ItemSO.ItemID, new ItemService().GetItemByItemID(acid.ItemSO.ItemID).ItemCode));
 
             var vendors = new VendorService();
             int vendor = vendors.InsertVendor(new VendorSO { VendorName = "Acme" }).VendorID;

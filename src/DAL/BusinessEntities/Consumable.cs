@@ -12,6 +12,8 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public string Concentration { get; set; }
         public int ConcentrationUnitID { get; set; }
         public string ActionRequired { get; set; }
+        /// <summary>The item that this consumable is (the data layer keeps the two together).</summary>
+        public int ItemID { get; set; }
         public Item Item { get; set; }
     }
 }

@@ -5,6 +5,11 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
     public class MasterConfigMapping
     {
         public int RCount { get; set; }
+        /// <summary>
+        /// Not a key: a source has many mappings (ChartConfigurationService and
+        /// SQCWorksheetScheduleService save several for one Source); Source, SourceID, Target and
+        /// TargetID together name a row (see MasterConfigMappingDataController).
+        /// </summary>
         public string Source { get; set; }
         public string SourceID { get; set; }
         public string Target { get; set; }

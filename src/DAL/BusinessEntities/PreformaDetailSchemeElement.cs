@@ -15,7 +15,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public string SignificantFigure { get; set; }
         public int UnitID { get; set; }
         public string ReportedName { get; set; }
-        public string Reported { get; set; }
+        public bool Reported { get; set; }
         public int RepUnitID { get; set; }
         public string DisplayFormat { get; set; }
         public string ReportedFormat { get; set; }

@@ -8,7 +8,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public int LocationID { get; set; }
         public long JobID { get; set; }
         public long SampleID { get; set; }
-        public int ElementID { get; set; }
+        public int? ElementID { get; set; }
         public string DigestCode { get; set; }
         public string AnalysisCode { get; set; }
         public string ElementSymbol { get; set; }
@@ -35,7 +35,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public DateTime? CreatedOn { get; set; }
         public string LastUpdatedBy { get; set; }
         public DateTime? LastUpdatedOn { get; set; }
-        public long TestID { get; set; }
+        public long? TestID { get; set; }
         public decimal? CatchWeight { get; set; }
         public string SchemeElementName { get; set; }
         public string RepDetectionLimit { get; set; }

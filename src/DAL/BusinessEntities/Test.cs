@@ -32,7 +32,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public string LastUpdatedBy { get; set; }
         public DateTime? LastUpdatedOn { get; set; }
         public int InvoiceGroupID { get; set; }
-        public int InvoiceID { get; set; }
+        public int? InvoiceID { get; set; }
         public string InvoiceBasis { get; set; }
         public int InstrumentID { get; set; }
         public string Instruction { get; set; }
@@ -46,7 +46,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public string TestRunBy { get; set; }
         public string StandardRevNo { get; set; }
         public int? PreFormedHeaderID { get; set; }
-        public int SourceSystemTestID { get; set; }
+        public string SourceSystemTestID { get; set; }
         public string AnalysisCode { get; set; }
         public int OriginatorTestID { get; set; }
         public string ActionRequired { get; set; }

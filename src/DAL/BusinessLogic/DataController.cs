@@ -65,7 +65,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             if (key is int || key is long || key is short)
                 return Convert.ToInt64(key) > 0;
             if (key is string) return ((string)key).Length > 0;
-            return key != null && !key.Equals(Activator.CreateInstance(KeyProperty.PropertyType));
+            return key != null && (!KeyProperty.PropertyType.IsValueType || !key.Equals(Activator.CreateInstance(KeyProperty.PropertyType)));
         }
 
         private static void Stamp(T item, string property)

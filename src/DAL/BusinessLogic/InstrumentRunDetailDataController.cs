@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.Data.Common;
 using BraveNor.LIMS.DAL.BusinessEntities;
@@ -6,5 +7,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class InstrumentRunDetailDataController : DataController<InstrumentRunDetail>
     {
+        /// <summary>Search: SearchInts[2] is the run.</summary>
+        protected override string[] SearchIntColumns { get { return new[] { null, null, "InstrumentRunID" }; } }
     }
 }

@@ -13,5 +13,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return Query("select r.* from legacyqcsampleresult r join legacyqcsample s on s.legacyqcsampleid = r.legacyqcsampleid where s.clientid = @clientID order by r.legacyqcsampleresultid",
                 new { clientID }, dbTransaction);
         }
+
+
+        /// <summary>Search: SearchBigInts[0] is the legacy QC sample.</summary>
+        protected override string[] SearchBigIntColumns { get { return new[] { "LegacyQCSampleID" }; } }
     }
 }

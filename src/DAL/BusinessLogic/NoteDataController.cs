@@ -41,6 +41,13 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 new { belongsTo = (belongsTo ?? new List<string>()).ToArray(), noteTypeID }, dbTransaction);
         }
 
+        /// <summary>The notes of any type that belong to any of the given records ("ReportEvent.15", ...).</summary>
+        public List<Note> SearchByBelongsToListAndNoteType(List<string> belongsTo, DbTransaction dbTransaction = null)
+        {
+            return Query("select * from note where belongsto = any(@belongsTo) order by noteid",
+                new { belongsTo = (belongsTo ?? new List<string>()).ToArray() }, dbTransaction);
+        }
+
         /// <summary>The notes that belong to the record ("Job.42"), of the note type when one is given.</summary>
         public List<Note> SearchByBelongsToAndNoteType(string belongsTo, int? noteTypeID = null, DbTransaction dbTransaction = null)
         {

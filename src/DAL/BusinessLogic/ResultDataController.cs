@@ -25,6 +25,26 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return ProcessManyXML(items, dbTransaction);
         }
 
+        #region Search
+        /// <summary>Search: SearchBigInts[1] is the job, SearchStrings[0] the digest.</summary>
+        protected override string[] SearchBigIntColumns { get { return new[] { null, "JobID" }; } }
+        protected override string[] SearchStringColumns { get { return new[] { "DigestCode" }; } }
+
+        /// <summary>
+        /// SearchInts[4] holds flag bits and SearchInts[5] how they test: with 0 or none, the
+        /// results that have all those bits set; with any other operator, those that have none of them.
+        /// </summary>
+        public override List<Result> Search(ServiceObjects.WCFSearchParameter parameter, DbTransaction dbTransaction = null)
+        {
+            int? flags = parameter != null && parameter.SearchInts != null && parameter.SearchInts.Length > 4 ? parameter.SearchInts[4] : null;
+            int? flagsOperator = parameter != null && parameter.SearchInts != null && parameter.SearchInts.Length > 5 ? parameter.SearchInts[5] : null;
+            List<Result> results = base.Search(parameter, dbTransaction);
+            if (flags.HasValue)
+                results = results.Where(r => (flagsOperator ?? 0) == 0 ? (r.Flags & flags.Value) == flags.Value : (r.Flags & flags.Value) == 0).ToList();
+            return WithSamples(results, dbTransaction);
+        }
+        #endregion
+
         #region Create and insert
         /// <summary>
         /// Inserts the results in one transaction; their new IDs are added to insertedResultIds

@@ -16,5 +16,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         {
             return Query("select * from samplefood where jobid = @jobID order by samplesequence, sampleid", new { jobID }, dbTransaction);
         }
+
+        protected override string[] SearchBigIntColumns { get { return new[] { null, "JobID" }; } }
     }
 }

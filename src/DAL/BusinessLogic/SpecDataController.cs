@@ -11,6 +11,27 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class SpecDataController : DataController<Spec>
     {
+        /// <summary>SearchInts: SpecID, LocationID, DivisionID, GradeID, StatusID, ParentSpecID.</summary>
+        protected override string[] SearchIntColumns { get { return new[] { "SpecID", "LocationID", "DivisionID", "GradeID", "StatusID", "ParentSpecID" }; } }
+        /// <summary>SearchStrings: SpecName, VersionNo, Source; [10] is a list (below).</summary>
+        protected override string[] SearchStringColumns { get { return new[] { "SpecName", "VersionNo", "Source" }; } }
+
+        /// <summary>SearchStrings[10], when not empty, keeps the specs whose ids it lists comma-separated ("4,9,12").</summary>
+        public override List<Spec> Search(WCFSearchParameter parameter, DbTransaction dbTransaction = null)
+        {
+            string[] strings = parameter == null ? null : parameter.SearchStrings;
+            if (strings == null || strings.Length < 11 || string.IsNullOrWhiteSpace(strings[10]))
+                return base.Search(parameter, dbTransaction);
+            List<int> ids = Ids(strings[10]);
+            string[] rest = (string[])strings.Clone();
+            rest[10] = null;
+            List<Spec> specs = base.Search(new WCFSearchParameter { SearchInts = parameter.SearchInts, SearchBigInts = parameter.SearchBigInts,
+                SearchStrings = rest, SearchDates = parameter.SearchDates, SearchObjects = parameter.SearchObjects }, dbTransaction)
+                .Where(s => ids.Contains(s.SpecID)).ToList();
+            specs.ForEach(s => s.RCount = specs.Count);
+            return specs;
+        }
+
         /// <summary>The specs whose searchField holds one of the XML list's values, kept to extraParameter's "Column=Value" pairs.</summary>
         public List<Spec> GetManySpecsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
         {

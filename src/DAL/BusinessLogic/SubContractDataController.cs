@@ -1,3 +1,4 @@
+using BraveNor.LIMS.ServiceObjects;
 using System.Xml.Linq;
 using System.Reflection;
 using System.Linq;
@@ -82,6 +83,23 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         private static object XmlConvertDate(string value)
         {
             return DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        protected override string[] SearchIntColumns { get { return new[] { "DivisionID", "LocationID" }; } }
+
+        /// <summary>
+        /// Base Search on the positions above; SearchStrings[7], a job name, keeps the sub-contracts
+        /// with a sample detail whose source or sub-contract sample is in a job of that name.
+        /// </summary>
+        public override List<SubContract> Search(WCFSearchParameter parameter, DbTransaction dbTransaction = null)
+        {
+            List<SubContract> found = base.Search(parameter, dbTransaction);
+            string jobName = parameter != null && parameter.SearchStrings != null && parameter.SearchStrings.Length > 7 ? parameter.SearchStrings[7] : null;
+            if (jobName == null) return found;
+            HashSet<long> inJob = new HashSet<long>(Database.Run(dbTransaction, c => Dapper.SqlMapper.Query<long>(c,
+                "select distinct d.subcontractid from subcontractsampledetail d join sample s on s.sampleid in (d.sourcesampleid, d.subcontractsampleid) "
+                + "join job j on j.jobid = s.jobid where j.jobname = @jobName and d.subcontractid is not null", new { jobName }, dbTransaction)));
+            return found.Where(f => inJob.Contains(f.SubContractID)).ToList();
         }
     }
 }

@@ -82,7 +82,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// Stores the tests and creates their results from their schemes' elements (function
         /// CreateAndGetResults). A test of a sample and scheme that already has one is not stored
         /// again, unless willOverrideAll (any such test) or willOverrideDataFromExternal (such a
-        /// test that came from another system, SourceSystemTestID above 0) says the existing test
+        /// test that came from another system, with a SourceSystemTestID other than empty or "0") says the existing test
         /// and its results are to be replaced. Returns the stored tests.
         /// </summary>
         public List<Test> InsertTestsAndResults(List<Test> tests, bool willOverrideDataFromExternal = false, bool willOverrideAll = false, DbTransaction dbTransaction = null)
@@ -93,7 +93,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 foreach (Test test in tests)
                 {
                     List<Test> existing = Query("select * from test where sampleid = @SampleID and suiteid = @SuiteID order by testid", test, transaction);
-                    List<Test> replaced = existing.Where(t => willOverrideAll || (willOverrideDataFromExternal && t.SourceSystemTestID > 0)).ToList();
+                    List<Test> replaced = existing.Where(t => willOverrideAll || (willOverrideDataFromExternal && !string.IsNullOrEmpty(t.SourceSystemTestID) && t.SourceSystemTestID != "0")).ToList();
                     foreach (Test old in replaced)
                     {
                         Execute("delete from result where testid = @TestID", old, transaction);

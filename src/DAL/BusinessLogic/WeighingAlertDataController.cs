@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using System.Data.Common;
 using BraveNor.LIMS.DAL.BusinessEntities;
@@ -6,5 +7,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class WeighingAlertDataController : DataController<WeighingAlert>
     {
+        /// <summary>Search: SearchBigInts[0] is the job, [1] the weighing record.</summary>
+        protected override string[] SearchBigIntColumns { get { return new[] { "JobID", "WeighingDataID" }; } }
     }
 }

@@ -8,7 +8,7 @@ returns table ("SampleID" bigint, "ClientSampleNo" text, "JobID" bigint)
 language plpgsql stable as $$
 begin
     return query
-    select s.sampleid, s.clientsampleno, s.jobid
+    select s.sampleid::bigint, s.clientsampleno::text, s.jobid::bigint
     from sample s join job j on j.jobid = s.jobid
     where (coalesce($1, 0) = 0 or j.worktypeid = $1)
       and (coalesce($2, 0) = 0 or j.terminalid = $2)

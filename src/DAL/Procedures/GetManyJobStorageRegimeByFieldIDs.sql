@@ -1,7 +1,7 @@
 -- The job storage regimes whose column fieldName (JobStorageRegimeID, JobID, SampleID or
 -- StorageItemID) holds one of the comma-separated itemIDs; any other name is a kind of record, the
--- regimes that belong to (BelongsTo, RecordID) those records ('SampleContainer' gives a container's
--- regimes). DataItemWrapperService.GetManyJobStorageRegimesByFieldIDs and StorageService read the
+-- regimes that belong to (BelongsTo, RecordID) those records ('SampleContainer' or 'SampleContainerID'
+-- gives a container's regimes). DataItemWrapperService.GetManyJobStorageRegimesByFieldIDs and StorageService read the
 -- columns by position; BelonsTo is spelled as they bind it.
 drop function if exists GetManyJobStorageRegimeByFieldIDs(text, text);
 create or replace function GetManyJobStorageRegimeByFieldIDs(fieldName text, itemIDs text)
@@ -17,11 +17,11 @@ begin
     if lower(coalesce(fieldName, '')) in ('jobstorageregimeid', 'jobid', 'sampleid', 'storageitemid') then
         condition := format('r.%I::text = any($1)', lower(fieldName));
     else
-        condition := 'r.belongsto = $2 and r.recordid::text = any($1)';
+        condition := 'r.belongsto = regexp_replace($2, ''ID$'', '''') and r.recordid::text = any($1)';
     end if;
     return query execute
-        'select r.jobstorageregimeid, r.jobid::bigint, r.clientstorageconfigurationid, r.sampletypeid, r.storageactionid,
-                r.storagematerialtypeid, r.comments::text, r.freedays, r.holddays, r.flags, r.lastupdatedon, r.lastupdatedby::text,
+        'select r.jobstorageregimeid::integer, r.jobid::bigint, r.clientstorageconfigurationid::integer, r.sampletypeid::integer, r.storageactionid::integer,
+                r.storagematerialtypeid::integer, r.comments::text, r.freedays::integer, r.holddays::integer, r.flags::integer, r.lastupdatedon, r.lastupdatedby::text,
                 r.createdon, r.createdby::text, r.intostoreby::text, r.intostoreon, r.outofstoreby::text, r.outofstoreon,
                 r.sampleid::bigint, r.belongsto::text, r.recordid::text
          from jobstorageregime r where ' || condition || ' order by r.jobstorageregimeid'

@@ -12,10 +12,10 @@ returns table ("SampleID" bigint, "ClientSampleNo" text, "StatusID" integer, "St
 language plpgsql stable as $$
 begin
     return query
-    select s.sampleid, s.clientsampleno::text, s.statusid, st.statuscolor::text, s.approvedby::text, s.approvedon,
-           s.assetid, a.assetname::text, s.assetnameother::text, s.description::text, s.sampletypeid, t.sampletypename::text,
+    select s.sampleid::bigint, s.clientsampleno::text, s.statusid::integer, st.statuscolor::text, s.approvedby::text, s.approvedon,
+           s.assetid::integer, a.assetname::text, s.assetnameother::text, s.description::text, s.sampletypeid::integer, t.sampletypename::text,
            null::text, null::text, l.programname::text, coalesce(l.islocked, false), l.lockedby::text, l.lockedon, false,
-           s.jobid, s.sourcesystemsampleid::text, s.flags, s.locationid, s.divisionid
+           s.jobid::bigint, s.sourcesystemsampleid::text, s.flags::integer, s.locationid::integer, s.divisionid::integer
     from sample s
     left join status st on st.statusid = s.statusid
     left join asset a on a.assetid = s.assetid

@@ -20,7 +20,7 @@ begin
         where x.sampleid::text = any(select trim(v) from unnest(string_to_array(coalesce(recordIDs, ''), ',')) v)
           and coalesce(x.productid, 0) > 0
     ), h as (
-        select s.sampleid, ho.hazardid, ho.severity,
+        select s.sampleid, ho.hazardid::integer as hazardid, ho.severity::text as severity,
                row_number() over (partition by s.sampleid order by case when ho.belongsto = 'ProductGrade' then 0 else 1 end, ho.hazardobjectid) as n
         from s join hazardobject ho
           on ho.active and ((ho.belongsto = 'ProductGrade' and ho.recordid::text = s.productgradeid::text) or (ho.belongsto = 'Product' and ho.recordid::text = s.productid::text))

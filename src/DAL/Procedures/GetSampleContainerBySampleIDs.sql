@@ -12,8 +12,8 @@ begin
         return;
     end if;
     return query execute format(
-        'select c.samplecontainerid::bigint, c.sampleid::bigint, c.containertypeid, t.containertypedescription::text, c.description::text,
-                c.storageitemid, i.storageitemname::text, c.capacity::text, c.capacityunit::text, c.statusid, c.deliverto::text,
+        'select c.samplecontainerid::bigint, c.sampleid::bigint, c.containertypeid::integer, t.containertypedescription::text, c.description::text,
+                c.storageitemid::integer, i.storageitemname::text, c.capacity::text, c.capacityunit::text, c.statusid::integer, c.deliverto::text,
                 c.sealnumber::text, c.isallowearlydisposal
          from samplecontainer c
          left join containertype t on t.containertypeid = c.containertypeid

@@ -1,0 +1,16 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class RepetitionType
+    {
+        public int RCount { get; set; }
+        public int RepetitionTypeID { get; set; }
+        public string RepetitionTypeName { get; set; }
+        public int Flags { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class ReportEventItemSO
+    {
+        public int RCount { get; set; }
+        public int ReportEventItemID { get; set; }
+        public int ReportEventID { get; set; }
+        public int ReportBatchEventID { get; set; }
+        public string BelongsTo { get; set; }
+        public long? RecordID { get; set; }
+        public int Flags { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string ActionRequired { get; set; }
+    }
+}

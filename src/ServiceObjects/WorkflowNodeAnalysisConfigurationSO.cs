@@ -1,0 +1,18 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class WorkflowNodeAnalysisConfigurationSO
+    {
+        public int RCount { get; set; }
+        public int WorkflowNodeAnalysisConfigurationID { get; set; }
+        public int WorkflowNodeAnalysisID { get; set; }
+        public string ConfigurationName { get; set; }
+        public int Flags { get; set; }
+        public int LocationID { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+    }
+}

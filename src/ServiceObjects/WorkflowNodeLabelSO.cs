@@ -1,0 +1,20 @@
+using System;
+
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class WorkflowNodeLabelSO
+    {
+        public int RCount { get; set; }
+        public int WorkflowNodeLabelID { get; set; }
+        public int WorkflowNodeID { get; set; }
+        public int LabelTypeID { get; set; }
+        public string Line1Text { get; set; }
+        public string Line2Text { get; set; }
+        public int Flags { get; set; }
+        public int LocationID { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+    }
+}
