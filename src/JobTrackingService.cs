@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using BusinessEntity = BraveNor.LIMS.DAL.BusinessEntities;
-using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
 using ServiceObject = BraveNor.LIMS.ServiceObjects;
 using Utilities = BraveNor.Utilities;
 
 namespace BraveNor.LIMS.ServicesLibrary
 {
+    // Inside the namespace, so that it is found before the namespace BraveNor.LIMS.BusinessLogic.
+    using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
+
     /// <summary>
     /// Service entry point for process type lookups, despite the class name. Log messages in this
     /// file call it ProcessTypesService.

@@ -196,7 +196,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // searchField. searchField is also passed on its own so the data layer knows which
                 // column the XML refers to.
                 List<JobTrackingWorkflowDependency> objJobTrackingWorkflowDependencyBE =
-                    new JobTrackingWorkflowDependencyDataController().GetManyJobTrackingWorkflowDependenciesByField(Utilities.HelperMethods.XMLStringBuilder("JobTrackingWorkflowDependency", searchField, searchValues), searchField, extraParameter);
+                    new JobTrackingWorkflowDependencyDataController().GetManyJobTrackingWorkflowDependenciesByField(HelperMethods.XMLStringBuilder("JobTrackingWorkflowDependency", searchField, searchValues), searchField, extraParameter);
                 foreach (JobTrackingWorkflowDependency _bE in objJobTrackingWorkflowDependencyBE)
                 {
                     JobTrackingWorkflowDependencySO _bObj = new JobTrackingWorkflowDependencySO();

@@ -56,5 +56,8 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<ObjectMappingSO> ObjectMappingDataSOList { get; set; }
         public List<TrackingProcessTemplateSO> TrackingProcessTemplateSOList { get; set; }
         public List<TrackingProcessWorkflowSO> TrackingProcessWorkflowSOList { get; set; }
+        public List<JobDigestSO> JobDigestSOList { get; set; }
+        public List<JobTrackingWorkflowDetailSO> JobTrackingWorkflowDetailSOList { get; set; }
+        public List<JobTrackingWorkflowSO> JobTrackingWorkflowSOList { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 
 namespace BraveNor.LIMS.ServiceObjects
@@ -38,5 +39,6 @@ namespace BraveNor.LIMS.ServiceObjects
         public string MaxDL { get; set; }
         public int SchemeID { get; set; }
         public int SuiteReplicateCount { get; set; }
+        public DigestSO DigestSO { get; set; }
     }
 }

@@ -48,8 +48,8 @@ namespace BraveNor.LIMS.ServiceObjects
         public DateTime? LockedOn { get; set; }
         public bool IsLocked { get; set; }
         public int SchemeID { get; set; }
-        public string SamplePrepSizingComplete { get; set; }
-        public string SamplePrepPCComplete { get; set; }
+        public bool SamplePrepSizingComplete { get; set; }
+        public int? SamplePrepPCComplete { get; set; }
         public string SamplePrepSizingPcReport { get; set; }
         public string SamplePrepSizeSampleNo { get; set; }
         public DateTime? SamplePrepSizeDate { get; set; }

@@ -13,7 +13,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public int StatusTypeID { get; set; }
         public string StatusName { get; set; }
         public string StatusColor { get; set; }
-        public int Flags { get; set; }
+        public int? Flags { get; set; }
         public int StatusID { get; set; }
         public string StatusAbbreviation { get; set; }
         public string Status { get; set; }

@@ -268,6 +268,16 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void DepartmentsAreKeptUnderTheirPluralKey()
+        {
+            var service = new CommonService();
+            DepartmentSO lab = service.InsertDepartment(new DepartmentSO { DepartmentName = "Lab", Active = true });
+            DepartmentSO store = service.InsertDepartment(new DepartmentSO { DepartmentName = "Store", Active = true });
+            Assert.NotEqual(lab.DepartmentsID, store.DepartmentsID);
+            Assert.Equal("Store", service.GetDepartmentByID(store.DepartmentsID).DepartmentName);
+        }
+
+        [Fact]
         public void ReportTemplatesAreFetchedManyById()
         {
             var service = new CommonService();

@@ -38,6 +38,7 @@ namespace BraveNor.LIMS.Tests
         [InlineData("EquationTypeService", "InsertEquationType", "GetAllEquationType", "EquationTypeName")]
         [InlineData("InstrumentConfigurationService", "InsertInstrumentConfiguration", "GetAllInstrumentConfiguration", "Model")]
         [InlineData("InstrumentImportTemplateService", "InsertInstrumentImportTemplate", "GetAllInstrumentImportTemplate", "TemplateName")]
+        [InlineData("InstrumentRunService", "InsertInstrumentRun", "GetAllInstrumentRun", "RunNumber")]
         [InlineData("InstrumentService", "InsertInstrument", "GetAllInstrument", "InstrumentName")]
         [InlineData("InstrumentTypeService", "InsertInstrumentType", "GetAllInstrumentType", "InstrumentType")]
         [InlineData("InstrumentWorkflowService", "InsertInstrumentWorkflow", "GetAllInstrumentWorkflow", "InstrumentWorkflowDescription")]
@@ -358,6 +359,22 @@ namespace BraveNor.LIMS.Tests
             var report = new ResultReportingService().GetResultReportingByJobID(job.JobID);
             Assert.Equal(new[] { "P", "D" }, report.Select(r => r.ClientSampleNo));
             Assert.Equal("61.2", report[0].FormatedEntry);
+        }
+
+        /// <summary>A run's details are found by the run (Search position SearchInts[2]) and carry their process step.</summary>
+        [Fact]
+        public void RunDetailsAreFoundByTheirRunWithTheirProcessStep()
+        {
+            var runs = new InstrumentRunService();
+            var first = runs.InsertInstrumentRun(new InstrumentRunSO { RunNumber = "R-71" });
+            var second = runs.InsertInstrumentRun(new InstrumentRunSO { RunNumber = "R-72" });
+            var step = new ProcessStepService().InsertProcessStep(new ProcessStepSO { ProcessName = "Import", Active = true });
+            runs.InsertInstrumentRunDetail(new InstrumentRunDetailSO { InstrumentRunID = first.InstrumentRunID, ProcessStepID = step.ProcessStepID, FileName = "a.csv" });
+            runs.InsertInstrumentRunDetail(new InstrumentRunDetailSO { InstrumentRunID = second.InstrumentRunID, ProcessStepID = step.ProcessStepID, FileName = "b.csv" });
+            var detail = Assert.Single(runs.GetInstrumentRunDetailsByInstrumentRunID(first.InstrumentRunID));
+            Assert.Equal("a.csv", detail.FileName);
+            Assert.Equal("Import", detail.ProcessStep.ProcessName);
+            Assert.Equal("R-72", Assert.Single(runs.GetManyInstrumentRunsByField(new List<string> { "R-72" }, "RunNumber")).RunNumber);
         }
 
         /// <summary>The Search positions that the services fill: alerts by job or record, results by job, digest and flag bits.</summary>

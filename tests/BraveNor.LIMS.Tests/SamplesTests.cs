@@ -184,7 +184,7 @@ namespace BraveNor.LIMS.Tests
                 SampleTemplateConfigurationQCRuleList = new List<SampleTemplateConfigurationQCRuleSO> { new SampleTemplateConfigurationQCRuleSO { Equation = "Fe < 70" } }
             };
             service.UpdateSampleTemplateConfigurationsXML(new List<SampleTemplateConfigurationSO> { configuration });
-            SampleTemplateConfigurationSO saved = service.SampleTemplateConfigurationSearch(new WCFSearchParameter { SearchStrings = new[] { "Iron ore" } }).Single();
+            SampleTemplateConfigurationSO saved = service.SampleTemplateConfigurationSearch(new WCFSearchParameter()).Single(c => c.SampleTemplateConfigurationName == "Iron ore");
             SampleTemplateConfigurationDisplayElementSymbolSO symbol = saved.SampleTemplateConfigurationDisplayList.Single().SampleTemplateConfigurationDisplayElementSymbolList.Single();
             Assert.Equal((2, 9), (symbol.Sequence, symbol.LocationID));
             Assert.Equal("60", saved.SampleTemplateConfigurationFilterList.Single().Value);
@@ -235,6 +235,21 @@ namespace BraveNor.LIMS.Tests
             specs.InsertSampleSpec(new SampleSpecSO { SampleID = first.SampleID, SpecID = 2, Condition = "Fail", ConditionColour = "Red" });
             samples.UpdateFinalSampleCondition(new List<long> { first.SampleID });
             Assert.Equal(("Fail", "Red"), (samples.GetOne(first.SampleID).FinalCondition, samples.GetOne(first.SampleID).FinalConditionColor));
+        }
+    
+
+        [Fact]
+        public void DivisionSamplesAreKeptUnderTheIdOfTheirSample()
+        {
+            long jobID = new JobDataController().InsertOne(new Job { JobName = "OP-1" }).JobID;
+            var op = new SampleOP { JobID = jobID, ClientSampleNo = "OP1", SampleSequence = 1, SamplingType = "Spot" };
+            Sample sample = new SampleDataController().InsertOne(op);
+            op.SampleID = sample.SampleID;
+            var ops = new SampleOPDataController();
+            ops.InsertOne(op);
+            SampleOP stored = ops.GetManySampleOPsBySampleIDs(sample.SampleID.ToString()).Single();
+            Assert.Equal(("Spot", "OP1"), (stored.SamplingType, stored.ClientSampleNo));
+            Assert.Equal(sample.SampleID, ops.GetManyByJobID(jobID).Single().SampleID);
         }
     }
 }

@@ -340,6 +340,15 @@ namespace BraveNor.LIMS.Tests
 
             JobDigestStatistic progress = new JobDigestStatisticDataController().GetJobDigestStatistic(lab).Single();
             Assert.Equal(("1", "1", "2", "In progress"), (progress.ResultsIN, progress.ResultsNOTIN, progress.Determin, progress.Stage));
+
+            using (var connection = Database.Open())
+                connection.Execute(@"insert into trackingprocess (trackingprocessid, trackingprocessname) values (@lab, 'Digestion');
+                    insert into status (statusid, statusname) values (@lab, 'Done');
+                    insert into jobtrackingworkflowdetail (jobtrackingworkflowdetailid, statusid, updatedby) values (@lab, @lab, 'ann');
+                    insert into jobtrackingworkflow (analysislocationid, jobid, trackingprocessid, connectingstring, currentjobtrackingworkflowdetailid, isvalid)
+                        values (@lab, @job, @lab, 'TM/MOIST', @lab, true), (@lab, @job, @lab, 'TM/ASH', @lab, false);", new { job, lab });
+            JobPriorityTrackingStatus tracking = new JobTrackingStatusDataController().GetPriorityJobTracking(lab).Single();
+            Assert.Equal(("Digestion", "Done", "TM/MOIST", "ann"), (tracking.TrackingProcessName, tracking.StatusName, tracking.ConnectingString, tracking.UpdatedBy));
         }
         #endregion
     }

@@ -214,6 +214,22 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void StorageItemsAreFoundWithTheExtensionsAskedFor()
+        {
+            var items = new StorageItemService();
+            int template = new StorageService().InsertStorageItemTemplate(new StorageItemTemplateSO { Flags = 0 }).StorageTemplateID;
+            int parent = items.InsertStorageItem(new StorageItemSO { StorageItemName = "Room" }).StorageItemID;
+            int child = items.InsertStorageItem(new StorageItemSO { StorageItemName = "Box", StorageItemTemplateID = template, ParentStorageItemID = parent }).StorageItemID;
+            new StorageItemCautionService().InsertStorageItemCaution(new StorageItemCautionSO { StorageItemID = child, Caution = "Corrosive" });
+
+            StorageItemSO plain = items.StorageItemSearch(new WCFSearchParameter(), null).Single(i => i.StorageItemID == child);
+            Assert.Null(plain.ParentStorageItemSO);
+            StorageItemSO box = items.StorageItemSearch(new WCFSearchParameter(), new List<string> { "StorageItemTemplate", "ParentStorageItem", "StorageItemCaution" })
+                .Single(i => i.StorageItemID == child);
+            Assert.Equal((template, "Room", "Corrosive"), (box.StorageItemTemplateSO.StorageTemplateID, box.ParentStorageItemSO.StorageItemName, box.StorageItemCautionSOs.Single().Caution));
+        }
+
+        [Fact]
         public void SiteToClientLinksAreFoundAndDeletedBySiteAndClient()
         {
             var service = new SiteToClientService();

@@ -5,6 +5,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
     public class Department
     {
         public int RCount { get; set; }
+        [System.ComponentModel.DataAnnotations.Key]
         public int DepartmentsID { get; set; }
         public bool Active { get; set; }
         public string DepartmentName { get; set; }

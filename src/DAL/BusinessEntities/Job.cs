@@ -55,8 +55,8 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public DateTime? LockedOn { get; set; }
         public bool IsLocked { get; set; }
         public int SchemeID { get; set; }
-        public string SamplePrepSizingComplete { get; set; }
-        public string SamplePrepPcComplete { get; set; }
+        public bool SamplePrepSizingComplete { get; set; }
+        public int? SamplePrepPcComplete { get; set; }
         public string samplePrepSizingPcReport { get; set; }
         public string SamplePrepSizeSampleNo { get; set; }
         public DateTime? SamplePrepSizeDate { get; set; }

@@ -24,7 +24,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public string PreparationMode { get; set; }
         public string PreWeighingStatus { get; set; }
         public int PulverizerID { get; set; }
-        public int PulverizerStatusID { get; set; }
+        public int? PulverizerStatusID { get; set; }
         public string SieveSpecification { get; set; }
         public string ClientName { get; set; }
         public int ClientID { get; set; }

@@ -11,7 +11,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public int LocationID { get; set; }
         public string UserName { get; set; }
         public DateTime? RecordDateTime { get; set; }
-        public int OldID { get; set; }
+        public int? OldID { get; set; }
         public int NewID { get; set; }
     }
 }

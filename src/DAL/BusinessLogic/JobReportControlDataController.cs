@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -10,6 +11,16 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         public void DeleteJobReportControlByJobID(long jobID, DbTransaction dbTransaction = null)
         {
             Execute("delete from jobreportcontrol where jobid = @jobID", new { jobID }, dbTransaction);
+        }
+
+        public List<JobReportControl> GetJobReportControlJobID(long jobID, DbTransaction dbTransaction = null)
+        {
+            return Query("select * from " + Table + " where jobid = @jobID order by jobreportcontrolid", new { jobID }, dbTransaction);
+        }
+
+        public List<JobReportControl> ProcessManyJobReportControlXML(List<JobReportControl> items, DbTransaction dbTransaction = null)
+        {
+            return ProcessManyXML(items, dbTransaction);
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Linq;
+using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using BraveNor.LIMS.DAL.BusinessEntities;
@@ -15,6 +17,11 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             if (item.JobToOvenID != 0)
                 return base.DeleteOne(item, dbTransaction);
             return Execute("delete from jobtooven where jobid = @JobID and (@OvenID = -1 or ovenid = @OvenID)", new { item.JobID, item.OvenID }, dbTransaction) > 0;
+        }
+
+        public List<JobToOven> ProcessManyJobToOvenXML(List<JobToOven> items, DbTransaction dbTransaction = null)
+        {
+            return ProcessManyXML(items, dbTransaction);
         }
     }
 }

@@ -7,9 +7,6 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class SampleCategoryDataController : DataController<SampleCategory>
     {
-        protected override string[] SearchIntColumns { get { return new[] { "SampleCategoryID", "LocationID" }; } }
-        protected override string[] SearchStringColumns { get { return new[] { "SampleCategoryName" }; } }
-
         /// <summary>The category of that name (case ignored); null when there is none.</summary>
         public SampleCategory GetSampleCategoryByName(string name, DbTransaction dbTransaction = null)
         {

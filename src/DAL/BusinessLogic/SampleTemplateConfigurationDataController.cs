@@ -12,9 +12,6 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
     /// </summary>
     public class SampleTemplateConfigurationDataController : DataController<SampleTemplateConfiguration>
     {
-        protected override string[] SearchIntColumns { get { return new[] { "SampleTemplateConfigurationID", "LocationID" }; } }
-        protected override string[] SearchStringColumns { get { return new[] { "SampleTemplateConfigurationName" }; } }
-
         public override SampleTemplateConfiguration GetOne(long id, DbTransaction dbTransaction = null)
         {
             SampleTemplateConfiguration item = base.GetOne(id, dbTransaction);

@@ -11,9 +11,6 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
     /// </summary>
     public class SampleToSpecDataController : DataController<SampleToSpec>
     {
-        protected override string[] SearchBigIntColumns { get { return new[] { "SampleID", "JobID" }; } }
-        protected override string[] SearchIntColumns { get { return new[] { "SpecID" }; } }
-
         /// <summary>The first link of the spec.</summary>
         public override SampleToSpec GetOne(long id, DbTransaction dbTransaction = null)
         {
