@@ -24,5 +24,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<DivisionSO> UserDivisions { get; set; }
         public Dictionary<short, List<LocationSO>> UserLocationsAsPerDivision { get; set; }
         public RoleSO UserRole { get; set; }
+        public List<int> UserAssignedLocationIDs { get; set; }
+        public int? FirstLocationID { get; set; }
     }
 }

@@ -55,7 +55,7 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors
 
             // The named search returns JSON that is deserialized into the result list, replacing
             // the empty list built above.
-            results = JsonConvert.DeserializeObject<List<AssetClientContactToReportSO>>(new Services.CommonService().GenericSearchByJsonWithoutCompression("AssetClientContactToReport.GetAssetClientContactToReportByBelongsToAndRecordIDs", json));
+            results = JsonConvert.DeserializeObject<List<AssetClientContactToReportSO>>(new CommonService().GenericSearchByJsonWithoutCompression("AssetClientContactToReport.GetAssetClientContactToReportByBelongsToAndRecordIDs", json));
             return results;
         }
     }

@@ -57,7 +57,7 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors
 
             // The search returns a JSON string that is deserialized into the result list; this
             // replaces the empty list built above.
-            results = JsonConvert.DeserializeObject<List<ClientContactSO>>(new Services.CommonService().GenericSearchByJsonWithoutCompression("ClientContact.GetClientContactByBelongsToAndRecordIDs", json));
+            results = JsonConvert.DeserializeObject<List<ClientContactSO>>(new CommonService().GenericSearchByJsonWithoutCompression("ClientContact.GetClientContactByBelongsToAndRecordIDs", json));
             return results;
         }
     }

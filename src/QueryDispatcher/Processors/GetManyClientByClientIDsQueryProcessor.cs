@@ -36,7 +36,7 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors
 
             // The service takes a single comma-separated string; for IDs 4, 9 and 12 it receives
             // "4,9,12".
-            return new Services.ClientService().GetManyClientsByClientIDsString(string.Join(",", clientIDList));
+            return new ClientService().GetManyClientsByClientIDsString(string.Join(",", clientIDList));
         }
     }
 }
