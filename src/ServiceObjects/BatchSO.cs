@@ -21,7 +21,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public DateTime? LastModifiedOn { get; set; }
         public string Flag { get; set; }
         public bool Active { get; set; }
-        public int TemplateBatchID { get; set; }
+        public int? TemplateBatchID { get; set; }
         public DateTime? ReceivedOn { get; set; }
         public string ReceivedBy { get; set; }
         public DateTime? ApprovedOn { get; set; }

@@ -6,7 +6,7 @@ namespace BraveNor.LIMS.ServiceObjects
     public class DivisionSO
     {
         public int RCount { get; set; }
-        public int DivisionID { get; set; }
+        public short DivisionID { get; set; }
         public string DivisionName { get; set; }
         public string DivisionDescription { get; set; }
         public int Flags { get; set; }

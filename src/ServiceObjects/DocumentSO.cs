@@ -15,7 +15,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public string LastUpdatedBy { get; set; }
         public DateTime? CreatedOn { get; set; }
         public string CreatedBy { get; set; }
-        public string TemplateFile { get; set; }
+        public byte[] TemplateFile { get; set; }
         public string ActionRequired { get; set; }
     }
 }

@@ -19,5 +19,10 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<SpecSO> SpecSOList { get; set; }
         public List<TestSO> TestSOList { get; set; }
         public List<ReportEventSO> ReportEventSOList { get; set; }
+        public List<JobReportsSO> JobReportsSOList { get; set; }
+        public List<ReportingTemplateSO> ReportingTemplateSOList { get; set; }
+        public List<EmailTemplateSO> EmailTemplateSOList { get; set; }
+        public List<ReportBatchEventSO> ExistingReportBatchEventSOList { get; set; }
+        public ReportBatchEventSO ReportBatchEventSO { get; set; }
     }
 }

@@ -19,5 +19,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<SpecSO> SpecSOList { get; set; }
         public List<TestSO> TestSOList { get; set; }
         public List<ReportEventSO> ReportEventSOList { get; set; }
+        public List<ReportingCommentSO> ReportingCommentSOList { get; set; }
+        public List<JobReportsSO> JobReportsSOList { get; set; }
     }
 }

@@ -24,5 +24,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public DateTime? LastUpdatedOn { get; set; }
         public string ActionRequired { get; set; }
         public List<ReportEventItemSO> ReportEventItemSOs { get; set; }
+        public List<ReportEventOrderSO> ReportEventOrderSOs { get; set; }
+        public List<LinkTableSO> AssignedSpecList { get; set; }
     }
 }

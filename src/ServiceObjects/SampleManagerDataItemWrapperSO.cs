@@ -19,5 +19,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<SubContractSampleDetailSO> SubContractSampleDetailSOList { get; set; }
         public List<NameValueSetDetailSO> WorksheetReportNVSDetailSOList { get; set; }
         public List<SubsetSampleSO> SubsetSampleSOList { get; set; }
+        public List<ReportingTemplateSO> ReportingTemplateSOList { get; set; }
+        public List<EmailTemplateSO> EmailTemplateSOList { get; set; }
     }
 }

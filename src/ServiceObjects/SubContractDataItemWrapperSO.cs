@@ -24,5 +24,6 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<TestSO> SubContractTestSOList { get; set; }
         public List<PrepAdminSO> SubContractorEmailSOList { get; set; }
         public List<VendorSO> VendorSOList { get; set; }
+        public List<EmailTemplateSO> EmailTemplateSOList { get; set; }
     }
 }

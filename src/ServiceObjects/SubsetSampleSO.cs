@@ -24,7 +24,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public string LockedBy { get; set; }
         public DateTime? LockedOn { get; set; }
         public bool IsOutsourced { get; set; }
-        public long JobID { get; set; }
+        public long? JobID { get; set; }
         public string SourceSystemSampleID { get; set; }
         public int Flags { get; set; }
         public int LocationID { get; set; }

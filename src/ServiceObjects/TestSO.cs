@@ -54,7 +54,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public string Tag { get; set; }
         public System.Collections.Generic.List<ResultSO> Results { get; set; }
         public int SchemeID { get; set; }
-        public long? PrepReference { get; set; }
+        public int? PrepReference { get; set; }
         public List<ResultSpecLimitSO> ResultSpecLimits { get; set; }
         public List<ResultSpecSO> ResultSpecs { get; set; }
         public int? ProfileTestID { get; set; }

@@ -5,7 +5,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
     public class Division
     {
         public int RCount { get; set; }
-        public int DivisionID { get; set; }
+        public short DivisionID { get; set; }
         public string DivisionName { get; set; }
         public string DivisionDescription { get; set; }
         public int Flags { get; set; }

@@ -15,6 +15,6 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public string LastUpdatedBy { get; set; }
         public DateTime? CreatedOn { get; set; }
         public string CreatedBy { get; set; }
-        public string TemplateFile { get; set; }
+        public byte[] TemplateFile { get; set; }
     }
 }

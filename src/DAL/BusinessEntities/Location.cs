@@ -22,7 +22,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public string WCFString { get; set; }
         public bool IsDirectCall { get; set; }
         public int RCount { get; set; }
-        public int? DivisionID { get; set; }
+        public short? DivisionID { get; set; }
         public string ResponsibleUnit { get; set; }
     }
 }

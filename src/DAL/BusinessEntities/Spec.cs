@@ -14,7 +14,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public string Source { get; set; }
         public string ApprovedBy { get; set; }
         public DateTime? ApprovedOn { get; set; }
-        public int Flags { get; set; }
+        public long? Flags { get; set; }
         public string CreatedBy { get; set; }
         public DateTime? CreatedOn { get; set; }
         public string LastUpdatedBy { get; set; }

@@ -191,10 +191,10 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return Execute("delete from " + Table + " where " + KeyColumn + " = @id", new { id = KeyOf(item) }, dbTransaction) > 0;
         }
 
-        public virtual void DeleteMany(List<T> items, DbTransaction dbTransaction = null)
+        /// <summary>Deletes the rows with the items' keys; returns how many there were.</summary>
+        public virtual int DeleteMany(List<T> items, DbTransaction dbTransaction = null)
         {
-            foreach (T item in items)
-                DeleteOne(item, dbTransaction);
+            return items.Count(item => DeleteOne(item, dbTransaction));
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System.Linq;
+using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using BraveNor.LIMS.DAL.BusinessEntities;
@@ -9,6 +11,12 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         public List<ReportEventItem> ProcessManyReportEventItemXML(List<ReportEventItem> items, DbTransaction dbTransaction = null)
         {
             return ProcessManyXML(items, dbTransaction);
+        }
+
+        /// <summary>The items of the report events whose ids the XML lists.</summary>
+        public List<ReportEventItem> GetManyByIDs(string xml, ReportEventItemGetMany by, DbTransaction dbTransaction = null)
+        {
+            return GetManyByField(xml, "ReportEventID", dbTransaction);
         }
     }
 }

@@ -1,0 +1,11 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class PrinterType
+    {
+        public int LocationID { get; set; }
+        public int PrinterTypeID { get; set; }
+        public string PrinterTypeName { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+
+namespace BraveNor.LIMS.DAL.BusinessEntities
+{
+    public class ReportBatchEvent
+    {
+        public int RCount { get; set; }
+        public int ReportBatchEventID { get; set; }
+        public string Title { get; set; }
+        public string Description { get; set; }
+        public string ReportType { get; set; }
+        public int ReportingTemplateID { get; set; }
+        public int EmailTemplateID { get; set; }
+        public bool ShowDetail { get; set; }
+        public int LocationID { get; set; }
+        public int DivisionID { get; set; }
+        public bool Active { get; set; }
+        public string BelongsTo { get; set; }
+        public int RecordID { get; set; }
+        public int Flags { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? CreatedOn { get; set; }
+        public string LastUpdatedBy { get; set; }
+        public DateTime? LastUpdatedOn { get; set; }
+        public string ActionRequired { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using System.Data.Common;
+using BraveNor.LIMS.DAL.BusinessEntities;
+
+namespace BraveNor.LIMS.DAL.BusinessLogic
+{
+    public class ClientReportDefinitionDataController : DataController<ClientReportDefinition>
+    {
+    }
+}
