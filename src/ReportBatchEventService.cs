@@ -6,12 +6,14 @@ using Microsoft.Reporting.WinForms;
 using BraveNor.Utilities;
 using s2ws;
 using BusinessEntities = BraveNor.LIMS.DAL.BusinessEntities;
-using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
 using ServiceObjects = BraveNor.LIMS.ServiceObjects;
 using s2reports;
 using Newtonsoft.Json;
 
 namespace BraveNor.LIMS.ServicesLibrary {
+    // Inside the namespace, so that it is found before the namespace BraveNor.LIMS.BusinessLogic.
+    using BusinessLogic = BraveNor.LIMS.DAL.BusinessLogic;
+
    public class ReportBatchEventService {
       /// <summary>
       /// If the data layer returns null, the translation skips and an empty object is returned

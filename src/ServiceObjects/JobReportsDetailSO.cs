@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 
 namespace BraveNor.LIMS.ServiceObjects
@@ -9,7 +10,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public int JobReportsID { get; set; }
         public int LocationID { get; set; }
         public string BelongsTo { get; set; }
-        public int RecordID { get; set; }
+        public long? RecordID { get; set; }
         public int Flags { get; set; }
         public bool Active { get; set; }
         public DateTime? CreatedOn { get; set; }
@@ -17,5 +18,11 @@ namespace BraveNor.LIMS.ServiceObjects
         public DateTime? LastUpdatedOn { get; set; }
         public string LastUpdatedBy { get; set; }
         public string ActionRequired { get; set; }
+        
+        /// <summary>The bits of Flags.</summary>
+        public enum FlagEnum
+        {
+            ReportRequired = 1
+        }
     }
 }

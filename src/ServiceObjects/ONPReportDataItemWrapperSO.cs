@@ -24,5 +24,6 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<EmailTemplateSO> EmailTemplateSOList { get; set; }
         public List<ReportBatchEventSO> ExistingReportBatchEventSOList { get; set; }
         public ReportBatchEventSO ReportBatchEventSO { get; set; }
+        public List<ReportingCommentSO> ReportingCommentSOList { get; set; }
     }
 }

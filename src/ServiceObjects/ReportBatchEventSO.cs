@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 
 namespace BraveNor.LIMS.ServiceObjects
@@ -23,5 +24,6 @@ namespace BraveNor.LIMS.ServiceObjects
         public string LastUpdatedBy { get; set; }
         public DateTime? LastUpdatedOn { get; set; }
         public string ActionRequired { get; set; }
+        public List<LinkTableSO> AssignedSpecList { get; set; }
     }
 }

@@ -21,5 +21,9 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<ReportEventSO> ReportEventSOList { get; set; }
         public List<ReportingCommentSO> ReportingCommentSOList { get; set; }
         public List<JobReportsSO> JobReportsSOList { get; set; }
+        public List<EmailTemplateSO> EmailTemplateSOList { get; set; }
+        public List<ReportBatchEventSO> ExistingReportBatchEventSOList { get; set; }
+        public ReportBatchEventSO ReportBatchEventSO { get; set; }
+        public List<ReportingTemplateSO> ReportingTemplateSOList { get; set; }
     }
 }

@@ -15,9 +15,9 @@ namespace BraveNor.LIMS.ServiceObjects
         public int EmailTemplateID { get; set; }
         public bool UseGlobal { get; set; }
         public string BelongsTo { get; set; }
-        public int RecordID { get; set; }
+        public long? RecordID { get; set; }
         public int JobReportsID { get; set; }
-        public int Flags { get; set; }
+        public int? Flags { get; set; }
         public string CreatedBy { get; set; }
         public DateTime? CreatedOn { get; set; }
         public string LastUpdatedBy { get; set; }

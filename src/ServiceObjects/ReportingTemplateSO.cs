@@ -14,7 +14,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public int ClientID { get; set; }
         public int ProductID { get; set; }
         public int GradeID { get; set; }
-        public int LayoutID { get; set; }
+        public int? LayoutID { get; set; }
         public int LanguageID { get; set; }
         public bool Active { get; set; }
         public string DefaultTitle { get; set; }

@@ -299,5 +299,38 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal("Nightly", read.Name);
             Assert.Equal(new[] { "Shift" }, read.MasterConfigItemSOs.Select(i => i.Name));
         }
+
+        [Fact]
+        public void FinalizingADraftChartMakesOneChartPerStandardAndDropsTheDraft()
+        {
+            long standard = new StandardService().InsertStandard(new StandardSO { StandardName = "CRM-7", Active = true }).StandardID;
+            ChartConfigurationSO draft = new ChartConfigurationService().InsertChartConfiguration(new ChartConfigurationSO { Name = "Fe QC", Active = true });
+            int item = new MasterConfigItemService().InsertMasterConfigItem(new MasterConfigItemSO { Name = "Shift", Description = "Night", Active = true }).MasterConfigItemID;
+            var mappings = new MasterConfigMappingService();
+            mappings.InsertMasterConfigMapping(new MasterConfigMappingSO { Source = "ChartConfiguration", SourceID = draft.ChartConfigurationID.ToString(), Target = "MasterConfigItem", TargetID = item.ToString(), Active = true });
+            mappings.InsertMasterConfigMapping(new MasterConfigMappingSO { Source = "ChartConfiguration", SourceID = draft.ChartConfigurationID.ToString(), Target = "Standard", TargetID = standard.ToString(), Active = true });
+            new ChartConfigurationTestItemService().InsertChartConfigurationTestItem(new ChartConfigurationTestItemSO { ChartConfigurationID = draft.ChartConfigurationID, DigestCode = "D2", StandardID = (int)standard, Active = true });
+
+            JToken chart = Host("ChartConfigurationService", "FinalizeChartConfiguration", "{\"ChartConfigurationID\":" + draft.ChartConfigurationID + ",\"Name\":\"Fe QC\",\"Active\":true}", "8", "\"anna\"", "\"2026-12-13T12:00:00\"").Single();
+            Assert.Equal("Fe QC-CRM-7", chart.Value<string>("Name"));
+            Assert.Equal(8, chart.Value<int>("Flags"));
+            Assert.Equal(new[] { "Shift" }, chart["MasterConfigItemSOs"].Select(i => i.Value<string>("Name")));
+            Assert.Equal(new[] { "D2" }, chart["ChartConfigurationTestItemSOs"].Select(i => i.Value<string>("DigestCode")));
+            Assert.Equal(0, new ChartConfigurationService().GetChartConfigurationByChartConfigurationID(draft.ChartConfigurationID).ChartConfigurationID);
+        }
+
+        [Fact]
+        public void HistoricalDataIsMatchedToEachKeyByItsTrialForTheJobType()
+        {
+            var service = new HistoricalDataService();
+            HistoricalDataSO data = service.InsertHistoricalData(new HistoricalDataSO { DivisionID = 52, LocationID = 53, ClientID = 10, ProductID = 20, GradeID = 30, ProductSubCategory = "Lump", UnitID = 7, Active = true });
+            new HistoricalDataTrialService().InsertHistoricalDataTrial(new HistoricalDataTrialSO { HistoricalDataID = data.HistoricalDataID, JobTypeID = 4, NoOfTrial = 3 });
+            JToken found = Host("HistoricalDataService", "GetMatchingHistoricalData", "52", "[\"10|20|30|4|Lump\",\"10|20|30|5|Lump\",\"11|20|30|4|\"]", "53");
+            JToken match = found.Single();
+            Assert.Equal("10|20|30|4|Lump", match.Value<string>("key"));
+            Assert.Equal(7, match.Value<int>("UnitID"));
+            Assert.Equal(3, match.Value<int>("NumberOfTrials"));
+            Assert.Equal(2, service.GetManyHistoricalDataSearch(52, new List<string> { "10|20|30|4|Lump", "10||||" }, 53).Count);
+        }
     }
 }

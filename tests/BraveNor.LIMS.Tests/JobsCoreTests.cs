@@ -359,5 +359,20 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal((0L, 0), (new JobService().GetJobByID(job.JobID).JobID, sql.ExecuteQuery("select 1 from sample where jobid = " + job.JobID, null).Count));
             Assert.Null(new JobOPDataController().GetOne(job.JobID));
         }
+
+        [Fact]
+        public void AFoodJobIsStoredWithItsOwnRowClientsAndNotes()
+        {
+            var service = new JobFoodService();
+            JobFoodSO inserted = service.InsertJobFood(new JobFoodSO
+            {
+                JobName = "FOOD-1", LocationID = 4, Processor = "Mill A",
+                JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 5 } },
+                InstructionNotes = new List<NoteSO> { new NoteSO { NoteText = "chilled" } },
+            });
+            JobFoodSO read = service.GetJobFoodByJobID(inserted.JobID, true);
+            Assert.Equal(("FOOD-1", "Mill A", 5, "chilled"), (read.JobName, read.Processor, Assert.Single(read.JobClients).ClientID, Assert.Single(read.InstructionNotes).NoteText));
+            Assert.Equal("Mill A", Assert.Single(service.GetManyJobFood(new List<long> { inserted.JobID, inserted.JobID })).Processor);
+        }
     }
 }

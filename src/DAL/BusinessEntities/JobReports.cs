@@ -6,7 +6,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
     {
         public int RCount { get; set; }
         public bool Active { get; set; }
-        public int ClientID { get; set; }
+        public int? ClientID { get; set; }
         public string COAFileName { get; set; }
         public string COAOutputPath { get; set; }
         public string CreatedBy { get; set; }
@@ -16,19 +16,19 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public string GeneratedBy { get; set; }
         public DateTime? GeneratedOn { get; set; }
         public bool IsSent { get; set; }
-        public int JobID { get; set; }
+        public long JobID { get; set; }
         public int JobReportsID { get; set; }
         public string LastUpdatedBy { get; set; }
         public DateTime? LastUpdatedOn { get; set; }
         public int LocationID { get; set; }
-        public string ReportType { get; set; }
-        public string TransmissionTypeFlag { get; set; }
+        public int ReportType { get; set; }
+        public int TransmissionTypeFlag { get; set; }
         public string Attention { get; set; }
         public int StatusID { get; set; }
         public int EmailSentStatusID { get; set; }
-        public string ReportFile { get; set; }
+        public byte[] ReportFile { get; set; }
         public string BelongsTo { get; set; }
-        public int RecordID { get; set; }
+        public long? RecordID { get; set; }
         public string Title { get; set; }
         public string ReportEventType { get; set; }
         public string JSONData { get; set; }

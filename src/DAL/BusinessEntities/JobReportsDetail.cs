@@ -9,7 +9,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public int JobReportsID { get; set; }
         public int LocationID { get; set; }
         public string BelongsTo { get; set; }
-        public int RecordID { get; set; }
+        public long? RecordID { get; set; }
         public int Flags { get; set; }
         public bool Active { get; set; }
         public DateTime? CreatedOn { get; set; }

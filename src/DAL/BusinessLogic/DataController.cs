@@ -163,6 +163,31 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return InsertMany(items, dbTransaction);
         }
 
+        /// <summary>
+        /// Updates, in one transaction, the rows that the XML lists, one element each whose child
+        /// elements are named as the columns (&lt;Root&gt;&lt;Item&gt;&lt;KeyID&gt;3&lt;/KeyID&gt;...); a column with no
+        /// element keeps its stored value, and a key with no row is passed over.
+        /// </summary>
+        public virtual List<T> UpdateManyXML(string xml, DbTransaction dbTransaction = null)
+        {
+            var items = new List<T>();
+            foreach (System.Xml.Linq.XElement element in System.Xml.Linq.XElement.Parse(xml).Elements())
+            {
+                System.Xml.Linq.XElement key = element.Elements().First(e => e.Name.LocalName == KeyProperty.Name);
+                T item = GetOne(long.Parse(key.Value), dbTransaction);
+                if (item == null) continue;
+                foreach (System.Xml.Linq.XElement field in element.Elements())
+                {
+                    PropertyInfo column = ColumnProperties.FirstOrDefault(c => c.Name == field.Name.LocalName);
+                    if (column == null) continue;
+                    Type type = Nullable.GetUnderlyingType(column.PropertyType) ?? column.PropertyType;
+                    column.SetValue(item, field.IsEmpty ? null : Convert.ChangeType(field.Value, type, System.Globalization.CultureInfo.InvariantCulture));
+                }
+                items.Add(item);
+            }
+            return UpdateManyXML(items, dbTransaction);
+        }
+
         /// <summary>Writes every column of the row with the item's key, and returns the row as stored.</summary>
         public virtual T UpdateOne(T item, DbTransaction dbTransaction = null)
         {

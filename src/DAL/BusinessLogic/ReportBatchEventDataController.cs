@@ -1,3 +1,5 @@
+using System.Linq;
+using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using BraveNor.LIMS.DAL.BusinessEntities;
@@ -9,6 +11,11 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         public List<ReportBatchEvent> ProcessManyReportBatchEventXML(List<ReportBatchEvent> items, DbTransaction dbTransaction = null)
         {
             return ProcessManyXML(items, dbTransaction);
+        }
+
+        public List<ReportBatchEvent> UpdateReportBatchEventsXML(string xml, DbTransaction dbTransaction = null)
+        {
+            return UpdateManyXML(xml, dbTransaction);
         }
     }
 }

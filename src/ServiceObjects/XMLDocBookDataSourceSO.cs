@@ -1,0 +1,6 @@
+namespace BraveNor.LIMS.ServiceObjects
+{
+    public class XMLDocBookDataSourceSO
+    {
+    }
+}

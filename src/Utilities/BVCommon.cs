@@ -1,0 +1,6 @@
+namespace BraveNor.Utilities
+{
+    public static class BVCommon
+    {
+    }
+}
