@@ -23,6 +23,7 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher
             new  GetManyJobFoodsWithDetailByIDsQueryProcessor(),
             new GetManyJobMMTsWithDetailByIDsQueryProcessor(),
             new GetClientListJobIDQueryProcessor(),
+            new GetClientListByJobIDQueryProcessor(),
             new GetSamplesByJobIDQueryProcessor(),
             new GetManySamplesBySampleIDsQueryProcessor(),
             new GetManySampleOPByJobIDQueryProcessor(),
@@ -109,7 +110,7 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher
             new GetAssetClientContactToReportByJobReportControlIDsQueryProcessor()
         }.ToDictionary(x => x.QueryMethod);
 
-        public static object GetQueryData(QuerySO queryModel, IDictionary<string, QueryReturnData> currentReturnData)
+        public static object GetQueryData(QuerySO queryModel, IDictionary<string, QueryReturnData> currentReturnData = null)
         {
             IQueryProcessor processor;
 

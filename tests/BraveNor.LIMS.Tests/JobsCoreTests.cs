@@ -374,5 +374,37 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(("FOOD-1", "Mill A", 5, "chilled"), (read.JobName, read.Processor, Assert.Single(read.JobClients).ClientID, Assert.Single(read.InstructionNotes).NoteText));
             Assert.Equal("Mill A", Assert.Single(service.GetManyJobFood(new List<long> { inserted.JobID, inserted.JobID })).Processor);
         }
+
+        [Fact]
+        public void OPMMTCoalAndMineralsJobsAreStoredAndReadWithTheirClients()
+        {
+            JobOPSO op = new JobOPService().InsertJobOP(new JobOPSO { JobName = "OP-K1", LocationID = 4, OperationType = "Survey", JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 5 } } });
+            JobOPSO opRead = new JobOPService().GetJobOPByJobID(op.JobID, true);
+            Assert.Equal(("OP-K1", "Survey", 5), (opRead.JobName, opRead.OperationType, Assert.Single(opRead.JobClients).ClientID));
+
+            JobMMTSO mmt = new JobMMTService().InsertJobMMT(new JobMMTSO { JobName = "MMT-K1", LocationID = 2, BoxNo = "B7" });
+            Assert.Equal(("MMT-K1", "B7"), (new JobMMTService().GetJobMMTByJobID(mmt.JobID, false).JobName, new JobMMTService().GetJobMMTByJobID(mmt.JobID, false).BoxNo));
+
+            JobCoalSO coal = new JobCoalService().InsertJobCoal(new JobCoalSO { JobName = "COAL-K1", LocationID = 2, JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 6 } } });
+            Assert.Equal(6, Assert.Single(new JobCoalService().GetJobCoalByJobID(coal.JobID, true).JobClients).ClientID);
+
+            JobMineralsSO minerals = new JobMineralsService().InsertJobMinerals(new JobMineralsSO { JobName = "MIN-K1", LocationID = 2, JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 8 } } });
+            JobMineralsSO mineralsRead = new JobMineralsService().GetJobMineralsByJobID(minerals.JobID, true);
+            Assert.Equal(("MIN-K1", 8), (mineralsRead.JobName, Assert.Single(mineralsRead.JobClients).ClientID));
+        }
+
+        [Fact]
+        public void AJobIsCreatedFromATemplateAndAJobIsLockedWithItsKindsDetail()
+        {
+            JobOPSO source = new JobOPService().InsertJobOP(new JobOPSO { JobName = "SRC-T", LocationID = 4, DivisionID = 3, OperationType = "Survey", JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 5 } } });
+            JobTemplateSO template = new JobTemplateService().InsertJobTemplate(new JobTemplateSO { JobTemplateName = "T-OP", JobID = source.JobID });
+
+            JobOPSO created = Assert.IsType<JobOPSO>(new JobService().CreateJobFromTemplate(template.JobTemplateID, 3, 9, "OP", "FROM-T", "Z1", "ann", "2026-12-13"));
+            Assert.NotEqual(source.JobID, created.JobID);
+            Assert.Equal(("FROM-T", 9, "Survey", 5), (created.JobName, created.LocationID, created.OperationType, Assert.Single(created.JobClients).ClientID));
+
+            JobWrapperSO locked = new JobService().LockAndGetJobWithDetail(created.JobID, true, "bob", null, "Locked", "open", 9, 2, new List<string>());
+            Assert.Equal((true, "bob"), (locked.JobSO.IsLocked, locked.JobSO.LockedBy));
+        }
     }
 }

@@ -80,6 +80,34 @@ namespace BraveNor.LIMS.Tests
             Assert.Contains(JArray.Parse(all), r => r.Value<string>(field) == value);
         }
 
+        /// <summary>ResultService's job: values saved under an audit are stored and written to the history.</summary>
+        [Fact]
+        public void HostSavesResultValuesUnderAnAudit()
+        {
+            var (code, inserted) = Host("ResultService", "InsertResult", "{\"JobID\":67,\"SampleID\":6700,\"TestID\":670,\"ElementSymbol\":\"Au\",\"DigestCode\":\"FA30\",\"Entry\":\"0.5\"}");
+            Assert.Equal(0, code);
+            long id = JObject.Parse(inserted).Value<long>("ResultID");
+            var (saved, ids) = Host("ResultService", "UpdateManyXML", "[{\"ResultID\":" + id + ",\"Entry\":\"0.61\",\"FormatedEntry\":\"0.61\"}]", "\"InstrumentRun\"", "4", "\"run4.csv\"", "55");
+            Assert.Equal(0, saved);
+            Assert.Equal(id.ToString(), JToken.Parse(ids).Value<string>());
+            var (_, history) = Host("ResultHistoryService", "GetResultHistory", "\"67.6700.Au\"");
+            Assert.Equal("0.61", JObject.Parse(history).Value<string>("55"));
+        }
+
+        /// <summary>TestService's job: partial fields go to the named procedure as XML.</summary>
+        [Fact]
+        public void HostUpdatesTestStatusThroughTheNamedProcedure()
+        {
+            var (code, inserted) = Host("TestService", "InsertTest", "{\"JobID\":68,\"SampleID\":6800,\"SuiteID\":680,\"StatusID\":1}");
+            Assert.Equal(0, code);
+            long id = JObject.Parse(inserted).Value<long>("TestID");
+            Assert.Equal(0, Host("TestService", "UpdatePartialTestFields", "[{\"TestID\":" + id + ",\"StatusID\":4,\"ApprovedBy\":\"bob\",\"DateApproved\":\"2026-03-01T15:00:00\"}]",
+                "\"UpdateTestStatusApprovedFinishedByXML\"", "\"ann\"", "\"2026-03-02T10:00:00\"").Item1);
+            var test = JArray.Parse(Host("TestService", "GetTestByJobID", "68").Item2).Single();
+            Assert.Equal(4, test.Value<int>("StatusID"));
+            Assert.Equal("ann", test.Value<string>("LastUpdatedBy"));
+        }
+
         [Fact]
         public void AnalysesAndDigestsAreFoundByTheirCodes()
         {

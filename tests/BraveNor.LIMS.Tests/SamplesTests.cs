@@ -251,5 +251,38 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(("Spot", "OP1"), (stored.SamplingType, stored.ClientSampleNo));
             Assert.Equal(sample.SampleID, ops.GetManyByJobID(jobID).Single().SampleID);
         }
+    
+
+        [Fact]
+        public void RepeatsAreInsertedAfterTheirParentAndTheJobIsRenumbered()
+        {
+            new SampleCategoryService().InsertSampleCategory(new SampleCategorySO { SampleCategoryName = "Repeats", Active = true });
+            var service = new SampleService();
+            List<SampleSO> samples = service.InsertManySamples(new List<SampleSO>
+            {
+                new SampleSO { JobID = 7700, ClientSampleNo = "A1", SampleSequence = 1 },
+                new SampleSO { JobID = 7700, ClientSampleNo = "A2", SampleSequence = 5 }
+            });
+            service.AddRepeatSamples(7700, new List<long> { samples[0].SampleID }, 2, 2, "ann", null, null);
+            List<SampleSO> job = service.GetSamplesByJobID(7700).OrderBy(s => s.SampleSequence).ToList();
+            Assert.Equal(new[] { "A1", "A1 Rpt 1", "A1 Rpt 2", "A2" }, job.Select(s => s.ClientSampleNo));
+            Assert.Equal(new int?[] { 1, 2, 3, 4 }, job.Select(s => s.SampleSequence));
+            Assert.All(job.Skip(1).Take(2), r => Assert.Equal(samples[0].SampleID, r.ParentSampleID));
+        }
+
+        [Fact]
+        public void OpSamplesAreSavedWithTheirSampleAndSubContractsFromXmlWithTheirDetails()
+        {
+            SampleOPSO op = new SampleOPService().SaveSamples(new List<SampleOPSO> { new SampleOPSO { JobID = 7800, ClientSampleNo = "OP1", SamplingType = "Spot" } }).Single();
+            Assert.Equal("Spot", new SampleOPService().GetManySampleOPByJobID(7800).Single().SamplingType);
+            Assert.Equal("OP1", new SampleService().GetSamplesByJobID(7800).Single().ClientSampleNo);
+
+            List<SubContractSO> saved = new SubContractService().UpdateSubContractsXML("<SubContracts><SubContract><SubContractNumber>SC-9</SubContractNumber><Type>Internal</Type>"
+                + "<SubContractSampleDetail><SourceSampleID>" + op.SampleID + "</SourceSampleID><SubContractTestDetail><SourceTestID>9</SourceTestID></SubContractTestDetail>"
+                + "</SubContractSampleDetail></SubContract></SubContracts>");
+            SubContractSampleDetailSO detail = new SubContractSampleDetailService().GetManySubContractSampleDetailBySubContractID(new List<string> { saved.Single().SubContractID.ToString() }).Single();
+            Assert.Equal(op.SampleID, detail.SourceSampleID);
+            Assert.Equal(9L, detail.SubContractTestDetailSOs.Single().SourceTestID);
+        }
     }
 }

@@ -98,6 +98,64 @@ namespace BraveNor.LIMS.Tests
             int id = JArray.Parse(inserted).Last.Value<int>("SpecTypeID");
             Assert.Equal("Domestic", JObject.Parse(Host("SpecTypeService", "GetSpecTypeByID", id.ToString()).Item2).Value<string>("SpecTypeName"));
         }
+
+        [Fact]
+        public void HostListsAWorkItemsTestMethodsWithTheirElements()
+        {
+            var schemes = new SchemeService();
+            SchemeSO master = schemes.InsertScheme(new SchemeSO { SchemeName = "Moisture", Flags = 1, LocationID = 3, Active = true });
+            SchemeSO plain = schemes.InsertScheme(new SchemeSO { SchemeName = "Unflagged", LocationID = 3, Active = true });
+            schemes.InsertManySchemeElement(new List<SchemeElementSO>
+            {
+                new SchemeElementSO { SchemeID = master.SchemeID, ElementSymbol = "IM", ReportOrder = 2 },
+                new SchemeElementSO { SchemeID = master.SchemeID, ElementSymbol = "TM", ReportOrder = 1 },
+                new SchemeElementSO { SchemeID = plain.SchemeID, ElementSymbol = "X" }
+            });
+            int header = Next();
+            new PreFormedHeaderDetailService().InsertManyPreFormedHeaderDetails(new List<PreFormedHeaderDetailSO>
+            {
+                new PreFormedHeaderDetailSO { PreFormedHeaderID = header, BelongsTo = "Scheme", RecordID = master.SchemeID },
+                new PreFormedHeaderDetailSO { PreFormedHeaderID = header, BelongsTo = "Scheme", RecordID = plain.SchemeID }
+            });
+            var (code, listed) = Host("SchemeService", "GetTestMethodDetailsByPreFormedHeaderID", header.ToString());
+            Assert.Equal(0, code);
+            JToken method = JArray.Parse(listed).Single();
+            Assert.Equal("Moisture", method.Value<string>("SchemeName"));
+            Assert.Equal(new[] { "TM", "IM" }, method["SchemeElementSOs"].Select(e => e.Value<string>("ElementSymbol")));
+        }
+
+        [Fact]
+        public void HostShowsAWorkItemWithItsSchemesElementsAndDetails()
+        {
+            SchemeSO scheme = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "Ash", LocationID = 5, Active = true });
+            new SchemeService().InsertSchemeElement(new SchemeElementSO { SchemeID = scheme.SchemeID, LocationID = 5, ElementSymbol = "Ash", Active = true });
+            PreFormedHeaderSO header = new PreFormedHeaderService().InsertPreFormedHeader(new PreFormedHeaderSO { PreFormedHeaderName = "Coal WI", LocationID = 5, SchemeID = scheme.SchemeID, Active = true });
+            new PreFormedHeaderDetailService().InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = header.PreFormedHeaderID, BelongsTo = "Scheme", RecordID = scheme.SchemeID });
+            var (code, shown) = Host("PreFormedHeaderService", "GetPreFormedHeaderByID", header.PreFormedHeaderID.ToString());
+            Assert.Equal(0, code);
+            JObject found = JObject.Parse(shown);
+            Assert.Equal("Ash", found["SchemeElements"].Single().Value<string>("ElementSymbol"));
+            Assert.Equal(scheme.SchemeID, found["PreFormedHeaderDetailSO"].Single().Value<int>("RecordID"));
+        }
+
+        [Fact]
+        public void HostShowsASpecWithItsElementsAndTheirSchemeElements()
+        {
+            SchemeSO scheme = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "Sulphur", Active = true });
+            SchemeElementSO sulphur = new SchemeService().InsertSchemeElement(new SchemeElementSO { SchemeID = scheme.SchemeID, ElementSymbol = "S" });
+            SpecSO spec = new SpecService().InsertSpec(new SpecSO { SpecName = "Low sulphur" });
+            SpecElementSO element = new SpecElementService().InsertSpecElement(new SpecElementSO { SpecID = spec.SpecID, ElementID = sulphur.SchemeElementID });
+            new SpecRuleService().InsertSpecRule(new SpecRuleSO { SpecID = spec.SpecID });
+
+            var (code, shown) = Host("SpecElementService", "GetSpecElementBySpecElementID", element.SpecElementID.ToString());
+            Assert.Equal(0, code);
+            Assert.Equal("S", JObject.Parse(shown)["SchemeElementSO"].Value<string>("ElementSymbol"));
+            var (listed, specs) = Host("SpecService", "GetManySpecsByField", "[\"" + spec.SpecID + "\"]", "SpecID", "\"\"", "true");
+            Assert.Equal(0, listed);
+            JToken found = JArray.Parse(specs).Single();
+            Assert.Equal(element.SpecElementID, found["SpecElementSOs"].Single().Value<int>("SpecElementID"));
+            Assert.Single(found["SpecRuleSOs"]);
+        }
         #endregion
 
         #region The rules the jobs rest on
@@ -349,6 +407,11 @@ namespace BraveNor.LIMS.Tests
                         values (@lab, @job, @lab, 'TM/MOIST', @lab, true), (@lab, @job, @lab, 'TM/ASH', @lab, false);", new { job, lab });
             JobPriorityTrackingStatus tracking = new JobTrackingStatusDataController().GetPriorityJobTracking(lab).Single();
             Assert.Equal(("Digestion", "Done", "TM/MOIST", "ann"), (tracking.TrackingProcessName, tracking.StatusName, tracking.ConnectingString, tracking.UpdatedBy));
+
+            var (code, listed) = Host("ProductionListService", "GetProductionListWithDigestStatistics", lab.ToString());
+            Assert.Equal(0, code);
+            JToken statistic = JArray.Parse(listed).Single()["JobDigestStatistics"].Single();
+            Assert.Equal(("Done", "-"), (statistic.Value<string>("Digestion"), statistic.Value<string>("Fusion")));
         }
         #endregion
     }

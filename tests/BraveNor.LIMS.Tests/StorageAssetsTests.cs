@@ -76,6 +76,7 @@ namespace BraveNor.LIMS.Tests
         [InlineData("StorageService", "InsertCostItemUnit", "GetAllCostItemUnit", "CostItemUnitID")]
         [InlineData("StorageService", "InsertJobStorage", "GetAllJobStorage", "JobStorageID")]
         [InlineData("StorageItemService", "InsertStorageItem", "GetAllStorageItem", "StorageItemID")]
+        [InlineData("StorageSecondaryItemService", "InsertStorageSecondaryItem", "GetAllStorageSecondaryItem", "StorageSecondaryItemID")]
         public void EachJobStoresARecordAndListsIt(string service, string insert, string getAll, string key)
         {
             long id = Host(service, insert, "{\"Flags\":0}").Value<long>(key);
@@ -227,6 +228,29 @@ namespace BraveNor.LIMS.Tests
             StorageItemSO box = items.StorageItemSearch(new WCFSearchParameter(), new List<string> { "StorageItemTemplate", "ParentStorageItem", "StorageItemCaution" })
                 .Single(i => i.StorageItemID == child);
             Assert.Equal((template, "Room", "Corrosive"), (box.StorageItemTemplateSO.StorageTemplateID, box.ParentStorageItemSO.StorageItemName, box.StorageItemCautionSOs.Single().Caution));
+        }
+
+        [Fact]
+        public void AJobsSamplesAreBoxedIntoStorageAndFoundByJobAndScheme()
+        {
+            int location = new LocationService().InsertLocation(new LocationSO { LocationName = "Store" }).LocationID;
+            JobSO job = new JobService().InsertJob(new JobSO { JobName = "Boxing", LocationID = location, SchemeID = 7 });
+            var samples = new SampleService();
+            for (int i = 1; i <= 5; i++)
+                samples.InsertSample(new SampleSO { JobID = job.JobID, ClientSampleNo = "S" + i, SampleBarcode = 7000 + i });
+            var storage = new StorageService();
+
+            var pulp = new StorageCreationModelSO { DivisionID = 1, LocationID = location, SamplesPerBox = 2, StorageMaterialTypeSO = new StorageMaterialTypeSO { StorageMaterialTypeName = "Pulp" } };
+            var (boxes, boxed) = storage.LogSampleIntoStorage(job, new List<StorageCreationModelSO> { pulp });
+            Assert.Equal(new[] { ("S1", "S2"), ("S3", "S4"), ("S5", "S5") }, boxes.Select(b => (b.FirstSample, b.LastSample)));
+            Assert.Equal(Enumerable.Range(7001, 5), boxed.Select(b => (int)b.SampleBarcode));
+            Assert.Equal(3, storage.GetStorageItemByJobIDAndSchemeID(job.JobID, 7).Count);
+            Assert.Empty(storage.GetStorageItemByJobIDAndSchemeID(job.JobID, 8));
+
+            // Coarse material boxes each get their preparation record.
+            var coarse = new StorageCreationModelSO { DivisionID = 1, LocationID = location, SamplesPerBox = 5, StorageMaterialTypeSO = new StorageMaterialTypeSO { StorageMaterialTypeName = "Coarse Material" } };
+            int coarseBox = storage.LogSampleIntoStorage(job, new List<StorageCreationModelSO> { coarse }).Item1.Max(b => b.StorageItemID);
+            Assert.Equal(coarseBox, new JobSamplePreparationService().GetJobSamplePreparationByJobID(job.JobID).Single().StorageItemID);
         }
 
         [Fact]

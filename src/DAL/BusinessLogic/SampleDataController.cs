@@ -141,8 +141,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 
         /// <summary>
         /// ProcessManyXML for samples; a sample inserted with a ParentSampleID that is the
-        /// OldSampleID of another sample inserted in the same batch (a copy of its parent) is linked
-        /// to that new sample instead.
+        /// OldSampleID of another sample inserted in the same batch and job (a copy of its parent) is
+        /// linked to that new sample instead. A repeat (OldSampleID and ParentSampleID both its
+        /// parent) keeps its parent.
         /// </summary>
         public List<Sample> ProcessManySampleXML(List<Sample> samples, DbTransaction dbTransaction = null)
         {
@@ -152,9 +153,11 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             var copies = result.Where(r => r.OldSampleID.HasValue).GroupBy(r => r.OldSampleID.Value).ToDictionary(g => g.Key, g => g.ToList());
             foreach (Sample sample in result)
             {
+                // A sample made from its parent (a repeat: OldSampleID is the parent) keeps that parent.
                 List<Sample> parents;
-                if (!sample.ParentSampleID.HasValue || !copies.TryGetValue(sample.ParentSampleID.Value, out parents)) continue;
-                Sample parent = parents.FirstOrDefault(p => p.JobID == sample.JobID && p.SampleID != sample.SampleID);
+                if (!sample.ParentSampleID.HasValue || sample.OldSampleID == sample.ParentSampleID
+                    || !copies.TryGetValue(sample.ParentSampleID.Value, out parents)) continue;
+                Sample parent = parents.FirstOrDefault(p => p.JobID == sample.JobID && p.SampleID != sample.SampleID && p.ParentSampleID != p.OldSampleID);
                 if (parent == null) continue;
                 sample.ParentSampleID = parent.SampleID;
                 Execute("update sample set parentsampleid = @parent where sampleid = @id", new { parent = parent.SampleID, id = sample.SampleID }, dbTransaction);

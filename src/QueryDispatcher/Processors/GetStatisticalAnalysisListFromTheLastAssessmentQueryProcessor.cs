@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
+using BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Models;
 
 namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors
 {
