@@ -73,7 +73,6 @@ namespace BraveNor.LIMS.ServiceObjects
         GetResultsBySampleIDs,
         GetSampleContainersByField,
         GetSampleToSpecsBySampleIDs,
-        GetSampleToSpecsBySampleIDsQueryProcessor,
         GetSamplesByJobID,
         GetSchemesByPreformedHeaderIDs,
         GetStatisticalAnalysisListByChartSetID,

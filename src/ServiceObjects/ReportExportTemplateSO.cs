@@ -12,7 +12,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public int LocationID { get; set; }
         public string FileType { get; set; }
         public string SchemaXML { get; set; }
-        public string TemplateFile { get; set; }
+        public byte[] TemplateFile { get; set; }
         public DateTime? LastUpdatedOn { get; set; }
         public string LastUpdatedBy { get; set; }
         public DateTime? CreatedOn { get; set; }

@@ -173,6 +173,32 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(new object[] { location, 99999 }, rows.Select(r => r.Results[1]));
             Assert.Equal("PC1", rows[0].Results[2]);
         }
+
+        [Fact]
+        public void HostBundlesQueriesIntoGZippedJsonByReturnName()
+        {
+            string name = Unique("Fine");
+            new GradeService().InsertGrade(new GradeSO { GradeName = name, Active = true });
+            var (code, data) = Host("BundleQueryService", "Query", "[{\"QueryMethod\":\"GetAllGrade\",\"ReturnName\":\"grades\",\"Sequence\":1}]", "false");
+            Assert.Equal(0, code);
+            JObject result = JObject.Parse(Gunzip(Convert.FromBase64String(JToken.Parse(data).Value<string>())));
+            Assert.Equal(JTokenType.Null, result["grades"]["Exception"].Type);
+            Assert.Contains(result["grades"]["Data"], g => g.Value<string>("GradeName") == name);
+        }
+
+        [Fact]
+        public void HostGivesTheDataItemWrappersActiveLinks()
+        {
+            string source = Unique("Spec");
+            new LinkTableService().InsertManyLinkTable(new List<LinkTableSO>
+            {
+                new LinkTableSO { Source = source, SourceID = "1", Target = "TemplateSpec", TargetID = "10", Active = true },
+                new LinkTableSO { Source = source, SourceID = "1", Target = "TemplateSpec", TargetID = "11", Active = false }
+            });
+            var (code, links) = Host("DataItemWrapperService", "GetLinkTableSOsByParameters", "\"" + source + "\"", "\"TemplateSpec\"", "[\"1\"]");
+            Assert.Equal(0, code);
+            Assert.Equal(new[] { "10" }, JArray.Parse(links).Select(l => l.Value<string>("TargetID")));
+        }
         #endregion
 
         #region Rules the jobs rest on
@@ -192,21 +218,6 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(new[] { "20" }, links.GetManyLinkTablesExtend(source, "TemplateSpec", null, new List<string> { "20" }).Select(l => l.TargetID));
             Assert.Empty(links.GetManyLinkTablesExtend(source, "TemplateSpec", new List<string>()));
             Assert.Equal(3, links.GetManyLinkTablesExtend(source, "TemplateSpec").Single(l => l.SourceID == "1").Flags);
-
-            // The by-source procedure keeps active links only.
-            List<LinkTableSO> active = new DataItemWrapperServiceLinks().Get(source, "TemplateSpec", new List<string> { "1", "3" });
-            Assert.Equal(new[] { "10" }, active.Select(l => l.TargetID));
-        }
-
-        /// <summary>Runs the by-source procedure as DataItemWrapperService.GetLinkTableSOsByParameters does.</summary>
-        private class DataItemWrapperServiceLinks
-        {
-            public List<LinkTableSO> Get(string source, string target, List<string> sourceIDs)
-            {
-                string sql = string.Format("exec GetManyLinkTablesBySourceParameters @source = '{0}', @sourceIDs = '{1}', @target='{2}'", source, string.Join(",", sourceIDs), target);
-                return new CommonService().GenericSearchILSQL(new WCFSearchParameter { SearchStrings = new[] { "Source", "SourceID", "Target", "TargetID" }, SearchObjects = new object[] { "", "", sql } })
-                    .Select(r => new LinkTableSO { Source = (string)r.Results[0], SourceID = (string)r.Results[1], Target = (string)r.Results[2], TargetID = (string)r.Results[3] }).ToList();
-            }
         }
 
         [Fact]

@@ -107,5 +107,27 @@ namespace BraveNor.LIMS.Tests
                 new JobTrackingWorkflowDetailSO { JobTrackingWorkflowID = new DAL.BusinessLogic.JobTrackingWorkflowDataController().InsertOne(new DAL.BusinessEntities.JobTrackingWorkflow { JobID = 6301 }).JobTrackingWorkflowID, StatusID = 2 });
             Assert.Equal(detail.JobTrackingWorkflowDetailID, Assert.Single(new JobTrackingWorkflowDetailService().GetJobTrackingWorkflowDetailByJobID(6301)).JobTrackingWorkflowDetailID);
         }
+
+        [Fact]
+        public void PreparationScreensShowOvensJobsInPreparationAndPrebookedClients()
+        {
+            new ClientService().InsertClient(new ClientSO { ClientID = 6401, ClientName = "Prep Co", LocationID = 64 });
+            JobSO job = new JobService().InsertJob(new JobSO { ClientID = 6401, JobName = "P1", PrebookSummaryOrder = 1, PriorityStatusID = 2, DateReceived = System.DateTime.Today.AddDays(-3) });
+            new SampleService().InsertManySamples(new List<SampleSO> { new SampleSO { JobID = job.JobID, ClientSampleNo = "P1-1", MassReceived = "2.5" }, new SampleSO { JobID = job.JobID, ClientSampleNo = "P1-2", MassReceived = "2.9" } });
+            new DAL.BusinessLogic.JobSamplePreparationDataController().InsertOne(new DAL.BusinessEntities.JobSamplePreparation { JobID = job.JobID, PreparationLocationID = 64, SieveSpecification = "2mm" });
+            int ovenID = new DAL.BusinessLogic.OvenDataController().InsertOne(new DAL.BusinessEntities.Oven { OvenName = "Oven A", LocationID = 64, Active = true }).OvenID;
+            new JobToOvenService().InsertJobToOven(new JobToOvenSO { JobID = job.JobID, OvenID = ovenID, StartDate = System.DateTime.Now.AddMinutes(-90) });
+
+            var service = new JobSamplePreparationService();
+            OvenStatusSO oven = Assert.Single(service.GetOvenDetails(64));
+            Assert.Equal(("P1", job.JobID, 2, "Prep Co"), (oven.JobName, oven.JobID, oven.PriorityStatusID, oven.ClientName));
+            Assert.InRange(oven.DryingTime, 89, 91);
+            PreparationStatusSO status = Assert.Single(service.PreparationStatusSearch(), p => p.JobID == job.JobID);
+            Assert.Equal((3, 2, 1), (status.Age, status.SampleCount, status.Fire));
+            Assert.Single(service.JobsRequiringPrepSiveSearch(64), j => j.JobID == job.JobID);
+            Assert.Equal((2, 1), service.GetClientPrebookSummary(64).Select(c => (c.SampleCount, c.JobCount)).Single());
+            WeightDistributionSO group = Assert.Single(service.GetWeightDistribution(job.JobID.ToString(), null, null, null, "MassReceived", 64));
+            Assert.Equal((2, 2, 5.4m), (group.WeightGroup, group.SampleCount, group.GroupTotal));
+        }
     }
 }

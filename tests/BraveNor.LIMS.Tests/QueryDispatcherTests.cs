@@ -19,19 +19,20 @@ namespace BraveNor.LIMS.Tests
         private static readonly Random Ids = new Random();
 
         /// <summary>
-        /// Records for the rows below: a sample of job J with a test in J and one in J+1, a
+        /// Records for the rows below: a job J named for the run with a sample that has a test in J
+        /// and one in another job, a
         /// subcontract with a detail whose source is the sample, free type settings (type 22) and
         /// a type 21 one of one owner, and a note on a chart data point and one on another point.
         /// </summary>
         private static Dictionary<string, string> Seed()
         {
-            long job = Ids.Next(100000000, 900000000);
             int point = Ids.Next(100000000, 900000000);
-            string owner = "QD" + job;
+            string owner = "QD" + point;
+            long job = new JobService().InsertJob(new JobSO { JobName = owner, DivisionID = 1, LocationID = 1 }).JobID;
             var sample = new SampleService().InsertSample(new SampleSO { JobID = job, StatusID = 1, LocationID = 1 });
             var tests = new TestService();
             tests.InsertTest(new TestSO { JobID = job, SampleID = sample.SampleID, LocationID = 1 });
-            tests.InsertTest(new TestSO { JobID = job + 1, SampleID = sample.SampleID, LocationID = 1 });
+            tests.InsertTest(new TestSO { JobID = job + 1000000000, SampleID = sample.SampleID, LocationID = 1 });
             var subContract = new SubContractService().InsertSubContract(new SubContractSO { SubContractNumber = owner, DivisionID = 1, LocationID = 1 });
             new SubContractSampleDetailService().InsertSubContractSampleDetail(new SubContractSampleDetailSO { SubContractID = subContract.SubContractID, SourceSampleID = sample.SampleID });
             var xml = new ObjectXMLService();
@@ -59,6 +60,7 @@ namespace BraveNor.LIMS.Tests
         [InlineData(QueryMethodEnum.GetTestsBySampleIDsRegardlessJob, QueryParamEnum.SampleIDs, "[{sample}]", 2)]
         [InlineData(QueryMethodEnum.GetSamplesByJobID, QueryParamEnum.JobID, "{job}", 1)]
         [InlineData(QueryMethodEnum.GetManySubContract, QueryParamEnum.IDs, "[{subcontract}]", 1)]
+        [InlineData(QueryMethodEnum.GetSubContractsByJobName, QueryParamEnum.VALUE, "{owner}", 1)]
         [InlineData(QueryMethodEnum.GetManySubContractSampleDetailBySourceSampleID, QueryParamEnum.SampleIDs, "[{sample}]", 1)]
         [InlineData(QueryMethodEnum.GetFreeTypeOnSettingsByBelongsTos, QueryParamEnum.BelongsTo, "[\"{owner}\"]", 1)]
         [InlineData(QueryMethodEnum.GetChartDataPointNoteReasons, QueryParamEnum.ChartDataPointIDs, "[{point}]", 1)]

@@ -15,7 +15,7 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors
         {
             get
             {
-                return QueryMethodEnum.GetSampleToSpecsBySampleIDsQueryProcessor;
+                return QueryMethodEnum.GetSampleToSpecsBySampleIDs;
             }
         }
 
