@@ -7,6 +7,7 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServicesLibrary;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static BraveNor.LIMS.Tests.SliceServiceTests;
 
 namespace BraveNor.LIMS.Tests
 {
@@ -14,13 +15,6 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class AdminTests
     {
-        private static JToken Host(params string[] args)
-        {
-            var (code, output) = SliceServiceTests.Host(args);
-            Assert.True(code == 0, string.Join(" ", args) + " failed");
-            return output.Trim().Length == 0 ? null : JToken.Parse(output);
-        }
-
         /// <summary>One job each: a record stored through the Host comes back from the service's list or lookup.</summary>
         [Theory]
         [InlineData("AddressService", "InsertAddress", "{\"AddressLine1\":\"1 Quay St\",\"LocationID\":61}", "GetAllAddressByLocationID", "61", "AddressLine1", "1 Quay St")]
@@ -53,8 +47,8 @@ namespace BraveNor.LIMS.Tests
         [InlineData("UserAuthenticationService", "InsertRole", "{\"RoleName\":\"Chemist\",\"Active\":true}", "GetAllRoles", null, "RoleName", "Chemist")]
         public void EachJobStoresAndListsItsRecords(string service, string insert, string record, string list, string argument, string field, string value)
         {
-            Host(service, insert, record);
-            JToken found = argument == null ? Host(service, list) : Host(service, list, argument);
+            HostJson(service, insert, record);
+            JToken found = argument == null ? HostJson(service, list) : HostJson(service, list, argument);
             IEnumerable<JToken> rows = found is JArray ? found.Children() : new[] { found };
             Assert.Contains(rows, r => r.Value<string>(field) == value);
         }

@@ -7,6 +7,7 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServicesLibrary;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static BraveNor.LIMS.Tests.SliceServiceTests;
 
 namespace BraveNor.LIMS.Tests
 {
@@ -17,13 +18,6 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class ChartsSqcTests
     {
-        private static JToken Host(params string[] args)
-        {
-            var (code, output) = SliceServiceTests.Host(args);
-            Assert.True(code == 0, output);
-            return output.Trim().Length == 0 ? null : JToken.Parse(output);
-        }
-
         /// <summary>Each service keeps a record it is given and gives it back by its id.</summary>
         [Theory]
         [InlineData("Chart", "Name")]
@@ -65,10 +59,10 @@ namespace BraveNor.LIMS.Tests
         public void ServiceStoresARecordAndGetsItById(string entity, string textField)
         {
             string text = entity + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            JToken inserted = Host(entity + "Service", "Insert" + entity, new JObject { [textField] = text }.ToString());
+            JToken inserted = HostJson(entity + "Service", "Insert" + entity, new JObject { [textField] = text }.ToString());
             long id = inserted.Value<long>(entity + "ID");
             Assert.True(id > 0);
-            JToken found = Host(entity + "Service", "Get" + entity + "By" + entity + "ID", id.ToString());
+            JToken found = HostJson(entity + "Service", "Get" + entity + "By" + entity + "ID", id.ToString());
             Assert.Equal(id, found.Value<long>(entity + "ID"));
             Assert.Equal(text, found.Value<string>(textField));
         }
@@ -88,7 +82,7 @@ namespace BraveNor.LIMS.Tests
             new ChartDataPointService().InsertChartDataPoint(new ChartDataPointSO { ChartSetID = set, ChartDataID = data, Value = "2.4" });
             new ChartDataPointService().InsertChartDataPoint(new ChartDataPointSO { ChartSetID = other, Value = "9" });
 
-            JToken wrapper = Host("ChartSetService", "GetChartSetWrapper", set.ToString());
+            JToken wrapper = HostJson("ChartSetService", "GetChartSetWrapper", set.ToString());
             Assert.Equal(new[] { "Fe" }, wrapper["ChartDataSOs"].Select(d => d.Value<string>("DataName")));
             Assert.Equal(new[] { "Xbar" }, wrapper["ChartSOs"].Select(c => c.Value<string>("Name")));
             Assert.Equal(new[] { "2.5" }, wrapper["StatisticalAnalysisSOs"].Select(s => s.Value<string>("Mean")));
@@ -114,7 +108,7 @@ namespace BraveNor.LIMS.Tests
         public void AChartSetStaysLockedByItsFirstLocker()
         {
             long set = new ChartSetService().InsertChartSet(new ChartSetSO { ChartSetName = "Locked" }).ChartSetID;
-            JToken first = Host("ChartSetService", "GetAndLockChartSet", set.ToString(), "\"anna\"", "\"2026-01-02T03:04:05\"");
+            JToken first = HostJson("ChartSetService", "GetAndLockChartSet", set.ToString(), "\"anna\"", "\"2026-01-02T03:04:05\"");
             Assert.Equal("anna", first.Value<string>("LockedBy"));
             ChartSetSO second = new ChartSetService().GetAndLockChartSet(set, "bob", DateTime.Now);
             Assert.Equal("anna", second.LockedBy);
@@ -162,14 +156,14 @@ namespace BraveNor.LIMS.Tests
             int action = new SQCActionService().InsertSQCAction(new SQCActionSO { Name = "SQCCalculateControlLimit" }).SQCActionID;
             int rule = new SQCActionRuleService().InsertSQCActionRule(new SQCActionRuleSO { StageID = 7303, Active = true }).SQCActionRuleID;
             new SQCActionRuleItemService().InsertSQCActionRuleItem(new SQCActionRuleItemSO { SQCActionRuleID = rule, SQCActionID = action, Active = true });
-            Assert.Null(Host("ControlLimitServiceExtension", "ProcessActionRuleForUpdatedDataPoints", "[{\"ChartDataID\":" + data + ",\"ChartStatusID\":7303}]"));
+            Assert.Null(HostJson("ControlLimitServiceExtension", "ProcessActionRuleForUpdatedDataPoints", "[{\"ChartDataID\":" + data + ",\"ChartStatusID\":7303}]"));
         }
 
         [Fact]
         public void NewTestsAreQueuedOnceUntilProcessed()
         {
             int test = new Random().Next(100000, 900000);
-            Host("SQCRunConditionStagingService", "InsertNewTestsToSQCRunConditionStaging", "[" + test + "," + test + "]", "[1]", "3", "\"anna\"");
+            HostJson("SQCRunConditionStagingService", "InsertNewTestsToSQCRunConditionStaging", "[" + test + "," + test + "]", "[1]", "3", "\"anna\"");
             SQCRunConditionStagingService.InsertNewTestsToSQCRunConditionStaging(new List<long> { test, test + 1 }, new List<long> { 1 }, 3, "bob");
             List<SQCRunConditionStagingSO> queued = new SQCRunConditionStagingService().GetAllSQCRunConditionStaging().Where(s => s.TestID == test || s.TestID == test + 1).ToList();
             Assert.Equal(new[] { "anna", "bob" }, queued.OrderBy(s => s.TestID).Select(s => s.CreatedBy));
@@ -201,7 +195,7 @@ namespace BraveNor.LIMS.Tests
             saved[0].Sequence = 5;
             Assert.Equal(new long[] { saved[0].DashboardWidgetUserID }, users.SaveDashboardWidgetUsers(dashboard, "anna", new List<DashboardWidgetUserSO> { saved[0] }).Select(u => u.DashboardWidgetUserID));
 
-            JToken details = Host("DashboardService", "GetDashboardByDashboardIDIncludingDetails", dashboard.ToString(), "\"anna\"");
+            JToken details = HostJson("DashboardService", "GetDashboardByDashboardIDIncludingDetails", dashboard.ToString(), "\"anna\"");
             Assert.Single(details["DashboardAccesses"]);
             Assert.Equal("Trend", details["DashboardWidgets"].Single()["Widget"].Value<string>("WidgetName"));
             JToken mine = details["DashboardWidgetUsers"].Single();
@@ -222,7 +216,7 @@ namespace BraveNor.LIMS.Tests
             values.InsertWidgetFilterUser(new WidgetFilterUserSO { WidgetQueryFilterID = filter, DashboardWidgetUserID = annas, FilterValues = "stale", Active = true });
             values.ClearAndSaveWidgetFilterUsers(new List<WidgetFilterUserSO> { new WidgetFilterUserSO { WidgetQueryFilterID = filter, DashboardWidgetUserID = annas, FilterValues = "7", Active = true } }, annas);
 
-            JToken found = Host("WidgetQueryFilterService", "GetByWidgetIDWithData", widget.ToString(), "\"anna\"", "\"BU\"", annas.ToString()).Single();
+            JToken found = HostJson("WidgetQueryFilterService", "GetByWidgetIDWithData", widget.ToString(), "\"anna\"", "\"BU\"", annas.ToString()).Single();
             Assert.Equal("ClientID", found.Value<string>("ParameterName"));
             Assert.Equal(new[] { "7" }, JArray.Parse(found.Value<string>("Data")).Values<string>());
             Assert.Equal("7", found["WidgetFilterUser"].Value<string>("FilterValues"));
@@ -283,7 +277,7 @@ namespace BraveNor.LIMS.Tests
         [Fact]
         public void AWorksheetScheduleIsSavedWithItsNewConfigItemsAndReadBackWithThem()
         {
-            JToken saved = Host("SQCWorksheetScheduleService", "UpdateSQCWorksheetScheduleWithDetails",
+            JToken saved = HostJson("SQCWorksheetScheduleService", "UpdateSQCWorksheetScheduleWithDetails",
                 "{\"SQCWorksheetScheduleID\":-1,\"Name\":\"Nightly\",\"Active\":true}",
                 "[{\"Source\":\"SQCWorksheetSchedule\",\"SourceID\":\"-1\",\"Target\":\"MasterConfigItem\",\"TargetID\":\"-5\",\"Active\":true,\"ActionRequired\":\"Insert\"}]",
                 "[{\"MasterConfigItemID\":-5,\"Name\":\"Shift\",\"Description\":\"Night\",\"Active\":true,\"ActionRequired\":\"Insert\"}]");
@@ -311,7 +305,7 @@ namespace BraveNor.LIMS.Tests
             mappings.InsertMasterConfigMapping(new MasterConfigMappingSO { Source = "ChartConfiguration", SourceID = draft.ChartConfigurationID.ToString(), Target = "Standard", TargetID = standard.ToString(), Active = true });
             new ChartConfigurationTestItemService().InsertChartConfigurationTestItem(new ChartConfigurationTestItemSO { ChartConfigurationID = draft.ChartConfigurationID, DigestCode = "D2", StandardID = (int)standard, Active = true });
 
-            JToken chart = Host("ChartConfigurationService", "FinalizeChartConfiguration", "{\"ChartConfigurationID\":" + draft.ChartConfigurationID + ",\"Name\":\"Fe QC\",\"Active\":true}", "8", "\"anna\"", "\"2026-12-13T12:00:00\"").Single();
+            JToken chart = HostJson("ChartConfigurationService", "FinalizeChartConfiguration", "{\"ChartConfigurationID\":" + draft.ChartConfigurationID + ",\"Name\":\"Fe QC\",\"Active\":true}", "8", "\"anna\"", "\"2026-12-13T12:00:00\"").Single();
             Assert.Equal("Fe QC-CRM-7", chart.Value<string>("Name"));
             Assert.Equal(8, chart.Value<int>("Flags"));
             Assert.Equal(new[] { "Shift" }, chart["MasterConfigItemSOs"].Select(i => i.Value<string>("Name")));
@@ -325,7 +319,7 @@ namespace BraveNor.LIMS.Tests
             var service = new HistoricalDataService();
             HistoricalDataSO data = service.InsertHistoricalData(new HistoricalDataSO { DivisionID = 52, LocationID = 53, ClientID = 10, ProductID = 20, GradeID = 30, ProductSubCategory = "Lump", UnitID = 7, Active = true });
             new HistoricalDataTrialService().InsertHistoricalDataTrial(new HistoricalDataTrialSO { HistoricalDataID = data.HistoricalDataID, JobTypeID = 4, NoOfTrial = 3 });
-            JToken found = Host("HistoricalDataService", "GetMatchingHistoricalData", "52", "[\"10|20|30|4|Lump\",\"10|20|30|5|Lump\",\"11|20|30|4|\"]", "53");
+            JToken found = HostJson("HistoricalDataService", "GetMatchingHistoricalData", "52", "[\"10|20|30|4|Lump\",\"10|20|30|5|Lump\",\"11|20|30|4|\"]", "53");
             JToken match = found.Single();
             Assert.Equal("10|20|30|4|Lump", match.Value<string>("key"));
             Assert.Equal(7, match.Value<int>("UnitID"));

@@ -4,6 +4,7 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServicesLibrary;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static BraveNor.LIMS.Tests.SliceServiceTests;
 
 namespace BraveNor.LIMS.Tests
 {
@@ -11,13 +12,6 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class CommercialWorkflowTests
     {
-        private static JToken Host(params string[] args)
-        {
-            var (code, output) = SliceServiceTests.Host(args);
-            Assert.True(code == 0, string.Join(" ", args));
-            return output.Length == 0 ? null : JToken.Parse(output);
-        }
-
         /// <summary>Each job stores a record from the Host and reads it back by its key.</summary>
         [Theory]
         [InlineData("ChecklistDetailService", "ChecklistDetail", "ChecklistDetailID", "GetChecklistDetailByChecklistDetailID")]
@@ -49,18 +43,18 @@ namespace BraveNor.LIMS.Tests
         [InlineData("WorkflowStageService", "WorkflowStage", "WorkflowStageID", "GetWorkflowStageByWorkflowStageID")]
         public void RecordsAreStoredAndReadBack(string service, string record, string key, string get)
         {
-            JToken stored = Host(service, "Insert" + record, "{\"LocationID\":7,\"Flags\":3}");
+            JToken stored = HostJson(service, "Insert" + record, "{\"LocationID\":7,\"Flags\":3}");
             int id = stored.Value<int>(key);
             Assert.True(id > 0);
-            JToken read = Host(service, get, id.ToString());
+            JToken read = HostJson(service, get, id.ToString());
             Assert.Equal(id, read.Value<int>(key));
         }
 
         [Fact]
         public void MasterConfigMappingsAreKeyedBySource()
         {
-            Host("MasterConfigMappingService", "InsertMasterConfigMapping", "{\"Source\":\"OMS\",\"SourceID\":\"17\",\"Target\":\"LIMS\",\"TargetID\":\"4\"}");
-            Assert.Equal("4", Host("MasterConfigMappingService", "GetMasterConfigMappingBySource", "OMS").Value<string>("TargetID"));
+            HostJson("MasterConfigMappingService", "InsertMasterConfigMapping", "{\"Source\":\"OMS\",\"SourceID\":\"17\",\"Target\":\"LIMS\",\"TargetID\":\"4\"}");
+            Assert.Equal("4", HostJson("MasterConfigMappingService", "GetMasterConfigMappingBySource", "OMS").Value<string>("TargetID"));
             Assert.Single(new MasterConfigMappingService().GetManyMasterConfigMappingByIDs(new List<string> { "17", "99" }, "SourceID"));
         }
 

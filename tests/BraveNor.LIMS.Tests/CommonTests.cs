@@ -10,6 +10,7 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServicesLibrary;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static BraveNor.LIMS.Tests.SliceServiceTests;
 
 namespace BraveNor.LIMS.Tests
 {
@@ -17,11 +18,6 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class CommonTests
     {
-        private static (int, string) Host(params string[] args)
-        {
-            return SliceServiceTests.Host(args);
-        }
-
         private static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);

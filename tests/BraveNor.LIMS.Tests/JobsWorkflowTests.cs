@@ -4,6 +4,7 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServicesLibrary;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static BraveNor.LIMS.Tests.SliceServiceTests;
 
 namespace BraveNor.LIMS.Tests
 {
@@ -11,13 +12,6 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class JobsWorkflowTests
     {
-        private static JToken Host(params string[] args)
-        {
-            var (code, output) = SliceServiceTests.Host(args);
-            Assert.True(code == 0, string.Join(" ", args));
-            return output.Length == 0 ? null : JToken.Parse(output);
-        }
-
         /// <summary>Each job stores a record from the Host and reads it back by its key.</summary>
         [Theory]
         [InlineData("JobElementService", "InsertJobElement", "JobElementID", "GetJobElementByID")]
@@ -37,16 +31,16 @@ namespace BraveNor.LIMS.Tests
         [InlineData("JobWorkflowStageService", "InsertJobWorkflowStage", "JobWorkflowStageID", "GetJobWorkflowStageByJobWorkflowStageID")]
         public void RecordsAreStoredAndReadBack(string service, string insert, string key, string get)
         {
-            long id = Host(service, insert, "{\"JobID\":5,\"LocationID\":7}").Value<long>(key);
+            long id = HostJson(service, insert, "{\"JobID\":5,\"LocationID\":7}").Value<long>(key);
             Assert.True(id > 0);
-            Assert.Equal(id, Host(service, get, id.ToString()).Value<long>(key));
+            Assert.Equal(id, HostJson(service, get, id.ToString()).Value<long>(key));
         }
 
         [Fact]
         public void ProcessTypesAreStoredWithoutTheirNewIdComingBack()
         {
-            Assert.Equal(0, Host("JobTrackingService", "InsertProcessTypes", "{\"ProcessTypeName\":\"Drying\"}").Value<int>("ProcessTypeId"));
-            Assert.Contains(Host("JobTrackingService", "GetAllProcessTypes"), p => p.Value<string>("ProcessTypeName") == "Drying");
+            Assert.Equal(0, HostJson("JobTrackingService", "InsertProcessTypes", "{\"ProcessTypeName\":\"Drying\"}").Value<int>("ProcessTypeId"));
+            Assert.Contains(HostJson("JobTrackingService", "GetAllProcessTypes"), p => p.Value<string>("ProcessTypeName") == "Drying");
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServicesLibrary;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static BraveNor.LIMS.Tests.SliceServiceTests;
 
 namespace BraveNor.LIMS.Tests
 {
@@ -18,11 +19,6 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class ResultsTestsTests
     {
-        private static (int, string) Host(params string[] args)
-        {
-            return SliceServiceTests.Host(args);
-        }
-
         /// <summary>Each job stores a record through its insert operation and lists it back.</summary>
         [Theory]
         [InlineData("AssaySplitLimitService", "InsertAssaySplitLimit", "GetAllAssaySplitLimit", "AssaySplitLimitDesc")]

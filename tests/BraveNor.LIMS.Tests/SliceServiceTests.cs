@@ -23,6 +23,14 @@ namespace BraveNor.LIMS.Tests
             finally { Console.SetOut(original); }
         }
 
+        /// <summary>Runs the Host's Main, which must succeed, and returns its output as JSON (null when it printed nothing).</summary>
+        internal static JToken HostJson(params string[] args)
+        {
+            var (code, output) = Host(args);
+            Assert.True(code == 0, string.Join(" ", args) + ": " + output);
+            return output.Trim().Length == 0 ? null : JToken.Parse(output);
+        }
+
         [Fact]
         public void HostStoresAGradeAndListsItAndRefusesAnUnknownOperation()
         {

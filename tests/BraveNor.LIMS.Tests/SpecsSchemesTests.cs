@@ -8,6 +8,7 @@ using BraveNor.LIMS.ServicesLibrary;
 using Dapper;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static BraveNor.LIMS.Tests.SliceServiceTests;
 
 namespace BraveNor.LIMS.Tests
 {
@@ -15,11 +16,6 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class SpecsSchemesTests
     {
-        private static (int, string) Host(params string[] args)
-        {
-            return SliceServiceTests.Host(args);
-        }
-
         private static int Next()
         {
             return (int)(DateTime.Now.Ticks % 100000000) + new Random().Next(1000);

@@ -5,6 +5,7 @@ using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServicesLibrary;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static BraveNor.LIMS.Tests.SliceServiceTests;
 
 namespace BraveNor.LIMS.Tests
 {
@@ -12,13 +13,6 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class StorageAssetsTests
     {
-        private static JToken Host(params string[] args)
-        {
-            var (code, output) = SliceServiceTests.Host(args);
-            Assert.True(code == 0, output);
-            return output.Trim().Length == 0 ? null : JToken.Parse(output);
-        }
-
         /// <summary>Each job, as the Host calls it: a record stored through the service is listed by it.</summary>
         [Theory]
         [InlineData("AssetClientContactToReportService", "InsertAssetClientContactToReport", "GetAllAssetClientContactToReport", "AssetClientContactToReportID")]
@@ -79,9 +73,9 @@ namespace BraveNor.LIMS.Tests
         [InlineData("StorageSecondaryItemService", "InsertStorageSecondaryItem", "GetAllStorageSecondaryItem", "StorageSecondaryItemID")]
         public void EachJobStoresARecordAndListsIt(string service, string insert, string getAll, string key)
         {
-            long id = Host(service, insert, "{\"Flags\":0}").Value<long>(key);
+            long id = HostJson(service, insert, "{\"Flags\":0}").Value<long>(key);
             Assert.True(id > 0);
-            Assert.Contains(Host(service, getAll), r => r.Value<long>(key) == id);
+            Assert.Contains(HostJson(service, getAll), r => r.Value<long>(key) == id);
         }
 
         [Fact]
