@@ -16,6 +16,27 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class QueryDispatcherTests
     {
+        /// <summary>The list queries answer from the Host with the records their service lists.</summary>
+        [Theory]
+        [InlineData("GetAllDynamicFieldTemplate")]
+        [InlineData("GetAllFunctionality")]
+        [InlineData("GetAllGrade")]
+        [InlineData("GetAllJobType")]
+        [InlineData("GetAllListType")]
+        [InlineData("GetAllSampleCategory")]
+        [InlineData("GetAllSampleType")]
+        [InlineData("GetAllStatus")]
+        [InlineData("GetAllStatusType")]
+        [InlineData("GetAllUnit")]
+        [InlineData("GetAllUnitType")]
+        [InlineData("GetAllWorkType")]
+        public void ListQueriesAnswerThroughTheHost(string queryMethod)
+        {
+            var (code, output) = SliceServiceTests.Host("QueryDispatchManager", "GetQueryData", "{\"ReturnName\":\"all\",\"QueryMethod\":\"" + queryMethod + "\"}", "{}");
+            Assert.Equal(0, code);
+            Assert.IsType<JArray>(JToken.Parse(output));
+        }
+
         private static readonly Random Ids = new Random();
 
         /// <summary>

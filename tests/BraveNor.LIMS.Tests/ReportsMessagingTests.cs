@@ -5,7 +5,9 @@ using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.LIMS.ServiceObjects;
 using BraveNor.LIMS.ServicesLibrary;
 using ClosedXML.Excel;
+using Newtonsoft.Json.Linq;
 using Xunit;
+using static BraveNor.LIMS.Tests.SliceServiceTests;
 
 namespace BraveNor.LIMS.Tests
 {
@@ -13,6 +15,44 @@ namespace BraveNor.LIMS.Tests
     [Collection("db")]
     public class ReportsMessagingTests
     {
+        /// <summary>Each job stores a record from the Host and reads it back by its key.</summary>
+        [Theory]
+        [InlineData("DistributionListService", "DistributionList", "GetDistributionListByDistributionListID")]
+        [InlineData("DocumentService", "Document", "GetDocumentByID")]
+        [InlineData("EmailSignatureTemplateService", "EmailSignatureTemplate", "GetEmailSignatureTemplateByEmailSignatureTemplateID")]
+        [InlineData("EmailSpoolerDetailService", "EmailSpoolerDetail", "GetEmailSpoolerDetailByEmailSpoolerDetailID")]
+        [InlineData("EmailSpoolerService", "EmailSpooler", "GetEmailSpoolerByID")]
+        [InlineData("EmailTemplateAndDistributionListDetailService", "EmailTemplateAndDistributionListDetail", "GetEmailTemplateAndDistributionListDetailByEmailTemplateAndDistributionListDetailID")]
+        [InlineData("EmailTemplateService", "EmailTemplate", "GetEmailTemplateByEmailTemplateID")]
+        [InlineData("FileParserService", "FileParser", "GetFileParserByID")]
+        [InlineData("InboundMessageService", "InboundMessage", "GetInboundMessageByInboundMessageID")]
+        [InlineData("LabelSettingService", "LabelSetting", "GetLabelSettingByID")]
+        [InlineData("LabelTypeService", "LabelType", "GetLabelTypeByID")]
+        [InlineData("NotificationQueueService", "NotificationQueue", "GetNotificationQueueByNotificationQueueID")]
+        [InlineData("NotificationTempQueueService", "NotificationTempQueue", "GetNotificationTempQueueByNotificationTempQueueID")]
+        [InlineData("OblavanFlexIntegrationService", "OblavanFlexIntegration", "GetOblavanFlexIntegrationByOblavanFlexIntegrationID")]
+        [InlineData("OblavanIntegrationTableService", "OblavanIntegration", "GetOblavanIntegrationByOblavanIntegrationID")]
+        [InlineData("OutboundMessageService", "OutboundMessage", "GetOutboundMessageByOutboundMessageID")]
+        [InlineData("PrinterService", "Printer", "GetPrinterByID")]
+        [InlineData("PrinterTypeService", "PrinterType", "GetPrinterTypeByID")]
+        [InlineData("ReportBatchEventService", "ReportBatchEvent", "GetReportBatchEventByReportBatchEventID")]
+        [InlineData("ReportEventItemService", "ReportEventItem", "GetReportEventItemByReportEventItemID")]
+        [InlineData("ReportEventOrderService", "ReportEventOrder", "GetReportEventOrderByReportEventOrderID")]
+        [InlineData("ReportEventService", "ReportEvent", "GetReportEventByReportEventID")]
+        [InlineData("ReportExportTemplateService", "ReportExportTemplateType", "GetReportExportTemplateTypeByID")]
+        [InlineData("ReportService", "ClientReportDefinition", "GetClientReportDefinitionByID")]
+        [InlineData("ReportingTemplateDetailService", "ReportingTemplateDetail", "GetReportingTemplateDetailByReportingTemplateDetailID")]
+        [InlineData("ReportingTemplateService", "ReportingTemplate", "GetReportingTemplateByReportingTemplateID")]
+        [InlineData("SubmissionEmailAttachmentService", "SubmissionEmailAttachment", "GetSubmissionEmailAttachmentBySubmissionEmailAttachmentID")]
+        [InlineData("SubmissionEmailEventService", "SubmissionEmailEvent", "GetSubmissionEmailEventBySubmissionEmailEventID")]
+        [InlineData("SubmissionEmailService", "SubmissionEmail", "GetSubmissionEmailBySubmissionEmailID")]
+        public void RecordsAreStoredAndReadBack(string service, string record, string get)
+        {
+            long id = HostJson(service, "Insert" + record, "{\"LocationID\":7,\"Flags\":3}").Value<long>(record + "ID");
+            Assert.True(id > 0);
+            Assert.Equal(id, HostJson(service, get, id.ToString()).Value<long>(record + "ID"));
+        }
+
         /// <summary>Generate fills a stored template: sheet 1 row by row from a procedure's rows (from
         /// StartRowIndex, typed), sheet 2 at named cells from the given inputs; the header row stays.</summary>
         [Fact]
