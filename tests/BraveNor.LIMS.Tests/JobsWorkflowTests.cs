@@ -123,5 +123,37 @@ namespace BraveNor.LIMS.Tests
             WeightDistributionSO group = Assert.Single(service.GetWeightDistribution(job.JobID.ToString(), null, null, null, "MassReceived", 64));
             Assert.Equal((2, 2, 5.4m), (group.WeightGroup, group.SampleCount, group.GroupTotal));
         }
+
+        [Fact]
+        public void ALabSectionsNewTargetDateMovesTheJobsAndClearsItsApproval()
+        {
+            JobSO job = new JobService().InsertJob(new JobSO { JobName = "LS1", TargetDateApprovedBy = "boss" });
+            var sections = new JobLabSectionsService();
+            JobLabSectionSO section = sections.InsertJobLabSection(new JobLabSectionSO { JobID = job.JobID, LabSectionID = 3 });
+            var sectionDate = new System.DateTime(2027, 2, 1);
+            var jobDate = new System.DateTime(2027, 2, 3, 14, 30, 0);
+
+            sections.UpdateJobLabSectionTargetDate(section.JobLabSectionID, sectionDate, "late sample", true, "ann", null, jobDate);
+            JobLabSectionSO saved = sections.GetJobLabSectionByID(section.JobLabSectionID);
+            Assert.Equal((sectionDate, "late sample", "ann"), (saved.TargetDate.Value, saved.Reason, saved.LastUpdatedBy));
+            JobSO moved = new JobService().GetJobByID(job.JobID);
+            Assert.Equal((jobDate, null), (moved.TargetDate.Value, moved.TargetDateApprovedBy));
+
+            sections.UpdateJobLabSectionTargetDate(section.JobLabSectionID, null, null, true);
+            Assert.Null(new JobService().GetJobByID(job.JobID).TargetDate);
+            Assert.Equal("late sample", sections.GetJobLabSectionByID(section.JobLabSectionID).Reason);
+        }
+
+        [Fact]
+        public void AMakeSplitSubJobCopiesTheJobAndItsSamplesForTheClient()
+        {
+            new ClientService().InsertClient(new ClientSO { ClientID = 6501, ClientName = "Split Co", SplitSuffix = "S" });
+            JobSO job = new JobService().InsertJob(new JobSO { ClientID = 1, JobName = "MS1" });
+            new SampleService().InsertManySamples(new List<SampleSO> { new SampleSO { JobID = job.JobID, ClientSampleNo = "A1" } });
+
+            JobSO sub = new JobSamplePreparationService().CreateMakeSplitSubJob(job.JobID, 6501, "ann");
+            Assert.Equal((job.JobID, 6501, "MS1"), (sub.ParentJobID.Value, sub.ClientID, sub.JobName));
+            Assert.Equal("A1S", Assert.Single(new SampleService().GetSamplesByJobID(sub.JobID)).ClientSampleNo);
+        }
     }
 }
