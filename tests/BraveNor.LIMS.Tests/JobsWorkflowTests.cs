@@ -153,7 +153,20 @@ namespace BraveNor.LIMS.Tests
 
             JobSO sub = new JobSamplePreparationService().CreateMakeSplitSubJob(job.JobID, 6501, "ann");
             Assert.Equal((job.JobID, 6501, "MS1"), (sub.ParentJobID.Value, sub.ClientID, sub.JobName));
-            Assert.Equal("A1S", Assert.Single(new SampleService().GetSamplesByJobID(sub.JobID)).ClientSampleNo);
+            SampleSO split = Assert.Single(new SampleService().GetSamplesByJobID(sub.JobID));
+            Assert.Equal("A1S", split.ClientSampleNo);
+
+            long source = new SampleService().GetSamplesByJobID(job.JobID).Single().SampleID;
+            var results = new DAL.BusinessLogic.ResultDataController();
+            DAL.BusinessEntities.Result cu = results.InsertOne(new DAL.BusinessEntities.Result { JobID = job.JobID, SampleID = source, ElementID = 29, Entry = "1.5" });
+            var preparation = new JobSamplePreparationService();
+            preparation.CreateMakeSplitResults(sub.JobID);
+            preparation.CreateMakeSplitResults(sub.JobID);
+            cu.Entry = "1.7";
+            results.UpdateOne(cu);
+            preparation.AdjustMakeSplitResults(sub.JobID);
+            DAL.BusinessEntities.Result copy = Assert.Single(results.GetAll(), r => r.SampleID == split.SampleID);
+            Assert.Equal((sub.JobID, 29, "1.7"), (copy.JobID, copy.ElementID.Value, copy.Entry));
         }
     }
 }
