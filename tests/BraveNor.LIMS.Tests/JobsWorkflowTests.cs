@@ -168,5 +168,20 @@ namespace BraveNor.LIMS.Tests
             DAL.BusinessEntities.Result copy = Assert.Single(results.GetAll(), r => r.SampleID == split.SampleID);
             Assert.Equal((sub.JobID, 29, "1.7"), (copy.JobID, copy.ElementID.Value, copy.Entry));
         }
+
+        [Fact]
+        public void TrackingWorkflowsAreFoundByJobSchemeAndValidity()
+        {
+            var service = new JobTrackingWorkflowService();
+            service.InsertManyJobTrackingWorkflow(new List<JobTrackingWorkflowSO>
+            {
+                new JobTrackingWorkflowSO { JobID = 6601, SchemeID = 1, IsValid = true },
+                new JobTrackingWorkflowSO { JobID = 6601, SchemeID = 2, IsValid = true },
+                new JobTrackingWorkflowSO { JobID = 6601, SchemeID = 2, IsValid = false },
+                new JobTrackingWorkflowSO { JobID = 6602, SchemeID = 2, IsValid = true },
+            });
+            Assert.Equal(new[] { 1, 2 }, service.GetJobTrackingWorkflowsByJobID(6601).Select(w => w.SchemeID));
+            Assert.Equal(6601, Assert.Single(service.GetJobTrackingWorkflowsByJobIDAndSchemeID(6601, 2)).JobID);
+        }
     }
 }
