@@ -41,6 +41,12 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return Database.Run(dbTransaction, c => c.Execute(Database.Translate(sql), parameters, dbTransaction));
         }
 
+        /// <summary>Runs the work in the caller's transaction, or in one of its own that commits when the work returns.</summary>
+        protected static TResult InTransaction<TResult>(DbTransaction dbTransaction, Func<DbTransaction, TResult> work)
+        {
+            return dbTransaction != null ? work(dbTransaction) : DatabaseTransactionDataController.Execute(null, (data, transaction) => work(transaction));
+        }
+
         private static string KeyColumn
         {
             get
@@ -158,9 +164,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// <summary>InsertMany as one unit: in the caller's transaction, or in one of its own.</summary>
         public virtual List<T> InsertManyXML(List<T> items, DbTransaction dbTransaction = null)
         {
-            if (dbTransaction == null)
-                return DatabaseTransactionDataController.Execute(null, (data, transaction) => InsertMany(items, transaction));
-            return InsertMany(items, dbTransaction);
+            return InTransaction(dbTransaction, transaction => InsertMany(items, transaction));
         }
 
         /// <summary>
@@ -205,9 +209,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// <summary>UpdateMany as one unit: in the caller's transaction, or in one of its own.</summary>
         public virtual List<T> UpdateManyXML(List<T> items, DbTransaction dbTransaction = null)
         {
-            if (dbTransaction == null)
-                return DatabaseTransactionDataController.Execute(null, (data, transaction) => UpdateMany(items, transaction));
-            return UpdateMany(items, dbTransaction);
+            return InTransaction(dbTransaction, transaction => UpdateMany(items, transaction));
         }
 
         /// <summary>Deletes the row with the item's key; true when there was one.</summary>
@@ -230,7 +232,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         public virtual List<T> ProcessManyXML(List<T> items, DbTransaction dbTransaction = null)
         {
             if (dbTransaction == null)
-                return DatabaseTransactionDataController.Execute(null, (data, transaction) => ProcessManyXML(items, transaction));
+                return InTransaction(dbTransaction, transaction => ProcessManyXML(items, transaction));
             PropertyInfo action = typeof(T).GetProperty("ActionRequired");
             var result = new List<T>();
             foreach (T item in items)

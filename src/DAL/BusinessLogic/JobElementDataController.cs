@@ -39,9 +39,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// </summary>
         public List<JobElement> JobElementDMXML(List<JobElement> items, ref string elementXML, DbTransaction dbTransaction)
         {
-            List<JobElement> saved = dbTransaction == null
-                ? DatabaseTransactionDataController.Execute(null, (data, transaction) => Save(items, transaction))
-                : Save(items, dbTransaction);
+            List<JobElement> saved = InTransaction(dbTransaction, transaction => Save(items, transaction));
             elementXML = new System.Xml.Linq.XElement("Root", saved.Select(e => new System.Xml.Linq.XElement("JobElementID", e.JobElementID))).ToString(System.Xml.Linq.SaveOptions.DisableFormatting);
             return saved;
         }

@@ -35,7 +35,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         {
             if (dbTransaction == null)
             {
-                DatabaseTransactionDataController.Execute(null, (data, transaction) => { DeleteOneCustom(item, transaction); return true; });
+                InTransaction(dbTransaction, transaction => { DeleteOneCustom(item, transaction); return true; });
                 return;
             }
             Execute("delete from jobworkflownodeanalysisconfiguration where jobworkflownodeanalysisid in (select jobworkflownodeanalysisid from jobworkflownodeanalysis where jobworkflownodeid = @id);"

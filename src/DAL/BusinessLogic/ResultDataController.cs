@@ -294,10 +294,6 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return XElement.Parse(xml).Descendants().Where(e => e.Name.LocalName.Equals(name, StringComparison.OrdinalIgnoreCase)).Select(e => e.Value.Trim()).Where(v => v.Length > 0).ToArray();
         }
 
-        private static TResult InTransaction<TResult>(DbTransaction dbTransaction, Func<DbTransaction, TResult> work)
-        {
-            return dbTransaction != null ? work(dbTransaction) : DatabaseTransactionDataController.Execute(null, (data, transaction) => work(transaction));
-        }
         #endregion
 
         public void DeleteResultByIDs(List<long> resultIDs, DbTransaction dbTransaction = null)

@@ -43,7 +43,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         {
             if (dbTransaction == null)
             {
-                DatabaseTransactionDataController.Execute(null, (data, transaction) => { UpdateSampleTemplateConfigurationsXML(items, transaction); return true; });
+                InTransaction(dbTransaction, transaction => { UpdateSampleTemplateConfigurationsXML(items, transaction); return true; });
                 return;
             }
             var displays = new DataController<SampleTemplateConfigurationDisplay>();

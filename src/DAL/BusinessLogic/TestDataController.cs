@@ -182,11 +182,6 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return Newtonsoft.Json.JsonConvert.DeserializeObject<List<long?>>(json).Where(i => i.HasValue).Select(i => i.Value).ToArray();
         }
 
-        private static TResult InTransaction<TResult>(DbTransaction dbTransaction, Func<DbTransaction, TResult> work)
-        {
-            return dbTransaction != null ? work(dbTransaction) : DatabaseTransactionDataController.Execute(null, (data, transaction) => work(transaction));
-        }
-
         /// <summary>
         /// The results that belong to the tests (by TestID), in test and result order. This data
         /// layer keeps no cancelled or historic results apart, so the two flags read the same rows.

@@ -17,7 +17,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         {
             if (dbTransaction == null)
             {
-                DatabaseTransactionDataController.Execute(null, (data, transaction) => { DeleteOneCustom(item, transaction); return true; });
+                InTransaction(dbTransaction, transaction => { DeleteOneCustom(item, transaction); return true; });
                 return;
             }
             var nodes = new WorkflowNodeDataController();

@@ -19,7 +19,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         {
             if (dbTransaction == null)
             {
-                DatabaseTransactionDataController.Execute(null, (data, transaction) => { DeleteOneCustom(item, transaction); return true; });
+                InTransaction(dbTransaction, transaction => { DeleteOneCustom(item, transaction); return true; });
                 return;
             }
             Execute("delete from workflownodeanalysisconfiguration where workflownodeanalysisid = @id", new { id = item.WorkflowNodeAnalysisID }, dbTransaction);

@@ -24,7 +24,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         {
             if (dbTransaction == null)
             {
-                DatabaseTransactionDataController.Execute(null, (data, transaction) => { DeleteManyCustom(items, transaction); return true; });
+                InTransaction(dbTransaction, transaction => { DeleteManyCustom(items, transaction); return true; });
                 return;
             }
             int[] ids = items.Select(i => i.WorkflowNodeID).ToArray();
