@@ -946,6 +946,13 @@ namespace BraveNor.LIMS.ServicesLibrary
                             }
                         }
                     }
+
+                    // Refreshed batch dependencies (a repeated finished scan) are saved once the
+                    // batches are done, as the storage-item pass saves its own.
+                    if (jobTrackingWorkflowDependenciesToUpdate.Count > 0)
+                    {
+                        jobTrackingWorkflowDependencyService.UpdateManyJobTrackingWorkflowDependency(jobTrackingWorkflowDependenciesToUpdate);
+                    }
                 }
 
                 #endregion

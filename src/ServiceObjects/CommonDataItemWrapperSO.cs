@@ -38,7 +38,8 @@ namespace BraveNor.LIMS.ServiceObjects
         public List<SamplesJobCrossStandardCalculationSO> SamplesJobCrossStandardCalculationSOList { get; set; }
         public List<SchemeElementSO> SchemeElementSOList { get; set; }
         public List<SchemeSO> SchemeSOList { get; set; }
-        public List<SampleSO> StandardCRMSampleSOList { get; set; }
+        /// <summary>Starts empty: GetCommonDataItemByBatchID adds each CRM sample to it.</summary>
+        public List<SampleSO> StandardCRMSampleSOList { get; set; } = new List<SampleSO>();
         public List<StorageItemSO> StorageItemSOList { get; set; }
         public List<StorageSecondaryItemSO> StorageSecondaryItemSOList { get; set; }
         public List<JobStorageRegimeSO> SubContractJobStorageRegimeSOList { get; set; }

@@ -459,5 +459,362 @@ namespace BraveNor.LIMS.Tests
                 return reader.ReadToEnd();
         }
         #endregion
+
+        #region Labels of jobs, bundles and storage items; the data item wrappers
+        private static int seed = (int)(DateTime.Now.Ticks % 10000000) * 10;
+        private static int Next() { return System.Threading.Interlocked.Increment(ref seed); }
+
+        /// <summary>Runs the Host with each argument given as JSON and returns its JSON output.</summary>
+        private static JToken Run(string service, string operation, params object[] args)
+        {
+            return HostJson(new[] { service, operation }.Concat(args.Select(a => Newtonsoft.Json.JsonConvert.SerializeObject(a))).ToArray());
+        }
+
+        private static long NewJob(int location, int workType = 3, int terminal = 0)
+        {
+            return new JobService().InsertJob(new JobSO { LocationID = location, WorkTypeID = workType, TerminalID = terminal, JobName = Unique("J") }).JobID;
+        }
+
+        private static long NewSample(long job, string no, int status = 1, DateTime? taken = null)
+        {
+            return new SampleService().InsertSample(new SampleSO { JobID = job, ClientSampleNo = no, StatusID = status, SampleingDate = taken }).SampleID;
+        }
+
+        /// <summary>A label type printed with a template whose rows are the records listed in the given parameter, at the location and work type.</summary>
+        private static int NewLabelType(int location, string html, string sql, decimal? width = null, decimal? height = null)
+        {
+            int labelType = new LabelTypeService().InsertLabelType(new LabelTypeSO { LabelTypeName = Unique("L"), Active = true }).LabelTypeID;
+            int template = new CommonService().InsertReportTemplate(new ReportTemplateSO { Description = "L", ReportFormat = "#Name", Active = true, HtmlTemplate = html, SqlQuery = sql }).ReportTemplateID;
+            new LabelSettingService().InsertLabelSetting(new LabelSettingSO { LocationID = location, WorkTypeID = 3, LabelTypeID = labelType, ReportTemplateID = template, Active = true, Width = width, Height = height });
+            return labelType;
+        }
+
+        private const string RecordsOf = "select 'Sample' as \"BelongsTo\", v as \"RecordID\", 'S' || v as \"Name\" from unnest(string_to_array('@ParamValue', ',')) v where v <> ''";
+
+        /// <summary>The text lines of a PDF's pages, in order.</summary>
+        private static string[] LabelTexts(JToken pdf)
+        {
+            return LabelTexts(Convert.FromBase64String(pdf.Value<string>()));
+        }
+
+        private static string[] LabelTexts(byte[] pdf)
+        {
+            string text = Encoding.Latin1.GetString(pdf);
+            return System.Text.RegularExpressions.Regex.Matches(text, "stream\r?\n(.*?)endstream", System.Text.RegularExpressions.RegexOptions.Singleline)
+                .SelectMany(m => System.Text.RegularExpressions.Regex.Matches(Inflate(Encoding.Latin1.GetBytes(m.Groups[1].Value)), @"\((.*?)\)Tj").Select(t => t.Groups[1].Value)).ToArray();
+        }
+
+        [Fact]
+        public void HostPrintsAJobsLabelsForItsLiveSamplesTheirContainersAndBundles()
+        {
+            int location = Next();
+            long job = NewJob(location);
+            long a = NewSample(job, "A"), b = NewSample(job, "B");
+            NewSample(job, "Gone", 99);
+            long box = new SampleContainerService().InsertSampleContainer(new SampleContainerSO { SampleID = a, ContainerTypeID = 1 }).SampleContainerID;
+            int labelType = NewLabelType(location, "<p>Label #Name</p>", RecordsOf);
+
+            Assert.Equal(new[] { "Label S" + a, "Label S" + b }, LabelTexts(Run("CommonService", "GeneratePDFLabelForJob", job, null, labelType, false, "Sample", "")));
+            Assert.Equal(new[] { "Label S" + b }, LabelTexts(Run("CommonService", "GeneratePDFLabelForJob", job, new[] { b }, labelType, false, "Sample", "")));
+            Assert.Equal(new[] { "Label S" + box }, LabelTexts(Run("CommonService", "GeneratePDFLabelForJob", job, null, labelType, false, "SampleContainer", "")));
+            var bundles = new List<Tuple<long, string, List<long>, List<string>>>
+            {
+                Tuple.Create(job, "B1", new List<long> { a }, (List<string>)null),
+                Tuple.Create(job, "B2", (List<long>)null, new List<string> { "77" })
+            };
+            Assert.Equal(new[] { "Label S" + box, "Label S77" }, Run("CommonService", "GeneratePDFLabelForJobBundle", bundles, labelType, false, "SampleContainer", "UTC").Select(p => LabelTexts(p).Single()));
+        }
+
+        [Fact]
+        public void HostPrintsVariousLabelsByLabelSettingOrGivenTemplateAndRefusesWhenNoneIsFound()
+        {
+            int location = Next();
+            int labelType = NewLabelType(location, "<p>Label #Name</p>", RecordsOf, 2m, 1m);
+            int template = new LabelSettingService().GetLabelSettingsByLocationID(location).Single().ReportTemplateID;
+            var labels = new List<Tuple<int, int, string>> { Tuple.Create(labelType, 0, "7,8"), Tuple.Create(labelType, template, "9") };
+
+            JToken pdf = Run("CommonService", "GetVariousPDFLable", location, 3, 2, "Sample", labels, "UTC");
+            Assert.Equal(new[] { "Label S7", "Label S7", "Label S8", "Label S8", "Label S9", "Label S9" }, LabelTexts(pdf));
+            Assert.Contains("MediaBox[0 0 144 72]", Encoding.Latin1.GetString(Convert.FromBase64String(pdf.Value<string>())));
+            var (code, _) = Host("CommonService", "GetVariousPDFLable", location.ToString(), "3", "1", "\"Sample\"", "[{\"Item1\":" + (labelType + 1000) + ",\"Item2\":" + template + ",\"Item3\":\"9\"}]", "\"UTC\"");
+            Assert.Equal(1, code);
+
+            var values = new Dictionary<string, object> { { "@ParamValue", new List<string> { "4", "5" } } };
+            Assert.Equal(new[] { "Label S4", "Label S5" }, LabelTexts(Run("CommonService", "GetPdfLabelWithMultipleParams", location, 3, labelType, template, 1, "Sample", values)));
+            Assert.Null(new CommonService().GetPdfLabelWithMultipleParams(location, 3, labelType + 1000, template, 1, "Sample", values));
+        }
+
+        [Fact]
+        public void HostPrintsStorageItemLabelsGZippedOnePerRecordOrPerUniqueRecordInParallel()
+        {
+            int location = Next();
+            int labelType = NewLabelType(location, "<p>Box #Name</p>",
+                "select 'Sample' as \"BelongsTo\", v as \"RecordID\", v || '-' || n as \"UniqueRecordID\", 'I' || v || '/' || n as \"Name\" from unnest(string_to_array('@ParamValue2', ',')) v, generate_series(1, 2) n");
+            Func<string, string[]> print = op =>
+            {
+                var pdf = new MemoryStream();
+                using (var input = new GZipStream(new MemoryStream(Convert.FromBase64String(Run("CommonService", op, 1, location, 3, new[] { "21", "22" }, labelType, false, "UTC").Value<string>())), CompressionMode.Decompress))
+                    input.CopyTo(pdf);
+                return LabelTexts(pdf.ToArray());
+            };
+            Assert.Equal(new[] { "Box I21/1", "Box I22/1" }, print("GeneratePDFSampleLabelsByStorageItemIDs"));
+            Assert.Equal(new[] { "Box I21/1", "Box I21/2", "Box I22/1", "Box I22/2" }, print("GeneratePDFSampleLabelsByStorageItemIDsParallel"));
+            Assert.Null(new CommonService().GeneratePDFSampleLabelsByStorageItemIDs(1, location, 3, new List<string>(), labelType, false, "UTC"));
+        }
+
+        [Fact]
+        public void HostGathersAJobsReportDataWithPreviousSamplesTemplateSpecsAndComments()
+        {
+            int terminal = Next();
+            long job = NewJob(1, 3, terminal), earlier = NewJob(1, 3, terminal);
+            long a = NewSample(job, "A"), b = NewSample(job, "B");
+            NewSample(earlier, "P1", 1, new DateTime(2026, 11, 1));
+            NewSample(earlier, "P2", 1, new DateTime(2026, 11, 2));
+            new TestService().InsertTest(new TestSO { JobID = job, SampleID = a, SuiteID = 7 });
+            long result = new ResultService().InsertResult(new ResultSO { JobID = job, SampleID = a }).ResultID;
+            new ResultSpecService().InsertResultSpec(new ResultSpecSO { ResultID = result, SpecName = "Main" });
+            int spec = new SpecService().InsertSpec(new SpecSO { SpecName = "Main" }).SpecID, template = new SpecService().InsertSpec(new SpecSO { SpecName = "Tmpl" }).SpecID;
+            new SampleToSpecService().InsertSampleToSpec(new SampleToSpecSO { SpecID = spec, SampleID = a, JobID = job });
+            new LinkTableService().InsertLinkTable(new LinkTableSO { Source = "Spec", SourceID = spec.ToString(), Target = "TemplateSpec", TargetID = template.ToString(), Active = true });
+            new ReportingCommentService().InsertReportingComment(new ReportingCommentSO { BelongsTo = "Sample:" + b, Comment = "on B" });
+            new ReportingCommentService().InsertReportingComment(new ReportingCommentSO { BelongsTo = "Job:" + job, Comment = "on job" });
+
+            JToken data = Run("DataItemWrapperService", "GetReportDataItemByJobID", job, 3, terminal, new DateTime(2026, 12, 1), 0, new[] { "Sample:{SampleID}", "Job:{JobID}" });
+            Assert.Equal(new[] { "P2", "P1" }, data["PreviousSampleSOList"].Select(s => s.Value<string>("ClientSampleNo")));
+            Assert.Equal("Tmpl", data["SpecSOList"].Single()["TemplateSpecSOs"].Single().Value<string>("SpecName"));
+            Assert.Equal(result, data["ResultSpecSOList"].Single().Value<long>("ResultID"));
+            Assert.Equal(new[] { "on B", "on job" }, data["ReportingCommentSOList"].Select(c => c.Value<string>("Comment")));
+            Assert.Single(data["TestSOList"]);
+        }
+
+        [Fact]
+        public void HostGathersTheOnpReportDataOfTheJobsDivisionAndLocationLeavingOutWhatIsExcluded()
+        {
+            int location = Next();
+            long job = NewJob(location), other = NewJob(location);
+            NewSample(job, "A");
+            var reports = new ReportingTemplateService();
+            reports.InsertReportingTemplate(new ReportingTemplateSO { DivisionID = 1, LocationID = location, Active = true, ReportTemplateName = "Local" });
+            reports.InsertReportingTemplate(new ReportingTemplateSO { DivisionID = 2, LocationID = location, Active = true, ReportTemplateName = "Other division" });
+            new EmailTemplateService().InsertEmailTemplate(new EmailTemplateSO { DivisionID = 1, LocationID = location, Active = true, TemplateName = "Mail" });
+            new EmailTemplateService().InsertEmailTemplate(new EmailTemplateSO { DivisionID = 2, LocationID = location, Active = true, TemplateName = "Mail 2" });
+            int acme = new ClientService().InsertClient(new ClientSO { ClientName = "Acme", Active = true }).ClientID;
+            new JobClientService().InsertJobClient(new JobClientSO { JobID = job, ClientID = acme });
+            new JobClientService().InsertJobClient(new JobClientSO { JobID = other, ClientID = new ClientService().InsertClient(new ClientSO { ClientName = "Else", Active = true }).ClientID });
+            var batches = new ReportBatchEventService();
+            batches.InsertReportBatchEvent(new ReportBatchEventSO { BelongsTo = "Job", RecordID = (int)job, Active = true, Title = "First" });
+            int latest = batches.InsertReportBatchEvent(new ReportBatchEventSO { BelongsTo = "Job", RecordID = (int)job, Active = true, Title = "Second" }).ReportBatchEventID;
+            batches.InsertReportBatchEvent(new ReportBatchEventSO { BelongsTo = "Job", RecordID = (int)other, Active = true, Title = "Other job" });
+            new ReportEventService().InsertReportEvent(new ReportEventSO { ReportBatchEventID = latest, Title = "Event" });
+            new UserAuthenticationService().InsertUserToRole(new UserToRoleSO { UserName = "ann", LocationID = location, DivisionID = 1, Flags = 1, RoleID = 1, Active = true });
+            var sets = new NameValueSetService();
+            int orders = sets.InsertNameValueSet(new NameValueSetSO { NameValueSetName = "Orders", LocationID = location, NameValueSetTypeID = 12, Active = true }).NameValueSetID;
+            sets.InsertNameValueSetDetail(new NameValueSetDetailSO { NameValueSetID = orders, NameValueSetDetailName = "Second", Sequance = "2" });
+            sets.InsertNameValueSetDetail(new NameValueSetDetailSO { NameValueSetID = orders, NameValueSetDetailName = "First", Sequance = "1" });
+
+            foreach (string operation in new[] { "GetONPReportDataItemByJobID", "GetONPReportDataItemByJobID_Seqiuencial" })
+            {
+                JToken data = Run("DataItemWrapperService", operation, job, 1, 1, location, location);
+                Assert.Contains(data["ReportingTemplateSOList"], t => t.Value<string>("ReportTemplateName") == "Local");
+                Assert.DoesNotContain(data["ReportingTemplateSOList"], t => t.Value<string>("ReportTemplateName") == "Other division");
+                Assert.Equal(new[] { "Mail" }, data["EmailTemplateSOList"].Select(t => t.Value<string>("TemplateName")).Where(n => n.StartsWith("Mail")));
+                Assert.Equal(new[] { "Acme" }, data["ClientSOList"].Select(c => c.Value<string>("ClientName")));
+                Assert.Equal(new[] { "First", "Second" }, data["ExistingReportBatchEventSOList"].Select(e => e.Value<string>("Title")));
+                Assert.Equal("Event", data["ReportEventSOList"].Single().Value<string>("Title"));
+                Assert.Contains(data["SignatureSOList"], u => u.Value<string>("UserName") == "ann");
+                Assert.Equal(new[] { "First", "Second" }, data["ReportOrderTemplateSOList"].Single(o => o.Value<int>("NameValueSetID") == orders)["NameValueSetDetailSOs"].Select(d => d.Value<string>("NameValueSetDetailName")));
+            }
+            JToken without = Run("DataItemWrapperService", "GetONPReportDataItemByJobID", job, 1, 1, location, location, null, new[] { "Client", "ReportBatchEvent" });
+            Assert.Equal(JTokenType.Null, without["ClientSOList"].Type);
+            Assert.Equal(JTokenType.Null, without["ExistingReportBatchEventSOList"].Type);
+        }
+
+        [Fact]
+        public void OilProductsReportsLeaveOutTheExcludedSampleCategories()
+        {
+            long job = NewJob(Next());
+            var op = new SampleOPService();
+            op.InsertSampleOP(new SampleOPSO { JobID = job, ClientSampleNo = "Keep", SampleCategory = "Cargo", StatusID = 1 });
+            op.InsertSampleOP(new SampleOPSO { JobID = job, ClientSampleNo = "Drop", SampleCategory = "Retain", StatusID = 1 });
+            var wrapper = new DataItemWrapperService();
+            Assert.Equal(new[] { "Keep" }, wrapper.GetONPReportDataItemByJobID(job, 3, 3, 1, 1, new List<string> { "Retain" }).SampleSOList.Select(s => s.ClientSampleNo));
+            Assert.Equal(new[] { "Keep" }, wrapper.GetONPReportDataItemByJobID_Seqiuencial(job, 3, 3, 1, 1, new List<string> { "Retain" }).SampleSOList.Select(s => s.ClientSampleNo));
+            Assert.Equal(2, wrapper.GetONPReportDataItemByJobID(job, 1, 1, 1, 1, new List<string> { "Retain" }).SampleSOList.Count);
+        }
+
+        [Fact]
+        public void HostLoadsOnlyTheRequestedDataItemsOfAJobPlainOrCompressed()
+        {
+            long job = NewJob(Next());
+            long a = NewSample(job, "A");
+            int scheme = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "CV", Active = true }).SchemeID;
+            new SchemeService().InsertSchemeElement(new SchemeElementSO { SchemeID = scheme, ElementID = 4, UnitID = 1 });
+            new TestService().InsertTest(new TestSO { JobID = job, SampleID = a, SuiteID = scheme });
+            var items = new[] { "Job", "Test", "Scheme", "SchemeElement" };
+
+            JToken data = Run("DataItemWrapperService", "GetCommonDataItemByJobID", job, items);
+            Assert.Equal(job, data["JobSO"].Value<long>("JobID"));
+            Assert.Equal(scheme, data["SchemeSOList"].Single().Value<int>("SchemeID"));
+            Assert.Equal(4, data["SchemeElementSOList"].Single().Value<int>("ElementID"));
+            Assert.Equal(JTokenType.Null, data["SampleSOList"].Type);
+            JObject unzipped = JObject.Parse(Gunzip(Convert.FromBase64String(Run("DataItemWrapperService", "GetCommonDataItemByJobIDCompressed", job, new[] { "Sample" }, null, null).Value<string>())));
+            Assert.Equal("A", unzipped["SampleSOList"].Single().Value<string>("ClientSampleNo"));
+            Assert.Equal(JTokenType.Null, unzipped["JobSO"].Type);
+        }
+
+        [Fact]
+        public void HostLoadsABatchWithItsObjectsInSequenceTheirSamplesTestsAndCrmSamples()
+        {
+            long job = NewJob(Next());
+            long a = NewSample(job, "A"), b = NewSample(job, "B");
+            var categories = new SampleCategoryService();
+            int crmCategory = (categories.GetAllSampleCategorys()?.FirstOrDefault(c => c.SampleCategoryName?.ToLower() == "crm")
+                ?? categories.InsertSampleCategory(new SampleCategorySO { SampleCategoryName = "CRM", Active = true })).SampleCategoryID;
+            long standard = new SampleService().InsertSample(new SampleSO { JobID = job, ClientSampleNo = "CRM-1", SampleCategoryID = crmCategory }).SampleID;
+            long standardTest = new TestService().InsertTest(new TestSO { JobID = job, SampleID = standard }).TestID;
+            long batch = new BatchService().InsertBatch(new BatchSO { Name = "B1", LocationID = 1 }).BatchID;
+            new BatchObjectsService().InsertManyBatchObjects(new List<BatchObjectsSO>
+            {
+                new BatchObjectsSO { BatchID = batch, ObjectID = a, ObjectType = "Sample", SampleID = a, SequenceNo = 2 },
+                new BatchObjectsSO { BatchID = batch, ObjectID = b, ObjectType = "Sample", SampleID = b, SequenceNo = 1 },
+                new BatchObjectsSO { BatchID = batch, ObjectID = standardTest, ObjectType = "StdCRMReference", SampleID = 0, SequenceNo = 3 }
+            });
+
+            JToken data = Run("DataItemWrapperService", "GetCommonDataItemByBatchID", batch, new[] { "LoadAll" }, 1, 1);
+            Assert.Equal(new long[] { b, a, 0 }, data["BatchObjectsSOList"].Select(o => o.Value<long>("SampleID")));
+            Assert.Equal(new[] { a, b }, data["SampleSOList"].Select(s => s.Value<long>("SampleID")).OrderBy(i => i));
+            JToken standardSample = data["StandardCRMSampleSOList"].Single();
+            Assert.Equal("CRM-1", standardSample.Value<string>("ClientSampleNo"));
+            Assert.Equal(standardTest, standardSample["SampleTests"].Single().Value<long>("TestID"));
+            Assert.Equal("B1", data["BatchSO"].Value<string>("Name"));
+        }
+
+        [Fact]
+        public void HostLoadsTheSampleManagersDataWithContainersRegimesLocksAndSubsets()
+        {
+            long job = NewJob(Next());
+            long a = NewSample(job, "A"), b = NewSample(job, "B");
+            long box = new SampleContainerService().InsertSampleContainer(new SampleContainerSO { SampleID = a, ContainerTypeID = 1 }).SampleContainerID;
+            new StorageService().InsertJobStorageRegime(new JobStorageRegimeSO { JobID = job, SampleID = a, Comments = "keep" });
+            new ObjectLockingService().InsertObjectLocking(new ObjectLockingSO { BelongsTo = "Sample", RecordID = b, ProgramName = "SampleManager", IsLocked = true, LockedBy = "ann" });
+
+            JToken manage = Run("DataItemWrapperService", "GetManageSampleDataItemByJobID", job, new[] { "LoadAll" }, 1, 1);
+            Assert.Equal(new[] { "A", "B" }, manage["SampleSOList"].Select(s => s.Value<string>("ClientSampleNo")));
+            Assert.Equal(box, manage["SampleContainerSOList"].Single().Value<long>("SampleContainerID"));
+            Assert.Equal("keep", manage["JobStorageRegimeSOList"].Single().Value<string>("Comments"));
+            Assert.Equal("ann", manage["SampleObjectLockingSOList"].Single().Value<string>("LockedBy"));
+
+            var extras = new[] { "SubsetSample", "SampleJob", "Sample", "LockedObjects", "SampleContainer", "JobStorageRegime" };
+            JToken byIds = Run("DataItemWrapperService", "GetSampleMamagerDataItemBySampleIDs", new[] { b }, 1, 1, extras);
+            Assert.True(byIds["SubsetSampleSOList"].Single().Value<bool>("IsLocked"));
+            Assert.Equal(job, byIds["SampleJobSOList"].Single().Value<long>("JobID"));
+            Assert.Empty(byIds["SampleContainerSOList"]);
+            JToken byJob = Run("DataItemWrapperService", "GetSampleMamagerDataItemByJobID", job, 1, 1, extras);
+            Assert.Equal(2, byJob["SubsetSampleSOList"].Count());
+            Assert.Equal(box, byJob["SampleContainerSOList"].Single().Value<long>("SampleContainerID"));
+            JToken byList = Run("DataItemWrapperService", "GetSampleMamagerDataItemBySampleIDList", new[] { a, b }, new[] { "Sample", "Job", "ObjectLocking", "JobStorageRegime" });
+            Assert.Equal(job, byList["SampleJobSOList"].Single().Value<long>("JobID"));
+            Assert.Equal("keep", byList["JobStorageRegimeSOList"].Single().Value<string>("Comments"));
+            Assert.DoesNotContain(JObject.FromObject(new DataItemWrapperService().GetSampleMamagerDataItemBySampleIDList(new List<long> { a }, null)).Properties(), p => p.Value.Type == JTokenType.Array);
+        }
+
+        [Fact]
+        public void HostGathersSubContractDataOfSourceSamplesTheirContainersTestsAndNotes()
+        {
+            long job = NewJob(Next());
+            long source = NewSample(job, "Src"), copy = NewSample(job, "Copy");
+            long box = new SampleContainerService().InsertSampleContainer(new SampleContainerSO { SampleID = source, ContainerTypeID = 1 }).SampleContainerID;
+            new StorageService().InsertJobStorageRegime(new JobStorageRegimeSO { JobID = job, BelongsTo = "SampleContainer", RecordID = box.ToString(), Comments = "box" });
+            long test = new TestService().InsertTest(new TestSO { JobID = job, SampleID = source, SuiteID = 7 }).TestID;
+            new ResultService().InsertResult(new ResultSO { JobID = job, SampleID = source, TestID = test });
+            int noteType = Next();
+            new NoteService().InsertNote(new NoteSO { BelongsTo = "Test." + test, NoteTypeID = noteType, NoteText = "send" });
+            new NoteService().InsertNote(new NoteSO { BelongsTo = "Test." + test, NoteTypeID = noteType + 1, NoteText = "other" });
+            long subContract = new SubContractService().InsertSubContract(new SubContractSO { SubContractNumber = "SC1" }).SubContractID;
+            new SubContractSampleDetailService().InsertSubContractSampleDetail(new SubContractSampleDetailSO { SubContractID = subContract, SourceSampleID = source, SubContractSampleID = copy });
+
+            JToken sampleData = Run("DataItemWrapperService", "GetSubContractSampleDataItem", 1, 1, new[] { source });
+            Assert.Equal(test, sampleData["AllSampleTestSOList"].Single().Value<long>("TestID"));
+            Assert.Equal(box, sampleData["SampleContainerSOList"].Single().Value<long>("SampleContainerID"));
+            JToken extended = Run("DataItemWrapperService", "GetSubContractExtendedData", new[] { source }, noteType, new[] { job });
+            Assert.Equal("box", extended["SubContractJobStorageRegimeSOList"].Single().Value<string>("Comments"));
+            Assert.Equal("send", extended["SubContractTestNoteSOList"].Single().Value<string>("NoteText"));
+            Assert.Equal(job, extended["SubContractJobSOList"].Single().Value<long>("JobID"));
+            JToken details = Run("DataItemWrapperService", "GetManySubContractSampleDetailBySourceSampleIDs", new[] { source });
+            Assert.Equal("Copy", details["SubContractSampleSOList"].Single().Value<string>("ClientSampleNo"));
+            Assert.Equal("SC1", details["SubContractSOList"].Single().Value<string>("SubContractNumber"));
+            JToken creation = Run("DataItemWrapperService", "GetSubContractCreationData", new[] { job }, new[] { test }, new int[0]);
+            Assert.Equal(2, creation["SampleSOList"].Count());
+            Assert.Equal(source, creation["ResultSOList"].Single().Value<long>("SampleID"));
+        }
+
+        [Fact]
+        public void HostGivesTheSubContractMasterDataOfTheLocationAndDivision()
+        {
+            int location = Next();
+            short division = (short)(Next() % 30000 + 100);
+            int unitType = new UnitTypeService().InsertUnitType(new UnitTypeSO { UnitTypeName = "Unit Container" }).UnitTypeID;
+            new CommonService().InsertUnit(new UnitSO { UnitName = "Litre", UnitAbbreviation = "L", Active = true, LocationID = location, UnitTypeID = unitType });
+            new CommonService().InsertPrepAdmin(new PrepAdminSO { PrepKey = "SubContractor_Email", PrepValue = "lab@x", LocationID = location });
+            new CommonService().InsertPrepAdmin(new PrepAdminSO { PrepKey = "SubContractor_Email", PrepValue = "far@x", LocationID = location + 1 });
+            new EmailTemplateService().InsertEmailTemplate(new EmailTemplateSO { DivisionID = division, Active = true, TemplateName = "Send" });
+            new CaveatService().InsertCaveat(new CaveatSO { DivisionID = division, CaveatType = "Sub Contract", CaveatCode = "SC", Active = true });
+            new CaveatService().InsertCaveat(new CaveatSO { DivisionID = division, CaveatType = "Report", CaveatCode = "R", Active = true });
+            new VendorService().InsertVendor(new VendorSO { DivisionID = division, VendorName = "Lab AS", Active = true });
+
+            JToken data = Run("DataItemWrapperService", "GetSubContractMasterData", location, division);
+            Assert.Contains(data["CapacityUnitSOList"], u => u.Value<string>("UnitName") == "Litre");
+            Assert.Equal(new[] { "lab@x" }, data["SubContractorEmailSOList"].Select(p => p.Value<string>("PrepValue")));
+            Assert.Equal("Send", data["EmailTemplateSOList"].Single().Value<string>("TemplateName"));
+            Assert.Equal("SC", data["SubContractReasonCaveatSOList"].Single().Value<string>("CaveatCode"));
+            Assert.Equal("Lab AS", data["VendorSOList"].Single().Value<string>("VendorName"));
+        }
+
+        [Fact]
+        public void FreeTypeSettingsAreTheObjectXmlOfTypeTwentyTwo()
+        {
+            string belongsTo = Unique("FreeType.");
+            new ObjectXMLService().InsertObjectXML(new ObjectXMLSO { ObjectXMLTypeID = 22, BelongsTo = belongsTo, ObjectXMLData = "<F/>" });
+            new ObjectXMLService().InsertObjectXML(new ObjectXMLSO { ObjectXMLTypeID = 13, BelongsTo = belongsTo, ObjectXMLData = "<G/>" });
+            Assert.Equal("<F/>", Run("DataItemWrapperService", "GetFreeTypeSettings", new List<string> { belongsTo }).Single().Value<string>("ObjectXMLData"));
+            Assert.Empty(new DataItemWrapperService().GetFreeTypeSettings(null));
+        }
+
+        [Fact]
+        public void SpecsAndResultSpecsAreFoundBySampleThroughTheirLinks()
+        {
+            long job = NewJob(Next());
+            long a = NewSample(job, "A"), b = NewSample(job, "B");
+            int spec = new SpecService().InsertSpec(new SpecSO { SpecName = "ForA" }).SpecID;
+            new SampleToSpecService().InsertSampleToSpec(new SampleToSpecSO { SpecID = spec, SampleID = a, JobID = job });
+            long result = new ResultService().InsertResult(new ResultSO { JobID = job, SampleID = b }).ResultID;
+            new ResultSpecService().InsertResultSpec(new ResultSpecSO { ResultID = result, SpecID = spec });
+            Assert.Equal(spec, new SpecService().GetManySpecsByField(new List<string> { a.ToString() }, "SampleID").Single().SpecID);
+            Assert.Empty(new SpecService().GetManySpecsByField(new List<string> { b.ToString() }, "SampleID"));
+            Assert.Equal(result, new ResultSpecService().GetManyResultSpecsByField(new List<string> { b.ToString(), a.ToString() }, "SampleID").Single().ResultID);
+        }
+
+        [Fact]
+        public void EmailTemplatesReportBatchesAndJobClientsAreSearchedByTheirPositions()
+        {
+            int location = Next();
+            var mail = new EmailTemplateService();
+            mail.InsertEmailTemplate(new EmailTemplateSO { DivisionID = 4, LocationID = location, Active = true, TemplateName = "On" });
+            mail.InsertEmailTemplate(new EmailTemplateSO { DivisionID = 4, LocationID = location, Active = false, TemplateName = "Off" });
+            mail.InsertEmailTemplate(new EmailTemplateSO { DivisionID = 5, LocationID = location, Active = true, TemplateName = "Else" });
+            Assert.Equal("On", mail.EmailTemplateSearch(new WCFSearchParameter { SearchInts = new int?[] { null, 4, location }, SearchStrings = new string[] { null, null, null, "EmailTemplateID" }, SearchObjects = new object[] { true } }).Single().TemplateName);
+
+            long job = NewJob(location);
+            var batches = new ReportBatchEventService();
+            batches.InsertReportBatchEvent(new ReportBatchEventSO { BelongsTo = "Job", RecordID = (int)job, Active = true, Title = "Mine" });
+            batches.InsertReportBatchEvent(new ReportBatchEventSO { BelongsTo = "Sample", RecordID = (int)job, Active = true, Title = "Sample's" });
+            batches.InsertReportBatchEvent(new ReportBatchEventSO { BelongsTo = "Job", RecordID = (int)job, Active = false, Title = "Old" });
+            Assert.Equal("Mine", batches.ReportBatchEventSearch(new WCFSearchParameter { SearchObjects = new object[] { null, true }, SearchStrings = new[] { null, null, "Job", null }, SearchBigInts = new long?[] { job } }).Single().Title);
+
+            new JobClientService().InsertJobClient(new JobClientSO { JobID = job, ClientID = 3 });
+            new JobClientService().InsertJobClient(new JobClientSO { JobID = job + 1, ClientID = 4 });
+            Assert.Equal(3, new JobClientService().JobClientSearch(new WCFSearchParameter { SearchBigInts = new long?[] { job } }).Single().ClientID);
+        }
+        #endregion
     }
 }

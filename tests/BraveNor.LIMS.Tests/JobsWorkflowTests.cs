@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using BraveNor.LIMS.ServiceObjects;
@@ -182,6 +183,145 @@ namespace BraveNor.LIMS.Tests
             });
             Assert.Equal(new[] { 1, 2 }, service.GetJobTrackingWorkflowsByJobID(6601).Select(w => w.SchemeID));
             Assert.Equal(6601, Assert.Single(service.GetJobTrackingWorkflowsByJobIDAndSchemeID(6601, 2)).JobID);
+        }
+
+        static int TrackingProcess(string name)
+        {
+            var processes = new TrackingProcessService();
+            // The scan looks processes up by name, so every process has one.
+            foreach (TrackingProcessSO nameless in processes.GetAllTrackingProcess().Where(p => p.TrackingProcessName == null))
+            {
+                nameless.TrackingProcessName = "P" + nameless.TrackingProcessID;
+                processes.UpdateTrackingProcess(nameless);
+            }
+            return (processes.GetAllTrackingProcess().Find(p => p.TrackingProcessName == name) ?? processes.InsertTrackingProcess(new TrackingProcessSO { TrackingProcessName = name })).TrackingProcessID;
+        }
+
+        static List<Tuple<long, int>> Scanned(long id, int scheme) => new List<Tuple<long, int>> { Tuple.Create(id, scheme) };
+
+        static string Details(long jobID) => string.Join(",", new JobTrackingWorkflowDetailService().GetJobTrackingWorkflowDetailByJobID(jobID).Select(d => d.StatusID + (d.IsValid ? "" : "x")));
+
+        [Fact]
+        public void ScannedBoxesMoveTheStepOnceEveryBoxOfTheJobIsFinishedAndAnInProcessScanTakesTheCrushBack()
+        {
+            int crush = TrackingProcess("CRUSH");
+            JobSO job = new JobService().InsertJob(new JobSO { JobName = "SC1", SchemeID = 681 });
+            List<SampleSO> samples = new SampleService().InsertManySamples(new List<SampleSO> { new SampleSO { JobID = job.JobID, ClientSampleNo = "1" }, new SampleSO { JobID = job.JobID, ClientSampleNo = "2" } });
+            List<StorageItemSO> boxes = new StorageItemService().InsertManyStorageItem(new List<StorageItemSO> { new StorageItemSO { StorageItemName = "SC-1", LocationID = 68 }, new StorageItemSO { StorageItemName = "SC-2", LocationID = 68 } });
+            new StorageSecondaryItemService().InsertManyStorageSecondaryItem(samples.Select((s, i) => new StorageSecondaryItemSO { JobID = job.JobID, SampleID = s.SampleID, OrginalStorageItemID = boxes[i].StorageItemID }).ToList());
+            new JobTrackingWorkflowService().InsertJobTrackingWorkflow(new JobTrackingWorkflowSO { JobID = (int)job.JobID, AnalysisLocationID = 68, SchemeID = 681, TrackingProcessID = crush, IsValid = true });
+            new JobSamplePreparationService().InsertJobSamplePreparation(new JobSamplePreparationSO { JobID = job.JobID });
+            void Scan(long box, int status) => new JobTrackingWorkflowService().ScannItemsAndUpdateStatus(Scanned(box, 681), null, null, crush, status, 5, 6, "ann", new DateTime(2027, 3, 1));
+            (bool, int?) Crushed() => (new JobService().GetJobByID(job.JobID).SamplePrepSizingComplete, new JobSamplePreparationService().GetJobSamplePreparationByJobID(job.JobID).Single().PulverizerStatusID);
+
+            Scan(boxes[0].StorageItemID, 6);
+            Assert.Equal("", Details(job.JobID));
+            Assert.Equal((true, 18), Crushed()); // no status of type 4 flagged 16: the fallback ID
+            Scan(boxes[1].StorageItemID, 6);
+            Scan(boxes[1].StorageItemID, 6);
+            Assert.Equal("6", Details(job.JobID));
+            Scan(boxes[0].StorageItemID, 5);
+            Assert.Equal("6x,5", Details(job.JobID));
+            Assert.Equal((false, 17), Crushed());
+            Assert.Equal(new[] { boxes[1].StorageItemID.ToString() }, new JobTrackingWorkflowDependencyService().GetManyJobTrackingWorkflowDependenciesByField(boxes.Select(b => b.StorageItemID.ToString()).ToList(), "RecordID", "BelongsTo=StorageItem").Select(d => d.RecordID));
+
+            Scan(99999999, 6); // no such box, and a box of another scheme: nothing changes
+            new JobTrackingWorkflowService().ScannItemsAndUpdateStatus(Scanned(boxes[0].StorageItemID, 682), null, null, crush, 6, 5, 6, "ann", DateTime.Now);
+            Assert.Equal("6x,5", Details(job.JobID));
+        }
+
+        [Fact]
+        public void ScannedBatchesMoveTheStepOnceEveryBatchOfTheJobIsFinishedAndScannedJobsAddAStatusEachTime()
+        {
+            var service = new JobTrackingWorkflowService();
+            long Job(string name, int flag, out List<BatchSO> batches)
+            {
+                JobSO job = new JobService().InsertJob(new JobSO { JobName = name });
+                List<SampleSO> samples = new SampleService().InsertManySamples(new List<SampleSO> { new SampleSO { JobID = job.JobID, ClientSampleNo = "1" }, new SampleSO { JobID = job.JobID, ClientSampleNo = "2" } });
+                List<TestSO> tests = new TestService().InsertManyTest(samples.Select(s => new TestSO { JobID = job.JobID, SampleID = s.SampleID, SuiteID = 682, Flag = flag }).ToList());
+                batches = new BatchService().InsertManyBatch(new List<BatchSO> { new BatchSO { Name = name + "a", LocationID = 68 }, new BatchSO { Name = name + "b", LocationID = 68 } });
+                List<BatchSO> b = batches;
+                new BatchObjectsService().InsertManyBatchObjects(tests.Select((t, i) => new BatchObjectsSO { BatchID = b[i].BatchID, ObjectID = t.TestID, ObjectType = "Test", SampleID = t.SampleID }).ToList());
+                service.InsertJobTrackingWorkflow(new JobTrackingWorkflowSO { JobID = (int)job.JobID, AnalysisLocationID = 68, SchemeID = 682, TrackingProcessID = 6901, IsValid = true });
+                return job.JobID;
+            }
+            void Scan(long batch, int status) => service.ScannItemsAndUpdateStatus(null, Scanned(batch, 682), null, 6901, status, 5, 6, "ann", DateTime.Now);
+            long jobID = Job("SC2", 1024, out List<BatchSO> batches);
+
+            Scan(batches[0].BatchID, 6);
+            Assert.Equal("", Details(jobID));
+            Scan(batches[1].BatchID, 6);
+            Assert.Equal("6", Details(jobID));
+            Scan(batches[0].BatchID, 5);
+            Assert.Equal("6x,5", Details(jobID));
+            var dependencies = new JobTrackingWorkflowDependencyService();
+            Assert.Empty(dependencies.GetJobTrackingWorkflowDependencySOsByBelongsToAndRecordID("Batch", batches[0].BatchID.ToString()));
+            service.ScannItemsAndUpdateStatus(null, Scanned(batches[1].BatchID, 682), null, 6901, 6, 5, 6, "bob", DateTime.Now); // refreshes who scanned it
+            Assert.Equal("6x,5", Details(jobID));
+            JobTrackingWorkflowDependencySO finished = Assert.Single(dependencies.GetJobTrackingWorkflowDependencySOsByBelongsToAndRecordID("Batch", batches[1].BatchID.ToString()));
+            Assert.Equal(("6901", "bob"), (finished.Description, finished.CreatedBy));
+
+            long logged = Job("SC3", 0, out List<BatchSO> loggedBatches); // tests without the no-logging flag 1024: no status
+            loggedBatches.ForEach(b => Scan(b.BatchID, 6));
+            Assert.Equal("", Details(logged));
+
+            service.ScannItemsAndUpdateStatus(null, null, new List<Tuple<long, int>> { Tuple.Create(jobID, 682), Tuple.Create(jobID, 682), Tuple.Create(jobID, 683) }, 6901, 7, 5, 6, "ann", DateTime.Now);
+            Assert.Equal("6x,5,7x,7x", Details(jobID));
+        }
+
+        [Fact]
+        public void PreparationStatusesStepOnSkippingNamedOnesAndTheLastStepFinishesTheJob()
+        {
+            var names = new[] { "Waiting For Preparation", "SS-Sort", "Prep In Progress", "Milling", "RT-Cone", "Finalised" };
+            var flags = new[] { 1, 256, 4096, 8192, 64, 128 };
+            List<StatusSO> statuses = new StatusService().InsertManyStatus(names.Select((n, i) => new StatusSO { StatusTypeID = 6801, StatusName = n, Flags = flags[i] }).ToList());
+            int Status(string name) => statuses.Single(s => s.StatusName == name).StatusID;
+            var service = new JobSamplePreparationService();
+            long Job(string name, int? status)
+            {
+                long jobID = new JobService().InsertJob(new JobSO { JobName = name, StatusID = 1 }).JobID;
+                service.InsertJobSamplePreparation(new JobSamplePreparationSO { JobID = jobID, PulverizerStatusID = status });
+                return jobID;
+            }
+            long none = Job("PS-A", null), waiting = Job("PS-B", Status("Waiting For Preparation")), sorted = Job("PS-C", Status("SS-Sort")),
+                batched = Job("PS-D", Status("RT-Cone")), done = Job("PS-E", Status("RT-Cone")), last = Job("PS-F", Status("Finalised"));
+            long sample = new SampleService().InsertManySamples(new List<SampleSO> { new SampleSO { JobID = batched, ClientSampleNo = "1" } }).Single().SampleID;
+            long batch = new BatchService().InsertBatch(new BatchSO { Name = "PS", StatusID = 8, Active = true }).BatchID;
+            new BatchObjectsService().InsertBatchObjects(new BatchObjectsSO { BatchID = batch, ObjectID = sample, ObjectType = "Sample", SampleID = sample });
+
+            var when = new DateTime(2027, 3, 2, 14, 5, 9);
+            List<JobSamplePreparationSO> moved = service.ChangeNextPreparationStatus(new[] { none, waiting, sorted, batched, done, last }.Select(j => j.ToString()).ToList(), 6801, 4096, 64, 128, 30, 31, "ann", when);
+            Assert.Equal(new[] { "Waiting For Preparation", "Prep In Progress", "RT-Cone", "Finalised", "Finalised", "Finalised" },
+                moved.OrderBy(p => p.JobID).Select(p => names.Single(n => Status(n) == p.PulverizerStatusID)));
+            Assert.All(moved, p => Assert.Equal(("ann", when), (p.LastUpdatedBy, p.LastUpdatedOn.Value)));
+            Assert.Equal(2, moved.Single(p => p.JobID == sorted).BlockNumber);
+            JobSO Read(long id) => new JobService().GetJobByID(id);
+            Assert.Equal((90, null, 1), (Read(sorted).SamplePrepPCComplete.Value, Read(sorted).PrepFinishedDate, Read(sorted).StatusID));
+            Assert.Equal((100, when, 31), (Read(batched).SamplePrepPCComplete.Value, Read(batched).PrepFinishedDate.Value, Read(batched).StatusID));
+            Assert.Equal((100, 30), (Read(done).SamplePrepPCComplete.Value, Read(done).StatusID));
+            Assert.Equal((null, 1), (Read(last).SamplePrepPCComplete, Read(last).StatusID));
+            JobStatusHistorySO history = new JobStatusHistoryService().GetJobStatusHistoryByJobID(sorted);
+            Assert.Equal((2, Status("SS-Sort"), Status("RT-Cone")), (history.JobStatusHistoryTypeID, history.OldID.Value, history.NewID));
+            Assert.Equal(0, new JobStatusHistoryService().GetJobStatusHistoryByJobID(last).JobID);
+        }
+
+        [Fact]
+        public void ASamplesLabSectionsComeFromItsSuitesAndTheirDigestCodesAtTheJobsSite()
+        {
+            int Section(string name, int site) => new LabSectionService().InsertLabSection(new LabSectionSO { LabSectionName = name, LocationID = site, Active = true }).LabSectionID;
+            int direct = Section("LS-V", 6701), byDigest = Section("LS-D", 6701), elsewhere = Section("LS-X", 6702);
+            int linked = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "LSV" }).SchemeID, digested = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "LSD", DigestCode = "LSX9" }).SchemeID;
+            var links = new LinkTableService();
+            links.InsertLinkTable(new LinkTableSO { Source = "LabSection", SourceID = direct.ToString(), Target = "Variant", TargetID = linked.ToString(), Active = true });
+            foreach (int section in new[] { byDigest, elsewhere })
+                links.InsertLinkTable(new LinkTableSO { Source = "LabSection", SourceID = section.ToString(), Target = "TestMethod", TargetID = "LSX9", Active = true });
+            JobSO job = new JobService().InsertJob(new JobSO { JobName = "LS2", LocationID = 6701 });
+            List<SampleSO> samples = new SampleService().InsertManySamples(new List<SampleSO> { new SampleSO { JobID = job.JobID, ClientSampleNo = "1" }, new SampleSO { JobID = job.JobID, ClientSampleNo = "2" } });
+            new TestService().InsertManyTest(new[] { linked, digested }.Select(suite => new TestSO { JobID = job.JobID, SampleID = samples[0].SampleID, SuiteID = suite }).ToList());
+
+            var sections = new JobLabSectionsService();
+            Assert.Equal(new[] { direct, byDigest }, sections.GetJobLabSectionsForSamples(job.JobID, new List<long> { samples[0].SampleID }).Select(s => s.LabSectionID));
+            Assert.Empty(sections.GetJobLabSectionsForSamples(job.JobID, new List<long> { samples[1].SampleID }));
         }
     }
 }

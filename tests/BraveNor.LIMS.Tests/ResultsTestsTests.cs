@@ -165,6 +165,7 @@ namespace BraveNor.LIMS.Tests
             Assert.DoesNotContain(sets.GetAllEquationDetailSet(), d => d.EquationSetID == set.EquationSetID);
         }
 
+        /// <summary>Result history: newest first, deltas skip unchanged values, and SaveResultHistory (procedure InsertResultHistory) records a job's current values.</summary>
         [Fact]
         public void ResultHistoryIsReadNewestFirstAndDeltasSkipUnchangedValues()
         {
@@ -181,6 +182,10 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(3L, service.GetResultHistoryByResultID(900).AuditId);
             service.DeleteResultHistory(new ResultHistorySO { ResultID = 900, AuditId = 3 });
             Assert.Equal(1L, service.GetResultHistoryByResultID(900).AuditId);
+
+            new ResultService().InsertResult(new ResultSO { JobID = 98, SampleID = 9801, ElementSymbol = "Zn", Entry = "1", FormatedEntry = "1.0" });
+            service.SaveResultHistory(98, 5);
+            Assert.Equal(new Dictionary<long, string> { { 5, "1.0" } }, service.GetResultHistory("98.9801.Zn"));
         }
 
         [Fact]
@@ -294,10 +299,13 @@ namespace BraveNor.LIMS.Tests
                 new Result { JobID = job.JobID, SampleID = product.SampleID, ElementSymbol = "Fe", DigestCode = "XRF", FormatedEntry = "61.2" },
                 new Result { JobID = job.JobID, SampleID = duplicate.SampleID, ElementSymbol = "Fe", DigestCode = "XRF", FormatedEntry = "61.0" }
             });
+            var mill = new MillService().InsertMill(new MillSO { MillsName = "Ball mill 66", Active = true });
+            new SampleMillService().InsertSampleMill(new SampleMillSO { SampleID = product.SampleID, MillID = mill.MillID });
             var table = new ResultDataTableService().GetResultDataTableAsCSVByJobName(6, "J-66");
             Assert.Equal(new object[] { 70012L, product.SampleID }, table.Rows.Cast<System.Data.DataRow>().Select(r => r["BarCode"]));
+            Assert.Equal(new object[] { "Ball mill 66", "" }, table.Rows.Cast<System.Data.DataRow>().Select(r => r["Mill"]));
             Assert.Equal(new object[] { "61.2", "61.0" }, table.Rows.Cast<System.Data.DataRow>().Select(r => r["Fe"]));
-            Assert.Contains("<Fe>61.2</Fe>", new ResultDataTableService().GetResultDataSetAsCSVByJobName(6, "J-66"));
+            Assert.Contains("<Fe>61.2</Fe>", HostJson("ResultDataTableService", "GetResultDataSetAsCSVByJobName", "6", "\"J-66\"").Value<string>());
         }
 
         [Fact]
@@ -385,7 +393,7 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal("61.2", report[0].FormatedEntry);
         }
 
-        /// <summary>A run's details are found by the run (Search position SearchInts[2]) and carry their process step.</summary>
+        /// <summary>A run's details are found by the run (Search position SearchInts[2]; and by the given T-SQL JSON query) and carry their process step.</summary>
         [Fact]
         public void RunDetailsAreFoundByTheirRunWithTheirProcessStep()
         {
@@ -398,10 +406,13 @@ namespace BraveNor.LIMS.Tests
             var detail = Assert.Single(runs.GetInstrumentRunDetailsByInstrumentRunID(first.InstrumentRunID));
             Assert.Equal("a.csv", detail.FileName);
             Assert.Equal("Import", detail.ProcessStep.ProcessName);
+            var read = Assert.Single(runs.GetManyInstrumentRunDetailsByInstrumentRunID(new List<int> { first.InstrumentRunID }));
+            Assert.Equal("Import", read.ProcessStep.ProcessName);
+            Assert.Null(read.FileName);
             Assert.Equal("R-72", Assert.Single(runs.GetManyInstrumentRunsByField(new List<string> { "R-72" }, "RunNumber")).RunNumber);
         }
 
-        /// <summary>The Search positions that the services fill: alerts by job or record, results by job, digest and flag bits.</summary>
+        /// <summary>The Search positions that the services fill: alerts by job or record, results by job, digest and flag bits joined by AND, OR or XOR.</summary>
         [Fact]
         public void SearchPositionsFilterAlertsAndResults()
         {
@@ -417,7 +428,8 @@ namespace BraveNor.LIMS.Tests
             {
                 new Result { JobID = 64, ElementSymbol = "A", DigestCode = "FA", Flags = 5 },
                 new Result { JobID = 64, ElementSymbol = "B", DigestCode = "FA", Flags = 1 },
-                new Result { JobID = 64, ElementSymbol = "C", DigestCode = "AR", Flags = 4 }
+                new Result { JobID = 64, ElementSymbol = "C", DigestCode = "AR", Flags = 4 },
+                new Result { JobID = 64, ElementSymbol = "D", DigestCode = "FA", Flags = 2 }
             });
             Func<int?, int?, string, IEnumerable<string>> search = (flags, op, digest) => results.Search(new WCFSearchParameter
             {
@@ -426,8 +438,10 @@ namespace BraveNor.LIMS.Tests
                 SearchStrings = new[] { digest }
             }).Select(r => r.ElementSymbol);
             Assert.Equal(new[] { "A" }, search(4, null, "FA"));
-            Assert.Equal(new[] { "B" }, search(4, 1, "FA"));
-            Assert.Equal(new[] { "A", "C" }, search(4, 0, null));
+            Assert.Equal(new[] { "A" }, search(5, 0, null));
+            Assert.Equal(new[] { "A", "B", "C" }, search(5, 1, null));
+            Assert.Equal(new[] { "B", "C" }, search(5, 2, null));
+            Assert.Equal(new[] { "B" }, search(5, 2, "FA"));
         }
 
         /// <summary>The batch procedures find the jobs and first samples a batch holds, and the batches of a job and scheme.</summary>
@@ -449,6 +463,267 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(777L, Convert.ToInt64(row[4]));
             Assert.Equal(62L, Convert.ToInt64(Assert.Single(sql.ExecuteQuery("exec GetAllBatchesByJobANDScheme @jobID=" + job.JobID + ", @schemeID=620", null)).Results[0]));
             Assert.Empty(sql.ExecuteQuery("exec GetAllBatchesByJobANDScheme @jobID=" + job.JobID + ", @schemeID=621", null));
+        }
+        /// <summary>
+        /// TestInstrumentDataInfoService's job: a test's mappings lead to their import document (type 21
+        /// only), its instrument run and instrument, and the mapping's audit details of type 5.
+        /// </summary>
+        [Fact]
+        public void HostGathersATestsImportDocumentRunInstrumentAndAudit()
+        {
+            var instrument = new InstrumentService().InsertInstrument(new InstrumentSO { InstrumentName = "ICP-91" });
+            var run = new InstrumentRunService().InsertInstrumentRun(new InstrumentRunSO { RunNumber = "R-91", InstrumentID = instrument.InstrumentID });
+            var documents = new DocumentService();
+            var import = documents.InsertDocument(new DocumentSO { DocumentTypeID = 21, BelongsTo = "InstrumentRun." + run.InstrumentRunID, FileName = "r91.csv" });
+            var report = documents.InsertDocument(new DocumentSO { DocumentTypeID = 5, BelongsTo = "InstrumentRun." + run.InstrumentRunID, FileName = "r91.pdf" });
+            var test = new TestService().InsertTest(new TestSO { JobID = 91, SampleID = 9100, SuiteID = 910 });
+            Func<int, string> mapping = document => new JObject { ["ParentBelongsTo"] = "Test", ["ParentRecordID"] = test.TestID, ["ChildBelongsTo"] = "Document", ["ChildRecordID"] = document, ["Active"] = true }.ToString();
+            HostJson("TestInstrumentDataInfoService", "ProcessAuditData", mapping(import.DocumentID), "{\"BelongsTo\":\"ObjectMapping\",\"AuditDescription\":\"import\"}", "{\"AuditTypeID\":5,\"Description\":\"read r91.csv\"}");
+            HostJson("TestInstrumentDataInfoService", "ProcessAuditData", mapping(report.DocumentID), "null", "null");
+
+            var infos = (JArray)HostJson("TestInstrumentDataInfoService", "GetTestInstrumentDataInfosByField", "\"Test\"", "[\"" + test.TestID + "\",\"x\"]");
+            Assert.Equal(2, infos.Count);
+            Assert.Equal("r91.csv", infos[0]["DocumentSO"].Value<string>("FileName"));
+            Assert.Equal("R-91", infos[0]["InstrumentRunSO"].Value<string>("RunNumber"));
+            Assert.Equal("ICP-91", infos[0]["InstrumentSO"].Value<string>("InstrumentName"));
+            Assert.Equal("read r91.csv", Assert.Single(infos[0]["AuditDetailSOs"]).Value<string>("Description"));
+            Assert.Equal(JTokenType.Null, infos[1]["DocumentSO"].Type);
+            Assert.Empty(infos[1]["AuditDetailSOs"]);
+            Assert.Empty(new TestInstrumentDataInfoService().GetTestInstrumentDataInfosByField("Sample", new List<string> { "9100" }));
+        }
+
+        /// <summary>
+        /// WeighingService's job: a page of the job's results of the flagged elements, in sample order,
+        /// with the job digest's catch weight; single-element weighing blanks NR.
+        /// </summary>
+        [Fact]
+        public void HostListsTheWeighingRowsOfTheFlaggedElements()
+        {
+            var (job, standard) = WeighingJob("W-93", "W93");
+            var rows = (JArray)HostJson("WeighingService", "GetWeighingData", job.ToString(), WeighingElements, "1", "{}", "true", "93", "true", "\"\"", "null", "\"\"");
+            Assert.Equal(new[] { "S-1", "S-2" }, rows.Select(r => r.Value<string>("ClientSampleNo")));
+            Assert.Equal(new[] { "0.50", "" }, rows.Select(r => r.Value<string>("FormatedEntry")));
+            Assert.All(rows, r => Assert.Equal(30.5m, r.Value<decimal>("CatchWeight")));
+            Assert.Equal(new long[] { 9301, 9302 }, rows.Select(r => r.Value<long>("SampleBarcode")));
+        }
+
+        private const string WeighingElements = "[{\"ElementSymbol\":\"Au\",\"DigestCode\":\"W93\",\"Flags\":1,\"CatchWeight\":0},{\"ElementSymbol\":\"Ag\",\"DigestCode\":\"W93\",\"Flags\":0,\"CatchWeight\":25}]";
+
+        /// <summary>A job of two samples (S-1, S-2) with Au results of the digest, and an Ag result of S-1 measured against a standard.</summary>
+        private static (long, StandardSO) WeighingJob(string name, string digest)
+        {
+            var job = new JobService().InsertJob(new JobSO { JobName = name, LocationID = 93 });
+            var samples = new SampleService();
+            var first = samples.InsertSample(new SampleSO { JobID = job.JobID, ClientSampleNo = "S-1", SampleBarcode = 9301, SampleCategoryID = 1, SampleSequence = 1 });
+            var second = samples.InsertSample(new SampleSO { JobID = job.JobID, ClientSampleNo = "S-2", SampleBarcode = 9302, SampleCategoryID = 1, SampleSequence = 2 });
+            new DigestService().InsertDigest(new DigestSO { DigestCode = digest, SamplePerPage = 1, LocationID = 93, Active = true });
+            new JobDigestService().InsertJobDigest(new JobDigestSO { JobID = (int)job.JobID, DigestCode = digest, CatchWeight = 30.5m });
+            var standard = new StandardService().InsertStandard(new StandardSO { StandardName = "OREAS 93", LocationID = 93 });
+            new ResultService().InsertManyResults(new List<ResultSO>
+            {
+                new ResultSO { JobID = job.JobID, SampleID = second.SampleID, ElementSymbol = "Au", DigestCode = digest, Entry = "NR", FormatedEntry = "NR" },
+                new ResultSO { JobID = job.JobID, SampleID = first.SampleID, ElementSymbol = "Au", DigestCode = digest, Entry = "0.5", FormatedEntry = "0.50" },
+                new ResultSO { JobID = job.JobID, SampleID = first.SampleID, ElementSymbol = "Ag", DigestCode = digest, Entry = "3", FormatedEntry = "3", StandardID = standard.StandardID }
+            });
+            return (job.JobID, standard);
+        }
+
+        /// <summary>
+        /// The weighing rules: with a weighed element's digest the samples are paged by the digest's
+        /// SamplePerPage (DigestSearch positions); with a mapped standard element, only samples with
+        /// that element's result are listed, showing the standard and the mapped element's catch weight;
+        /// without standards, the samples of the location's PREP_WEIGHING_NOSTDS category are left out.
+        /// </summary>
+        [Fact]
+        public void WeighingPagesByTheDigestAndTakesTheMappedElementsStandard()
+        {
+            var (job, standard) = WeighingJob("W-94", "W94");
+            var service = new WeighingService();
+            var elements = Newtonsoft.Json.JsonConvert.DeserializeObject<List<JobElementSO>>(WeighingElements.Replace("W93", "W94"));
+            Func<int, List<WeighingSO>> page = n => service.GetWeighingData(job, elements, n, new Dictionary<string, string> { { "Au", "" } }, true, 93, false, "", null, "");
+            Assert.Equal(new[] { "S-1" }, page(1).Select(r => r.ClientSampleNo));
+            Assert.Equal(new[] { "S-2" }, page(2).Select(r => r.ClientSampleNo));
+            Assert.Equal(2, page(2)[0].PageCount);
+            Assert.Empty(page(3));
+
+            var mapped = Assert.Single(service.GetWeighingData(job, elements, 1, new Dictionary<string, string> { { "Au", "Ag" } }, true, 93, false, "", null, ""));
+            Assert.Equal("S-1", mapped.ClientSampleNo);
+            Assert.Equal(standard.StandardID, mapped.StandardID);
+            Assert.Equal(standard.StandardID + "-OREAS 93", mapped.StandardName);
+            Assert.Equal(25m, mapped.CatchWeight);
+
+            new CommonService().InsertPrepAdmin(new PrepAdminSO { LocationID = 94, PrepKey = "PREP_WEIGHING_NOSTDS", PrepValue = "1" });
+            Func<int, List<WeighingSO>> withoutStandards = location => service.GetWeighingData(job, elements, 1, new Dictionary<string, string>(), false, location, false, "", null, "");
+            Assert.Empty(withoutStandards(94));
+            Assert.Equal(2, withoutStandards(93).Count);
+        }
+
+        /// <summary>
+        /// BatchService's job: batch data saved by tags (samples, tests, results, batch objects), and the
+        /// batch search JobSamplePreparationService makes: by job name (SearchStrings[7]), status
+        /// (SearchInts[13]) and Active (SearchObjects[0]), with the batch's jobs and first sample.
+        /// </summary>
+        [Fact]
+        public void HostSavesBatchDataByTagsAndFindsTheBatchByJobNameAndStatus()
+        {
+            var job = new JobService().InsertJob(new JobSO { JobName = "J-92", LocationID = 92 });
+            var batches = new BatchService();
+            var ready = batches.InsertBatch(new BatchSO { Name = "B-92", StatusID = 8, Active = true });
+            var other = batches.InsertBatch(new BatchSO { Name = "B-92b", StatusID = 3, Active = true });
+            string tag = "\"Tag\":\"Sample1#Test1\"";
+            HostJson("BatchService", "UpdateBatchData", "[{\"JobID\":" + job.JobID + ",\"ClientSampleNo\":\"S-92\",\"SampleBarcode\":9201,\"SampleCategoryID\":1,\"SampleSequence\":1,\"Tag\":\"Sample1\"}]",
+                "[{\"JobID\":" + job.JobID + ",\"SuiteID\":920," + tag + "}]", "[{\"JobID\":" + job.JobID + ",\"ElementSymbol\":\"Cu\",\"DigestCode\":\"AR\"," + tag + "}]",
+                "[{\"BatchID\":" + ready.BatchID + ",\"ObjectType\":\"Test\",\"SequenceNo\":1," + tag + "},{\"BatchID\":" + other.BatchID + ",\"ObjectType\":\"Test\",\"SequenceNo\":1," + tag + "}]");
+            var result = Assert.Single(new ResultService().GetResultsByBatchID(ready.BatchID));
+            Assert.Equal("S-92", new SampleService().GetSampleByID(result.SampleID).ClientSampleNo);
+
+            Func<string, string> search = name => new JObject
+            {
+                ["SearchObjects"] = new JArray(true, null),
+                ["SearchInts"] = new JArray(Enumerable.Range(0, 17).Select(i => i == 13 ? (int?)8 : null)),
+                ["SearchStrings"] = new JArray(Enumerable.Range(0, 11).Select(i => i == 7 ? name : null))
+            }.ToString();
+            var found = Assert.Single((JArray)HostJson("BatchService", "BatchSearch", search("J-92")));
+            Assert.Equal(ready.BatchID, found.Value<long>("BatchID"));
+            Assert.Equal("J-92", found.Value<string>("JobNames"));
+            Assert.Equal("S-92", found.Value<string>("FirstTrialSample"));
+            Assert.Equal(9201L, found.Value<long>("FirstSampleBarcode"));
+            Assert.Empty((JArray)HostJson("BatchService", "BatchSearch", search("J-NONE")));
+        }
+
+        /// <summary>QCRuleMethodDetailService's job: a method's sample categories are stored, listed by method and removed.</summary>
+        [Fact]
+        public void HostListsAQcRuleMethodsSampleCategories()
+        {
+            var stored = (JArray)HostJson("QCRuleMethodDetailService", "InsertManyQCRuleMethodDetail", "[{\"QCRuleMethodID\":95,\"SampleCategoryID\":2},{\"QCRuleMethodID\":95,\"SampleCategoryID\":4},{\"QCRuleMethodID\":96,\"SampleCategoryID\":2}]");
+            HostJson("QCRuleMethodDetailService", "DeleteManyQCRuleMethodDetail", new JArray(stored[0]).ToString());
+            var listed = (JArray)HostJson("QCRuleMethodDetailService", "GetAllQCRuleMethodDetailByQCRuleMethodID", "95");
+            Assert.Equal(new[] { 4 }, listed.Select(d => d.Value<int>("SampleCategoryID")));
+        }
+
+        /// <summary>A rule set's lines carry their rule method and the method its sample categories.</summary>
+        [Fact]
+        public void QcRuleSetLinesCarryTheirMethodWithItsSampleCategories()
+        {
+            var method = new QCRuleMethodService().InsertQCRuleMethod(new QCRuleMethodSO { QCRuleMethodName = "Westgard 1-3s" });
+            new QCRuleMethodDetailService().InsertQCRuleMethodDetail(new QCRuleMethodDetailSO { QCRuleMethodID = method.QCRuleMethodID, SampleCategoryID = 3 });
+            var lines = new QCRuleSetDetailService();
+            var line = lines.InsertQCRuleSetDetail(new QCRuleSetDetailSO { QCRuleSetID = 951, QCRuleMethodID = method.QCRuleMethodID, FlagColour = "red" });
+            var read = Assert.Single(lines.GetManyQCRuleSetDetail(new List<int> { line.QCRuleSetDetailID }));
+            Assert.Equal("Westgard 1-3s", read.QCRuleMethod.QCRuleMethodName);
+            Assert.Equal(3, Assert.Single(read.QCRuleMethod.QCRuleMethodDetails).SampleCategoryID);
+        }
+
+        /// <summary>
+        /// Rules behind ResultService and TestService: results of the client's mapped samples with their
+        /// additional units split by flag (2: report setting, 8: limit), results created from the job's
+        /// elements of a scheme, and field lookups kept to extraParameter.
+        /// </summary>
+        [Fact]
+        public void ClientMappedResultsJobElementResultsAndFieldLookupsWithConditions()
+        {
+            var results = new ResultService();
+            results.InsertManyResults(new List<ResultSO>
+            {
+                new ResultSO { JobID = 97, SampleID = 9701, ElementSymbol = "Fe" },
+                new ResultSO { JobID = 97, SampleID = 9702, ElementSymbol = "Si" }
+            });
+            new ClientService().InsertClientMapping(new ClientMappingSO { BelongsTo = "Sample", ClientID = 97, RecordID = 9702 });
+            var si = Assert.Single(results.GetResultsByClientMappingSamples(97));
+            Assert.Equal("Si", si.ElementSymbol);
+            new ResultAdditionalUnitService().InsertManyResultAdditionalUnit(new List<ResultAdditionalUnitSO>
+            {
+                new ResultAdditionalUnitSO { ResultID = si.ResultID, Flags = 2, Entry = "report" },
+                new ResultAdditionalUnitSO { ResultID = si.ResultID, Flags = 10, Entry = "limit" },
+                new ResultAdditionalUnitSO { ResultID = si.ResultID, Flags = 0, Entry = "neither" }
+            });
+            si = Assert.Single(results.GetResultsByClientMappingSamples(97));
+            Assert.Equal("report", Assert.Single(si.ReportSettingAdditionalUnitList).Entry);
+            Assert.Equal("limit", Assert.Single(si.AdditionalLimitList).Entry);
+
+            new JobElementService().InsertJobElement(new JobElementSO { JobID = 97, SchemeID = 970, ElementSymbol = "Pt", DigestCode = "FA50", ReportOrder = 1 });
+            var test = Assert.Single(new TestService().CreateTestsAndResults(new List<TestSO> { new TestSO { JobID = 97, SampleID = 9701, SuiteID = 970 } }, "JobElement"));
+            Assert.Equal("Pt", Assert.Single(results.GetResultsByTestIDs(test.TestID.ToString())).ElementSymbol);
+
+            var parameters = new PrecisionParameterService();
+            parameters.InsertPrecisionParameter(new PrecisionParameterSO { Name = "r", BelongsTo = "SchemeElement", RecordID = "9770" });
+            parameters.InsertPrecisionParameter(new PrecisionParameterSO { Name = "R", BelongsTo = "Element", RecordID = "9770" });
+            Assert.Equal("r", Assert.Single(parameters.GetManyPrecisionParametersByField(new List<string> { "9770" }, "RecordID", "BelongsTo=SchemeElement")).Name);
+            Assert.Equal(2, parameters.GetManyPrecisionParametersByField(new List<string> { "9770" }, "RecordID", "").Count);
+        }
+        /// <summary>
+        /// A standard saved with its details: the certificate takes the new standard, defaults follow
+        /// their ActionRequired (any other value is left out), new notes are keyed "Standard.&lt;id&gt;";
+        /// GetStandardByIDWithDetails reads back only the parts named.
+        /// </summary>
+        [Fact]
+        public void StandardsAreSavedWithTheirDetailsAndReadBackByTheNamedParts()
+        {
+            var service = new StandardService();
+            var saved = service.SaveStandardWithDefailInfo(new StandardSO { StandardName = "GBM 99", LocationID = 1, Active = true }, new StandardCertSO { StandardCertNo = "C-99" },
+                new List<StandardCRMDefaultSO> { new StandardCRMDefaultSO { ActionRequired = "Insert", ElementSymbol = "Au" }, new StandardCRMDefaultSO { ActionRequired = "Keep", ElementSymbol = "Cu" } },
+                new List<StandardSO> { new StandardSO { LocationID = 99, ActionRequired = "Insert" } },
+                new List<NoteSO> { new NoteSO { ActionRequired = "Insert", NoteText = "keep cool", NoteTypeID = 1 } });
+            var read = service.GetStandardByIDWithDetails(saved.StandardID, new List<string> { "StandardCert", "StandardCRMDefault", "AssignedLocations", "Notes" });
+            Assert.Equal("C-99", read.StandardCertSO.StandardCertNo);
+            Assert.Equal("Au", Assert.Single(read.StandardCRMDefaultSOs).ElementSymbol);
+            Assert.Equal(99, Assert.Single(read.AssignedLocations).LocationID);
+            Assert.Equal("Standard." + saved.StandardID, Assert.Single(read.NoteSOs).BelongsTo);
+            Assert.Null(service.GetStandardByIDWithDetails(saved.StandardID, new List<string> { "Notes" }).StandardCertSO);
+        }
+
+        /// <summary>A set saves only details marked Insert with a negative ID; a set within a set yields its standards too.</summary>
+        [Fact]
+        public void StandardSetsSaveNewDetailsAndNestedSetsYieldTheirStandards()
+        {
+            var standards = new StandardService();
+            var a = standards.InsertStandard(new StandardSO { StandardName = "SS-A" });
+            var b = standards.InsertStandard(new StandardSO { StandardName = "SS-B" });
+            var sets = new StandardSetService();
+            Func<int, string, string, StandardSetDetailSO> detail = (id, kind, record) => new StandardSetDetailSO { StandardSetDetailID = id, ActionRequired = "Insert", BelongsTo = kind, RecordID = record };
+            var inner = sets.SaveStandardSetWithDetails(new StandardSetSO { StandardSetName = "Inner" },
+                new List<StandardSetDetailSO> { detail(-1, "Standard", a.StandardID.ToString()), detail(0, "Standard", b.StandardID.ToString()) });
+            Assert.Equal("SS-A", Assert.Single(inner.StandardSetDetailSOs).StandardSO.StandardName);
+            var outer = sets.SaveStandardSetWithDetails(new StandardSetSO { StandardSetName = "Outer" },
+                new List<StandardSetDetailSO> { detail(-1, "Standard", b.StandardID.ToString()), detail(-2, "StandardSet", inner.StandardSetID.ToString()) });
+            Assert.Equal(new[] { "SS-A", "SS-B" }, new StandardSetDetailService().GetStandardSOsByStandardSetIds(new List<string> { outer.StandardSetID.ToString() }).Select(s => s.StandardName).OrderBy(n => n));
+        }
+
+        /// <summary>An instrument saved with its details: its new configuration, and the schedules and links marked Insert, pointed at it.</summary>
+        [Fact]
+        public void InstrumentsAreSavedWithTheirConfigurationSchedulesAndLinks()
+        {
+            var service = new InstrumentService();
+            var saved = service.SaveInstrumentWithDetailInfo(new InstrumentSO { InstrumentName = "AAS-99" }, new InstrumentConfigurationSO { Model = "M-99" },
+                new List<LinkTableSO> { new LinkTableSO { ActionRequired = "Insert", Source = "Instrument", Target = "Scheme", TargetID = "990" }, new LinkTableSO { ActionRequired = "None", Source = "Instrument", Target = "Scheme", TargetID = "991" } },
+                new List<WorkOrderScheduleDetailSO> { new WorkOrderScheduleDetailSO { ActionRequired = "Insert", BelongsTo = "Instrument", TaskToPerform = "calibrate" } });
+            string id = saved.InstrumentID.ToString();
+            Assert.Equal("M-99", new InstrumentConfigurationService().GetInstrumentConfigurationByInstrumentConfigurationID(service.GetInstrumentByID(saved.InstrumentID).InstrumentConfigurationID).Model);
+            Assert.Equal(new[] { "990" }, new LinkTableService().GetAllLinkTable().Where(l => l.Source == "Instrument" && l.SourceID == id).Select(l => l.TargetID));
+            Assert.Equal("calibrate", Assert.Single(new WorkOrderScheduleDetailService().GetAllWorkOrderScheduleDetail(), w => w.BelongsTo == "Instrument" && w.RecordID == id).TaskToPerform);
+        }
+        /// <summary>
+        /// The JSON query ResultSpec.InsertOrUpdateReportFormatForResultSpec: a result's spec row takes
+        /// the report format (the first item of a result and spec counts); a result without one gets a row.
+        /// </summary>
+        [Fact]
+        public void ReportFormatsOfResultSpecsAreUpdatedOrInsertedByJson()
+        {
+            var specs = new ResultSpecService();
+            specs.InsertOrUpdateReportFormatForResultSpecByJson(new List<ResultSpecSO>
+            {
+                new ResultSpecSO { ResultID = 9901, SpecID = 7, SpecName = "Gold", ReportFormat = "0.00", CreatedBy = "ann" },
+                new ResultSpecSO { ResultID = 9901, SpecID = 7, ReportFormat = "ignored" }
+            });
+            specs.InsertOrUpdateReportFormatForResultSpecByJson(new List<ResultSpecSO>
+            {
+                new ResultSpecSO { ResultID = 9901, SpecID = 7, ReportFormat = "0.000", CreatedBy = "bob" },
+                new ResultSpecSO { ResultID = 9902, SpecID = 7, ReportFormat = "0.0" }
+            });
+            var stored = specs.GetManyResultSpecsByField(new List<string> { "9901", "9902" }, "ResultID");
+            Assert.Equal(new[] { "0.000", "0.0" }, stored.Select(r => r.ReportFormat));
+            Assert.Equal("Gold", stored[0].SpecName);
+            Assert.Equal("bob", stored[0].LastUpdatedBy);
         }
     }
 }

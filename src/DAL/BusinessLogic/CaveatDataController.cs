@@ -6,6 +6,11 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class CaveatDataController : DataController<Caveat>
     {
+        /// <summary>The sub-contract data searches by division (SearchInts[1]), kind ("Sub Contract" in SearchStrings[2]) and Active (SearchObjects[0]).</summary>
+        protected override string[] SearchIntColumns { get { return new[] { null, "DivisionID" }; } }
+        protected override string[] SearchStringColumns { get { return new[] { null, null, "CaveatType" }; } }
+        protected override string[] SearchObjectColumns { get { return new[] { "Active" }; } }
+
         public List<Caveat> ProcessManyCaveatXML(List<Caveat> items, DbTransaction dbTransaction = null)
         {
             return ProcessManyXML(items, dbTransaction);

@@ -6,6 +6,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class ChartDataController : DataController<Chart>
     {
+        /// <summary>SearchBigInts: ChartID, ChartDataID, ChartSetID (SearchChartQueryProcessor gives the chart set).</summary>
+        protected override string[] SearchBigIntColumns { get { return new[] { "ChartID", "ChartDataID", "ChartSetID" }; } }
+
         public List<Chart> ProcessManyChartXML(List<Chart> items, DbTransaction dbTransaction = null)
         {
             return ProcessManyXML(items, dbTransaction);

@@ -6,6 +6,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class ChartDataDataController : DataController<ChartData>
     {
+        /// <summary>SearchBigInts: ChartDataID, ChartSetID (SearchChartDataQueryProcessor gives the chart set).</summary>
+        protected override string[] SearchBigIntColumns { get { return new[] { "ChartDataID", "ChartSetID" }; } }
+
         public List<ChartData> ProcessManyChartDataXML(List<ChartData> items, DbTransaction dbTransaction = null)
         {
             return ProcessManyXML(items, dbTransaction);

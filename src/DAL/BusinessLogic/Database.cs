@@ -159,14 +159,21 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             @"^\s*exec(?:ute)?\s+(?:\[?dbo\]?\.)?\[?(?<name>\w+)\]?(?<args>.*?)\s*;?\s*$",
             RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex NamedArgument = new Regex(@"^@(?<name>\w+)\s*=\s*(?<value>.*)$", RegexOptions.Singleline);
+        private static readonly Regex DynamicExecCall = new Regex(
+            @"^\s*declare\s+@(?<var>\w+)\s+n?varchar\s*\(\s*\w+\s*\)\s*=\s*N?'(?<name>\w+)'\s*;\s*exec(?:ute)?\s+@\k<var>\b(?<args>.*)$",
+            RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
         /// <summary>
         /// Given SQL runs as written, but for the T-SQL call form: <c>exec [dbo.]Name @a = x, ...</c>
-        /// and <c>EXEC [Name] 'x', 'y'</c> become a call of the PostgreSQL function Name.
+        /// and <c>EXEC [Name] 'x', 'y'</c> become a call of the PostgreSQL function Name, as does
+        /// <c>declare @sp nvarchar(n) = N'Name'; exec @sp @a = x</c>.
         /// </summary>
         public static string Translate(string sql)
         {
             if (sql == null) return null;
+            // declare @sp nvarchar(4000) = N'Name'; exec @sp @a = x: the procedure named in a variable.
+            Match dynamic = DynamicExecCall.Match(sql);
+            if (dynamic.Success) sql = "exec " + dynamic.Groups["name"].Value + dynamic.Groups["args"].Value;
             Match call = ExecCall.Match(sql);
             if (!call.Success) return sql;
             var arguments = new List<string>();

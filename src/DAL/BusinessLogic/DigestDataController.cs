@@ -8,6 +8,11 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
     /// <summary>Digests are keyed by their code.</summary>
     public class DigestDataController : DataController<Digest>
     {
+        /// <summary>Search (as SampleService.GetSamplesToWeigh fills it): SearchInts[0] LocationID, SearchStrings[1] DigestCode, SearchObjects[0] Active.</summary>
+        protected override string[] SearchIntColumns { get { return new[] { "LocationID" }; } }
+        protected override string[] SearchStringColumns { get { return new[] { null, "DigestCode" }; } }
+        protected override string[] SearchObjectColumns { get { return new[] { "Active" }; } }
+
         public Digest GetDigestByDigestCode(string digestCode, DbTransaction dbTransaction = null)
         {
             return Query("select * from digest where digestcode = @digestCode", new { digestCode }, dbTransaction).FirstOrDefault();

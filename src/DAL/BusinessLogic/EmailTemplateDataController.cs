@@ -8,6 +8,10 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class EmailTemplateDataController : DataController<EmailTemplate>
     {
+        /// <summary>The wrappers search by division (SearchInts[1]), location ([2]) and Active (SearchObjects[0]).</summary>
+        protected override string[] SearchIntColumns { get { return new[] { null, "DivisionID", "LocationID" }; } }
+        protected override string[] SearchObjectColumns { get { return new[] { "Active" }; } }
+
         public List<EmailTemplate> ProcessManyEmailTemplateXML(List<EmailTemplate> items, DbTransaction dbTransaction = null)
         {
             return ProcessManyXML(items, dbTransaction);

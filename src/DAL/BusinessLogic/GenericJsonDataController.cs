@@ -46,17 +46,24 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 "select * from " + function + "(@queryData)", new { queryData = queryData ?? string.Empty }, dbTransaction).ToList());
         }
 
+        /// <summary>T-SQL's table hint WITH (NOLOCK), which PostgreSQL has no use for.</summary>
+        private static readonly Regex NoLock = new Regex(@"\s+WITH\s*\(\s*NOLOCK\s*\)", RegexOptions.IgnoreCase);
+        /// <summary>A closing FOR JSON PATH[, INCLUDE_NULL_VALUES]: ExecuteQueryByJson gives the rows back as such JSON itself.</summary>
+        private static readonly Regex ForJson = new Regex(@"\s+FOR\s+JSON\s+PATH\s*(,\s*INCLUDE_NULL_VALUES\s*)?;?\s*$", RegexOptions.IgnoreCase);
+
         /// <summary>
         /// The same call for a query that writes: with a mode Entity.Query the named function runs;
-        /// any other mode names the entity and queryData is the SQL to run, its rows given back as JSON.
+        /// any other mode names the entity and queryData is the SQL to run, its rows given back as JSON
+        /// (a JSON array of row objects, nulls included, as FOR JSON PATH, INCLUDE_NULL_VALUES gives).
         /// </summary>
         public string ExecuteQueryByJson(string mode, string queryData, DbTransaction dbTransaction = null)
         {
             if (Mode.IsMatch(mode ?? ""))
                 return GenericSearchByJson(mode, queryData, dbTransaction);
+            string sql = queryData == null ? null : ForJson.Replace(NoLock.Replace(queryData, ""), "");
             return Database.Run(dbTransaction, c =>
             {
-                var rows = c.Query(Database.Translate(queryData), null, dbTransaction)
+                var rows = c.Query(Database.Translate(sql), null, dbTransaction)
                     .Select(row => (IDictionary<string, object>)row).ToList();
                 return JsonConvert.SerializeObject(rows);
             });

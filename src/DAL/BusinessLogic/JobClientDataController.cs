@@ -11,6 +11,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
     /// </summary>
     public class JobClientDataController : DataController<JobClient>
     {
+        /// <summary>A job's clients: the job in SearchBigInts[0].</summary>
+        protected override string[] SearchBigIntColumns { get { return new[] { "JobID" }; } }
+
         private const string SameRow = " where jobid = @JobID and clientid = @ClientID and belongsto is not distinct from @BelongsTo and recordid is not distinct from @RecordID";
 
         public List<JobClient> ProcessManyJobClientXML(List<JobClient> items, DbTransaction dbTransaction = null)

@@ -18,9 +18,10 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return GetManyByField(xml, field, extraParameter, dbTransaction);
         }
 
+        /// <summary>The details of the job reports whose ids the XML lists (GetManyJobReportsDetailByJobReportsID).</summary>
         public List<JobReportsDetail> GetManyByIDs(string xml, DbTransaction dbTransaction = null)
         {
-            return GetManyByField(xml, "JobReportsDetailID", dbTransaction);
+            return GetManyByField(xml, "JobReportsID", dbTransaction);
         }
     }
 }

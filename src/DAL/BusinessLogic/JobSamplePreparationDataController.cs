@@ -13,10 +13,18 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return Query("select * from jobsamplepreparation where jobid = @jobID order by jobsamplepreparationid", new { jobID }, dbTransaction);
         }
 
-        /// <summary>The preparations of the jobs listed in the XML (&lt;Root&gt;&lt;JobID&gt;...).</summary>
+        /// <summary>
+        /// The preparations of the jobs listed in the XML (&lt;Root&gt;&lt;JobID&gt;...), each with its job's
+        /// name where it has none of its own (ChangeNextPreparationStatus finds the job's batches by it).
+        /// </summary>
         public List<JobSamplePreparation> GetManyByIDS(string xml, DbTransaction dbTransaction = null)
         {
-            return GetManyByField(xml, "JobID", dbTransaction);
+            List<JobSamplePreparation> preparations = GetManyByField(xml, "JobID", dbTransaction);
+            foreach (JobSamplePreparation preparation in preparations.Where(p => string.IsNullOrEmpty(p.JobName)))
+            {
+                preparation.JobName = new JobDataController().GetOne(preparation.JobID, dbTransaction)?.JobName;
+            }
+            return preparations;
         }
 
         public List<JobSamplePreparation> GetJobSamplePreparationByClientID(int clientID, DbTransaction dbTransaction = null)

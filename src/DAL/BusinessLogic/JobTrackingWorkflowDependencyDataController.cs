@@ -8,6 +8,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class JobTrackingWorkflowDependencyDataController : DataController<JobTrackingWorkflowDependency>
     {
+        /// <summary>SearchStrings[0]: BelongsTo, [1]: RecordID (GetJobTrackingWorkflowDependencySOsByBelongsToAndRecordID).</summary>
+        protected override string[] SearchStringColumns { get { return new[] { "BelongsTo", "RecordID" }; } }
+
         public List<JobTrackingWorkflowDependency> ProcessManyJobTrackingWorkflowDependencyXML(List<JobTrackingWorkflowDependency> items, DbTransaction dbTransaction = null)
         {
             return ProcessManyXML(items, dbTransaction);

@@ -8,6 +8,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class LabelSettingDataController : DataController<LabelSetting>
     {
+        /// <summary>GetLabelSettingsByLocationID: SearchInts[1] the location, SearchObjects[0] the Active value.</summary>
+        protected override string[] SearchIntColumns { get { return new string[] { null, "LocationID" }; } }
+        protected override string[] SearchObjectColumns { get { return new string[] { "Active" }; } }
 
         /// <summary>The settings of the label type that print with the report template.</summary>
         public List<LabelSetting> GetLabelSettingsByReportTemplateID(int labelTypeID, int reportTemplateID, DbTransaction dbTransaction = null)

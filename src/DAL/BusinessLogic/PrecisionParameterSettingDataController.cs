@@ -12,10 +12,10 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return ProcessManyXML(items, dbTransaction);
         }
 
-        /// <summary>The rows whose column <paramref name="searchField"/> holds one of the values in the XML list.</summary>
+        /// <summary>The rows whose column <paramref name="searchField"/> holds one of the values in the XML list and that meet extraParameter ("BelongsTo=SchemeElement"; empty adds nothing).</summary>
         public List<PrecisionParameterSetting> GetManyPrecisionParameterSettingsByField(string xml, string searchField, string extraParameter, DbTransaction dbTransaction = null)
         {
-            return GetManyByField(xml, searchField, dbTransaction);
+            return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
     }
 }

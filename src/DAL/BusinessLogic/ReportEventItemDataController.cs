@@ -8,6 +8,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 {
     public class ReportEventItemDataController : DataController<ReportEventItem>
     {
+        /// <summary>SearchInts[2]: the batch (GetManyReportEventItemByReportBatchEventID).</summary>
+        protected override string[] SearchIntColumns { get { return new string[] { null, null, "ReportBatchEventID" }; } }
+
         public List<ReportEventItem> ProcessManyReportEventItemXML(List<ReportEventItem> items, DbTransaction dbTransaction = null)
         {
             return ProcessManyXML(items, dbTransaction);

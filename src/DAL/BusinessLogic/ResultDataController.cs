@@ -31,8 +31,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         protected override string[] SearchStringColumns { get { return new[] { "DigestCode" }; } }
 
         /// <summary>
-        /// SearchInts[4] holds flag bits and SearchInts[5] how they test: with 0 or none, the
-        /// results that have all those bits set; with any other operator, those that have none of them.
+        /// SearchInts[4] holds flag bits and SearchInts[5] how their tests join, as ResultService.ResultSearch
+        /// sets out (0 = AND, 1 = OR, 2 = XOR): with 0 or none, the results that have all those bits set;
+        /// with 1, those that have any of them; with 2, those that have an odd number of them (one of two).
         /// </summary>
         public override List<Result> Search(ServiceObjects.WCFSearchParameter parameter, DbTransaction dbTransaction = null)
         {
@@ -40,7 +41,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             int? flagsOperator = parameter != null && parameter.SearchInts != null && parameter.SearchInts.Length > 5 ? parameter.SearchInts[5] : null;
             List<Result> results = base.Search(parameter, dbTransaction);
             if (flags.HasValue)
-                results = results.Where(r => (flagsOperator ?? 0) == 0 ? (r.Flags & flags.Value) == flags.Value : (r.Flags & flags.Value) == 0).ToList();
+                results = results.Where(r => flagsOperator == 1 ? (r.Flags & flags.Value) != 0
+                    : flagsOperator == 2 ? System.Numerics.BitOperations.PopCount((uint)(r.Flags & flags.Value)) % 2 == 1
+                    : (r.Flags & flags.Value) == flags.Value).ToList();
             return WithSamples(results, dbTransaction);
         }
         #endregion
@@ -187,10 +190,10 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return Ordered("r.sampleid::text = any(@ids)", new { ids = IdList.Split(sampleIDs) }, dbTransaction);
         }
 
-        /// <summary>The results of the client's jobs.</summary>
+        /// <summary>The results of the samples that the client's mappings name (ClientMapping rows of BelongsTo "Sample", RecordID the sample).</summary>
         public List<Result> GetResultsByClientMappingSamples(int clientID, DbTransaction dbTransaction = null)
         {
-            return Ordered("r.jobid in (select jobid from job where clientid = @clientID)", new { clientID }, dbTransaction);
+            return Ordered("r.sampleid in (select recordid from clientmapping where clientid = @clientID and belongsto = 'Sample')", new { clientID }, dbTransaction);
         }
 
         public List<Result> GetResultsByTestIDs(string testIDs, DbTransaction dbTransaction = null)

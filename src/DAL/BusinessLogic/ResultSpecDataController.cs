@@ -12,10 +12,16 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return ProcessManyXML(items, dbTransaction);
         }
 
-        /// <summary>The rows whose column <paramref name="searchField"/> holds one of the values in the XML list.</summary>
+        /// <summary>
+        /// The rows whose column <paramref name="searchField"/> holds one of the values in the XML list;
+        /// by SampleID (which a result spec has not), those of the listed samples' results.
+        /// </summary>
         public List<ResultSpec> GetManyResultSpecsByField(string xml, string searchField, string extraParameter, DbTransaction dbTransaction = null)
         {
-            return GetManyByField(xml, searchField, dbTransaction);
+            if (string.Equals(searchField, "SampleID", System.StringComparison.OrdinalIgnoreCase))
+                return Query("select rs.* from resultspec rs join result r on r.resultid = rs.resultid where r.sampleid::text = any(@values) order by rs.resultspecid",
+                    new { values = System.Xml.Linq.XElement.Parse(xml).Elements().Select(e => e.Value.Trim()).ToArray() }, dbTransaction);
+            return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
 
         /// <summary>GetManyResultSpecsByField with no further condition.</summary>

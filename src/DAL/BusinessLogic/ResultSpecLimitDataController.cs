@@ -32,7 +32,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 
         public List<ResultSpecLimit> GetManyResultSpecLimitsByField(string xml, string searchField, string extraParameter, DbTransaction dbTransaction = null)
         {
-            return GetManyByField(xml, searchField, dbTransaction);
+            return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
 
         public List<ResultSpecLimit> GetManyResultSpecLimitsBySampleIDAndSpecID(long sampleID, int specID, DbTransaction dbTransaction = null)

@@ -44,7 +44,8 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 
         /// <summary>
         /// The job's samples, in sequence, that have a result of the digest (any digest when none is
-        /// given) and of one of the comma-separated element symbols (any when none), which also meets
+        /// given) and of one of the comma-separated element symbols, bare or quoted as WeighingService
+        /// lists them ("'Cu','Fe'"; any when none), which also meets
         /// resultFlags: given SQL conditions on the row Result (" AND ISNULL(Result.Flags,0) &amp; 2!=2 ...").
         /// </summary>
         public List<Sample> GetSampleByJobIDWithNoFlags(long jobID, string digestCode, string elementSymbols, string resultFlags, DbTransaction dbTransaction = null)
@@ -62,7 +63,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 
         private List<Sample> WithResults(long jobID, string digestCode, string elementSymbols, string resultFlags, int? excludedCategory, DbTransaction dbTransaction)
         {
-            string[] symbols = (elementSymbols ?? "").Split(',').Select(e => e.Trim()).Where(e => e.Length > 0).ToArray();
+            string[] symbols = (elementSymbols ?? "").Split(',').Select(e => e.Trim().Trim('\'')).Where(e => e.Length > 0).ToArray();
             return Query("select s.* from sample s where s.jobid = @jobID"
                 + " and (@excludedCategory is null or coalesce(s.samplecategoryid, 0) <> @excludedCategory)"
                 + " and exists (select 1 from result Result where Result.sampleid = s.sampleid"

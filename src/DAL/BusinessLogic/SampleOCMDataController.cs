@@ -11,10 +11,10 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return ProcessManyXML(items, dbTransaction);
         }
 
-        /// <summary>The job's SampleOCM samples, in sequence.</summary>
+        /// <summary>The job's SampleOCM samples, in sequence (the job and sequence are the sample rows': a OCM row keeps only its own fields).</summary>
         public List<SampleOCM> GetManyByJobID(long jobID, DbTransaction dbTransaction = null)
         {
-            return Query("select * from sampleocm where jobid = @jobID order by samplesequence, sampleid", new { jobID }, dbTransaction);
+            return Query("select k.* from sampleocm k join sample s on s.sampleid = k.sampleid where s.jobid = @jobID order by s.samplesequence, k.sampleid", new { jobID }, dbTransaction);
         }
 
         /// <summary>The rows of the comma-separated sample ids.</summary>

@@ -11,10 +11,10 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return ProcessManyXML(items, dbTransaction);
         }
 
-        /// <summary>The job's SampleOP samples, in sequence.</summary>
+        /// <summary>The job's SampleOP samples, in sequence (the job and sequence are the sample rows': a OP row keeps only its own fields).</summary>
         public List<SampleOP> GetManyByJobID(long jobID, DbTransaction dbTransaction = null)
         {
-            return Query("select * from sampleop where jobid = @jobID order by samplesequence, sampleid", new { jobID }, dbTransaction);
+            return Query("select k.* from sampleop k join sample s on s.sampleid = k.sampleid where s.jobid = @jobID order by s.samplesequence, k.sampleid", new { jobID }, dbTransaction);
         }
 
         /// <summary>The rows of the comma-separated sample ids.</summary>

@@ -35,6 +35,10 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// <summary>The specs whose searchField holds one of the XML list's values, kept to extraParameter's "Column=Value" pairs.</summary>
         public List<Spec> GetManySpecsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
         {
+            // By SampleID (which a spec has not): the specs given to the listed samples (SampleToSpec).
+            if (string.Equals(searchField, "SampleID", StringComparison.OrdinalIgnoreCase))
+                return Query("select * from spec where specid in (select specid from sampletospec where sampleid::text = any(@values)) order by specid",
+                    new { values = System.Xml.Linq.XElement.Parse(xml).Elements().Select(e => e.Value.Trim()).ToArray() }, dbTransaction);
             return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
 

@@ -26,9 +26,13 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return Query("select * from " + Table + " where jobid = @jobID order by storagesecondaryitemid", new { jobID }, dbTransaction);
         }
 
-        /// <summary>The items whose field holds one of the values in the XML; extraParameter narrows nothing here.</summary>
+        /// <summary>
+        /// The items whose field holds one of the values in the XML; extraParameter narrows nothing here.
+        /// Callers name the first box OriginalStorageItemID, the column the entity spells OrginalStorageItemID.
+        /// </summary>
         public List<StorageSecondaryItem> GetManyStorageSecondaryItemsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
         {
+            if (string.Equals(searchField, "OriginalStorageItemID", StringComparison.OrdinalIgnoreCase)) searchField = "OrginalStorageItemID";
             return GetManyByField(xml, searchField, dbTransaction);
         }
     }

@@ -48,7 +48,7 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors
             }
 
             ObjectToCaveatService objectToCaveatService = new ObjectToCaveatService();
-            objectToCaveats = objectToCaveatService.GetManyObjectToCaveatsByBelongsToAndRecordIDs("Test", recordIDs);
+            objectToCaveats = objectToCaveatService.GetManyObjectToCaveatsByBelongsToAndRecordIDs(belongsToParameter.Value, recordIDs);
 
             return objectToCaveats;
         }

@@ -41,10 +41,10 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors {
             // LanguageID is optional; null is passed when it is absent or does not resolve to an
             // int.
             int? languageID = null;
-            // languageIDQueryParam may be null here, and it is passed to GetParamValue as it is.
-            bool isGetLanguageIDNotSync =
+            int tryLanguageID = 0;
+            bool isGetLanguageIDNotSync = languageIDQueryParam != null &&
                 QueryProcessorHelper.GetParamValue(languageIDQueryParam, currentReturnData,
-                    out int tryLanguageID);
+                    out tryLanguageID);
 
             if (isGetLanguageIDNotSync) {
                 languageID = tryLanguageID;

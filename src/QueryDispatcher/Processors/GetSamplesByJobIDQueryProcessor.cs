@@ -42,7 +42,7 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors
                         QueryParams = new List<QueryParamSO> { 
                         new QueryParamSO()
                         {
-                            Name = QueryParamEnum.SampleIDs,
+                            Name = QueryParamEnum.DataItemIds,
                             Value = JsonConvert.SerializeObject(results.Select(s => s.SampleID).ToList())
                         }}
                     }) as List<SampleToSpecSO>;
