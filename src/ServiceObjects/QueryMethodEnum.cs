@@ -51,6 +51,8 @@ namespace BraveNor.LIMS.ServiceObjects
         GetManySampleOPByJobID,
         GetManySampleOPBySampleIds,
         GetManySamplesBySampleIDs,
+        // The two scheme processors register themselves under these names, "QueryProcessor" and all,
+        // and nothing in the library asks for them under shorter ones: a client asks by these names.
         GetManySchemesBySchemeIDsQueryProcessor,
         GetManySchemesElementsBySchemeIDsQueryProcessor,
         GetManySubContract,

@@ -125,6 +125,7 @@ namespace BraveNor.LIMS.Tests
             new NoteService().InsertNote(new NoteSO { BelongsTo = "Sample." + sample, NoteText = "five", NoteTypeID = 5, LocationID = 1 });
             new NoteService().InsertNote(new NoteSO { BelongsTo = "Sample." + sample, NoteText = "six", NoteTypeID = 6, LocationID = 1 });
             int spec = new SpecService().InsertSpec(new SpecSO { SpecName = "QD" + t, LocationID = 1 }).SpecID;
+            new SpecElementService().InsertSpecElement(new SpecElementSO { SpecID = spec });
             new SampleToSpecService().InsertSampleToSpec(new SampleToSpecSO { SampleID = sample, JobID = job, SpecID = spec });
             new SampleContainerService().InsertSampleContainer(new SampleContainerSO { SampleID = sample, Description = "bag" });
             long result = new ResultService().InsertResult(new ResultSO { JobID = job, SampleID = sample, LocationID = 1 }).ResultID;
@@ -163,7 +164,9 @@ namespace BraveNor.LIMS.Tests
             nameValues.InsertNameValueSetDetail(new NameValueSetDetailSO { NameValueSetID = set, NameValueSetDetailName = "A", Sequance = "1" });
             int detail = nameValues.InsertNameValueSetDetail(new NameValueSetDetailSO { NameValueSetID = set, NameValueSetDetailName = "B", Sequance = "2" }).NameValueSetDetailID;
             nameValues.InsertNameValueSetMapping(new NameValueSetMappingSO { NameValueSetID = set, BelongsTo = "Client", RecordID = client });
-            new UserAuthenticationService().InsertUserToRole(new UserToRoleSO { UserName = v["user"], RoleID = 4, DivisionID = (short)t, LocationID = t, Active = true, IsDefault = true });
+            int role = new UserAuthenticationService().InsertUserToRole(new UserToRoleSO { UserName = v["user"], RoleID = 4, DivisionID = (short)t, LocationID = t, Active = true, IsDefault = true }).UserToRoleID;
+            v["userlocation"] = new LocationService().InsertLocation(new LocationSO { LocationName = "QDU" + t, Active = true }).LocationID.ToString();
+            new LinkTableService().InsertLinkTable(new LinkTableSO { Source = "Users", SourceID = role.ToString(), Target = "Locations", TargetID = v["userlocation"], Active = true });
             new UserProfileService().InsertUserProfile(new UserProfileSO { UserName = v["user"], NameValueSetDetailId = 3, OptionValue = "x" });
             new ObjectXMLService().InsertObjectXML(new ObjectXMLSO { BelongsTo = v["user"], ObjectXMLTypeID = 31, ObjectXMLData = "<fav/>", LocationID = 1 });
             new CommonService().InsertPrepAdmin(new PrepAdminSO { PrepKey = "k1", LocationID = t });
@@ -228,7 +231,7 @@ namespace BraveNor.LIMS.Tests
         /// <summary>
         /// Each processor from the Host on the records made above: the number of items it returns (a
         /// single object counts 1; a JSON text result is read as the array it holds), and when given
-        /// the value of a property of its first item.
+        /// the value of a property of its first item ("#n": a list of n items).
         /// </summary>
         [Theory]
         [InlineData(QueryMethodEnum.GetJobByID, "ParamJobId={job}", 1, "ClientID", "{client}")]
@@ -257,11 +260,11 @@ namespace BraveNor.LIMS.Tests
         [InlineData(QueryMethodEnum.GetManySampleMMTBySampleIds, "SIDs={mmtsample}", 1, "SampleID", "{mmtsample}")]
         [InlineData(QueryMethodEnum.GetManySchemesBySchemeIDsQueryProcessor, "SchemeIdsList=[{scheme},{scheme}]", 1, "SchemeID", "{scheme}")]
         [InlineData(QueryMethodEnum.GetManySchemesElementsBySchemeIDsQueryProcessor, "SchemeIdsList=[0] & ListOfID={scheme}", 1, "ElementName", "Fe")]
-        [InlineData(QueryMethodEnum.GetPreFormedHeadersByIDsWithDetail, "IDs=[{header},0]", 1, "PreFormedHeaderID", "{header}")]
+        [InlineData(QueryMethodEnum.GetPreFormedHeadersByIDsWithDetail, "IDs=[{header},0]", 1, "PreFormedHeaderDetailSO", "#1")]
         [InlineData(QueryMethodEnum.GetPreFormedHeaderDetailsByPreFormedHeaderIDs, "IDs=[{header}]", 1, "RecordID", "{scheme}")]
         [InlineData(QueryMethodEnum.GetPreformaDetailSchemeElementsByPreformedHeaderIDs, "CNId={header}", 1, "SchemeID", "{scheme}")]
         [InlineData(QueryMethodEnum.GetSchemesByPreformedHeaderIDs, "IDs=[{header}] & Boolean=true", 1, "SchemeID", "{scheme}")]
-        [InlineData(QueryMethodEnum.SearchSpecWithSpecIDsAndExtendedItems, "SearchWCFModel=[{spec}] & SelectExtendedItems=[\"SpecElement\"]", 1, "SpecID", "{spec}")]
+        [InlineData(QueryMethodEnum.SearchSpecWithSpecIDsAndExtendedItems, "SearchWCFModel=[{spec}] & SelectExtendedItems=[\"SpecElement\"]", 1, "SpecElementSOs", "#1")]
         [InlineData(QueryMethodEnum.GetNameValueSetDetailsByNameValueSetTypeID, "SearchWCFModel={t}", 2, "NameValueSetDetailName", "A")]
         [InlineData(QueryMethodEnum.GetNameValueSetDetailsByNameValueSetTypeID, "SearchWCFModel={t} & LanguageID=3", 0, null, null)]
         [InlineData(QueryMethodEnum.GetNameValueSetDetailsByNameValueSetDetailIDs, "CompositeNameID=[\"{detail}\"]", 1, "NameValueSetDetailName", "B")]
@@ -273,7 +276,7 @@ namespace BraveNor.LIMS.Tests
         [InlineData(QueryMethodEnum.GetDocumentsByBelongsTo, "BelongsTo=Job & FieldCodeMasterID=[{job}] & FieldIdPrefix=Job. & BelongsToInstance=4", 1, "FileName", "b.pdf")]
         [InlineData(QueryMethodEnum.GetManyObjectLockingsByField, "ObjectIDs=[{sample}] & SysCode=RecordID & UserName=BelongsTo=Sample", 1, "BelongsTo", "Sample")]
         [InlineData(QueryMethodEnum.GetManyObjectToCaveatsByBelongsToAndRecordIDs, "CaveatBelongsTo=SubContract & KeyValue=[\"{sample}\"]", 1, "CaveatID", "1")]
-        [InlineData(QueryMethodEnum.GetUserWithPermissions, "RoleID=2 & UsrID={user}", 1, "RoleID", "4")]
+        [InlineData(QueryMethodEnum.GetUserWithPermissions, "RoleID=2 & UsrID={user}", 1, "UserAssignedLocationIDs", "[99999,{userlocation}]")]
         [InlineData(QueryMethodEnum.GetUserToRoleList, "SystemID={div} & UserID={t} & RoleID=0", 1, "UserName", "{user}")]
         [InlineData(QueryMethodEnum.GetDefaultProfileAndUserProfile, "UsrID={user}", 1, null, null)]
         [InlineData(QueryMethodEnum.GetFavouriteFunctionality, "UserID={user} & UserRoleID=31", 1, "ObjectXMLData", "<fav/>")]
@@ -301,8 +304,10 @@ namespace BraveNor.LIMS.Tests
                 output = JToken.Parse(output.Value<string>());
             var items = output as JArray ?? new JArray(output);
             Assert.Equal(count, items.Count);
-            if (property != null)
-                Assert.Equal(Fill(value, v), items[0][property].ToString());
+            if (property != null && value.StartsWith("#"))
+                Assert.Equal(int.Parse(value.Substring(1)), ((JArray)items[0][property]).Count);
+            else if (property != null)
+                Assert.Equal(Fill(value, v), items[0][property].ToString(Formatting.None).Trim('"'));
         }
 
         /// <summary>Processors whose list queries filter by Active, on the inactive records made above.</summary>
