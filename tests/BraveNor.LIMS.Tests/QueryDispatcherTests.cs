@@ -341,7 +341,8 @@ namespace BraveNor.LIMS.Tests
         /// and the sub-contract's samples (the internal one's own sample), each detail getting its
         /// original sample; a login at a location not in the list; the standards of a chart
         /// configuration's certificates, CRM defaults and settings; points for assessment turned
-        /// into typed points, whose ids then feed a JSON search of control limits.
+        /// into typed points, whose ids then feed a JSON search of control limits (left as text by
+        /// a type the transform does not know).
         /// </summary>
         [Fact]
         public void BundleRunsTheProcessorsThatReadEarlierResults()
@@ -361,7 +362,8 @@ namespace BraveNor.LIMS.Tests
                 Ask("settings", QueryMethodEnum.SearchStandardSettingByStandardIDs, "ParamStandardId=@configurations"),
                 Ask("points", QueryMethodEnum.GetChartDataPointsForAssessment, "ChartSetId=" + v["set"] + " & StatisticalAnalysisIDs=[" + v["analysis1"] + "]"),
                 Ask("typed", QueryMethodEnum.TransformJsonResultData, "DataName=points & Type=1"),
-                Ask("limits", QueryMethodEnum.JsonSearch, "SearchType=ControlLimit.Search & JsonSearchCriteria=@points.ChartDataPointID & JsonSearchCriteriaSupportType=ChartDataPointIDs"));
+                Ask("limits", QueryMethodEnum.JsonSearch, "SearchType=ControlLimit.Search & JsonSearchCriteria=@points.ChartDataPointID & JsonSearchCriteriaSupportType=ChartDataPointIDs"),
+                Ask("untyped", QueryMethodEnum.TransformJsonResultData, "DataName=limits & Type=9"));
 
             Assert.All(r.Properties(), p => Assert.Equal(JTokenType.Null, p.Value["Exception"].Type));
             var withSpec = r["samples"]["Data"].Single(s => s.Value<string>("SampleID") == v["sample"]);
