@@ -92,6 +92,26 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void UserLocationsComeOnlyFromActiveLinks()
+        {
+            var auth = new UserAuthenticationService();
+            var links = new LinkTableService();
+            int division = new DivisionService().InsertDivision(new DivisionSO { DivisionName = "Linked" }).DivisionID;
+            int kept = new LocationService().InsertLocation(new LocationSO { LocationName = "Kept" }).LocationID;
+            int dropped = new LocationService().InsertLocation(new LocationSO { LocationName = "Dropped" }).LocationID;
+            UserToRoleSO row = auth.InsertUserToRole(new UserToRoleSO { UserName = "link.user", DivisionID = (short)division, Active = true });
+            foreach (var (location, active) in new[] { (kept, true), (dropped, false) })
+            {
+                links.InsertLinkTable(new LinkTableSO { Source = "Users", SourceID = row.UserToRoleID.ToString(), Target = "Locations", TargetID = location.ToString(), Active = active });
+                links.InsertLinkTable(new LinkTableSO { Source = "Locations", SourceID = location.ToString(), Target = "Divisions", TargetID = division.ToString(), Active = active });
+            }
+
+            UserToRoleSO user = auth.GetUserWithPermissions(null, "link.user");
+            Assert.Equal(new[] { kept }, user.UserLocations.Select(l => l.LocationID));
+            Assert.Equal(new[] { kept }, user.UserDivisions.Single().Locations.Select(l => l.LocationID));
+        }
+
+        [Fact]
         public void BusinessUnitsAreUpdatedAndDeletedByName()
         {
             var service = new BusinessUnitService();

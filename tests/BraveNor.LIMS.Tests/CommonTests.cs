@@ -630,6 +630,36 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void HostLoadsOnlyTheJobsReportsAndCrossStandardTemplatesAndTheDivisionsWorksheetReports()
+        {
+            int location = Next();
+            long job = NewJob(location), other = NewJob(location);
+            var reports = new ReportService();
+            reports.InsertJobReports(new JobReportsSO { JobID = job, LocationID = location, Active = true, Title = "Mine" });
+            reports.InsertJobReports(new JobReportsSO { JobID = job, LocationID = location, Active = false, Title = "Gone" });
+            reports.InsertJobReports(new JobReportsSO { JobID = other, LocationID = location, Active = true, Title = "Theirs" });
+            var templates = new CrossStandardCalculationTemplateService();
+            templates.InsertCrossStandardCalculationTemplate(new CrossStandardCalculationTemplateSO { JobID = (int)job, LocationID = location, Active = true, TemplateName = "Ours" });
+            templates.InsertCrossStandardCalculationTemplate(new CrossStandardCalculationTemplateSO { JobID = (int)job, LocationID = location, Active = false, TemplateName = "Old" });
+            templates.InsertCrossStandardCalculationTemplate(new CrossStandardCalculationTemplateSO { JobID = (int)other, LocationID = location, Active = true, TemplateName = "Theirs" });
+            string ours = Unique("WT"), theirs = Unique("WT");
+            new WorkTypeService().InsertWorkType(new WorkTypeSO { WorkTypeName = ours, DivisionID = 1 });
+            new WorkTypeService().InsertWorkType(new WorkTypeSO { WorkTypeName = theirs, DivisionID = 2 });
+            var sets = new NameValueSetService();
+            foreach (string name in new[] { ours, theirs })
+            {
+                int set = sets.InsertNameValueSet(new NameValueSetSO { NameValueSetName = name, NameValueSetTypeID = 10, LocationID = location, Active = true }).NameValueSetID;
+                sets.InsertNameValueSetDetail(new NameValueSetDetailSO { NameValueSetID = set, NameValueSetDetailName = "WorksheetReport", Value1 = name });
+            }
+
+            Assert.Equal(new[] { "Mine" }, Run("DataItemWrapperService", "GetONPReportDataItemByJobID", job, 1, 1, location, location)["JobReportsSOList"].Select(r => r.Value<string>("Title")));
+            Assert.Equal(new[] { "Ours" }, Run("DataItemWrapperService", "GetCommonDataItemByJobID", job, new[] { "CrossStandardCalculationTemplate" })["CrossStandardCalculationTemplateSOList"].Select(t => t.Value<string>("TemplateName")));
+            JToken worksheets = Run("DataItemWrapperService", "GetSampleMamagerDataItemBySampleIDs", new[] { NewSample(job, "A") }, 1, location, new[] { "WorksheetReport" })["WorksheetReportNVSDetailSOList"];
+            Assert.Contains(worksheets, d => d.Value<string>("Value1") == ours);
+            Assert.DoesNotContain(worksheets, d => d.Value<string>("Value1") == theirs);
+        }
+
+        [Fact]
         public void OilProductsReportsLeaveOutTheExcludedSampleCategories()
         {
             long job = NewJob(Next());

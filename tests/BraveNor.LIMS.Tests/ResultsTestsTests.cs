@@ -393,7 +393,7 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal("61.2", report[0].FormatedEntry);
         }
 
-        /// <summary>A run's details are found by the run (Search position SearchInts[2]; and by the given T-SQL JSON query) and carry their process step.</summary>
+        /// <summary>A run's active details are found by the run (Search positions SearchInts[2], SearchObjects[0] Active; all of them by the given T-SQL JSON query) and carry their process step.</summary>
         [Fact]
         public void RunDetailsAreFoundByTheirRunWithTheirProcessStep()
         {
@@ -401,14 +401,16 @@ namespace BraveNor.LIMS.Tests
             var first = runs.InsertInstrumentRun(new InstrumentRunSO { RunNumber = "R-71" });
             var second = runs.InsertInstrumentRun(new InstrumentRunSO { RunNumber = "R-72" });
             var step = new ProcessStepService().InsertProcessStep(new ProcessStepSO { ProcessName = "Import", Active = true });
-            runs.InsertInstrumentRunDetail(new InstrumentRunDetailSO { InstrumentRunID = first.InstrumentRunID, ProcessStepID = step.ProcessStepID, FileName = "a.csv" });
-            runs.InsertInstrumentRunDetail(new InstrumentRunDetailSO { InstrumentRunID = second.InstrumentRunID, ProcessStepID = step.ProcessStepID, FileName = "b.csv" });
+            runs.InsertInstrumentRunDetail(new InstrumentRunDetailSO { InstrumentRunID = first.InstrumentRunID, ProcessStepID = step.ProcessStepID, FileName = "a.csv", Active = true });
+            runs.InsertInstrumentRunDetail(new InstrumentRunDetailSO { InstrumentRunID = first.InstrumentRunID, ProcessStepID = step.ProcessStepID, FileName = "old.csv", Active = false });
+            runs.InsertInstrumentRunDetail(new InstrumentRunDetailSO { InstrumentRunID = second.InstrumentRunID, ProcessStepID = step.ProcessStepID, FileName = "b.csv", Active = true });
             var detail = Assert.Single(runs.GetInstrumentRunDetailsByInstrumentRunID(first.InstrumentRunID));
             Assert.Equal("a.csv", detail.FileName);
             Assert.Equal("Import", detail.ProcessStep.ProcessName);
-            var read = Assert.Single(runs.GetManyInstrumentRunDetailsByInstrumentRunID(new List<int> { first.InstrumentRunID }));
-            Assert.Equal("Import", read.ProcessStep.ProcessName);
-            Assert.Null(read.FileName);
+            var read = runs.GetManyInstrumentRunDetailsByInstrumentRunID(new List<int> { first.InstrumentRunID });
+            Assert.Equal(2, read.Count);
+            Assert.All(read, r => Assert.Equal("Import", r.ProcessStep.ProcessName));
+            Assert.Null(read[0].FileName);
             Assert.Equal("R-72", Assert.Single(runs.GetManyInstrumentRunsByField(new List<string> { "R-72" }, "RunNumber")).RunNumber);
         }
 

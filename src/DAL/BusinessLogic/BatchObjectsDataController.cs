@@ -14,9 +14,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// <summary>Inserts the list in one transaction and returns the stored rows.</summary>
         public List<BatchObjects> InsertManyBatchObjectsXML(List<BatchObjects> items, DbTransaction dbTransaction = null)
         {
-            if (dbTransaction == null)
-                return DatabaseTransactionDataController.Execute(null, (data, transaction) => InsertMany(items, transaction));
-            return InsertMany(items, dbTransaction);
+            return InTransaction(dbTransaction, transaction => InsertMany(items, transaction));
         }
 
         /// <summary>The batch's objects in running order.</summary>

@@ -14,6 +14,8 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         private const string SameLink = "source = @Source and sourceid = @SourceID and target = @Target and targetid = @TargetID";
 
         protected override string[] SearchStringColumns { get { return new[] { "Source", "SourceID", "Target", "TargetID" }; } }
+        /// <summary>SearchObjects[0]: Active (UserAuthenticationService.GetUserWithPermissions passes true). SearchInts hold the comparison of each string position (3, equal, is the only one used).</summary>
+        protected override string[] SearchObjectColumns { get { return new[] { "Active" }; } }
 
         public LinkTable GetOne(string sourceID, DbTransaction dbTransaction = null)
         {

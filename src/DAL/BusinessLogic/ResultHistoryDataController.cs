@@ -61,10 +61,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 if (row.LastUpdatedOn == null) row.LastUpdatedOn = System.DateTime.Now;
                 rows.Add(row);
             }
-            if (dbTransaction == null)
-                DatabaseTransactionDataController.Execute(null, (data, transaction) => InsertMany(rows, transaction));
-            else
-                InsertMany(rows, dbTransaction);
+            InTransaction(dbTransaction, transaction => InsertMany(rows, transaction));
         }
     }
 }

@@ -13,10 +13,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             List<ResultReporting> rows = XmlRows.Read<ResultReporting>(xml);
             foreach (ResultReporting row in rows)
                 row.JobID = (int)jobID;
-            if (dbTransaction == null)
-                DatabaseTransactionDataController.Execute(null, (data, transaction) => InsertMany(rows, transaction));
-            else
-                InsertMany(rows, dbTransaction);
+            InTransaction(dbTransaction, transaction => InsertMany(rows, transaction));
         }
 
         public List<ResultReporting> GetResultReportingsByJobID(long jobID, DbTransaction dbTransaction = null)
