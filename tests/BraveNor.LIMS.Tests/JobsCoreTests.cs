@@ -39,6 +39,27 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void TheDashboardsTopJobsAreThoseOfTheSitesLinkedToTheWidgetUsersRoles()
+        {
+            long Job(int site, int samples)
+            {
+                long jobID = new JobService().InsertJob(new JobSO { JobName = "TOP-" + site, SiteID = site }).JobID;
+                for (int i = 0; i < samples; i++) new SampleService().InsertSample(new SampleSO { JobID = jobID });
+                return jobID;
+            }
+            long mine = Job(9001, 2);
+            Job(9002, 3);
+            int role = new UserAuthenticationService().InsertUserToRole(new UserToRoleSO { UserName = "top.user", RoleID = 1, Active = true }).UserToRoleID;
+            new LinkTableService().InsertLinkTable(new LinkTableSO { Source = "Users", SourceID = role.ToString(), Target = "Locations", TargetID = "9001", Active = true });
+            long widgetUser = new DashboardWidgetUserService().InsertDashboardWidgetUser(new DashboardWidgetUserSO { UserName = "top.user", DashboardID = 1, Active = true }).DashboardWidgetUserID;
+
+            var (code, output) = SliceServiceTests.Host("JobService", "GetTopJobsWithMostSamples", widgetUser.ToString());
+            Assert.Equal(0, code);
+            JToken job = Assert.Single(JArray.Parse(output));
+            Assert.Equal((mine, 2), (job.Value<long>("JobID"), job.Value<int>("SamplesCount")));
+        }
+
+        [Fact]
         public void JobFieldsOrdersAndPrioritiesAreUpdated()
         {
             var service = new JobService();

@@ -69,11 +69,17 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return Search(parameter, dbTransaction).Select(j => j.JobID).ToList();
         }
 
-        /// <summary>The ten jobs with the most samples, most first; SamplesCount holds the count.</summary>
+        /// <summary>
+        /// The ten jobs with the most samples, most first; SamplesCount holds the count. With a dashboard
+        /// widget user, only the jobs of the sites linked to that user's roles (as the user's locations are).
+        /// </summary>
         public List<Job> GetTopJobsWithMostSamples(long? dashboardWidgetUserID, DbTransaction dbTransaction = null)
         {
             return Query("select j.*, c.n as SamplesCount from job j join (select jobid, count(*)::integer as n from sample group by jobid) c on c.jobid = j.jobid"
-                + " order by c.n desc, j.jobid limit 10", null, dbTransaction);
+                + " where @dashboardWidgetUserID::bigint is null or j.siteid::text in (select l.targetid from dashboardwidgetuser w"
+                + " join usertorole r on r.username = w.username and r.active join linktable l on l.source = 'Users' and l.sourceid = r.usertoroleid::text"
+                + " and l.target = 'Locations' and l.active where w.dashboardwidgetuserid = @dashboardWidgetUserID)"
+                + " order by c.n desc, j.jobid limit 10", new { dashboardWidgetUserID }, dbTransaction);
         }
 
         /// <summary>Marks the job locked by the user and writes an audit with its detail.</summary>

@@ -16,7 +16,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 
         public List<ListEntry> GetManyListEntriesByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
         {
-            return GetManyByField(xml, searchField, dbTransaction);
+            return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// <summary>The parts whose field holds one of the values in the XML; extraParameter narrows nothing here.</summary>
         public List<Part> GetManyPartsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
         {
-            return GetManyByField(xml, searchField, dbTransaction);
+            return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// <summary>The cautions whose field holds one of the values in the XML; extraParameter narrows nothing here.</summary>
         public List<StorageItemCaution> GetManyStorageItemCautionsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
         {
-            return GetManyByField(xml, searchField, dbTransaction);
+            return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         public List<StorageSecondaryItem> GetManyStorageSecondaryItemsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
         {
             if (string.Equals(searchField, "OriginalStorageItemID", StringComparison.OrdinalIgnoreCase)) searchField = "OrginalStorageItemID";
-            return GetManyByField(xml, searchField, dbTransaction);
+            return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
     }
 }
