@@ -155,6 +155,22 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void GivenSqlsIsNullTakesAReplacementOfAnotherType()
+        {
+            long job = DateTime.Now.Ticks % 1000000000;
+            var samples = new SampleService();
+            long plain = samples.InsertSample(new SampleSO { JobID = job, ClientSampleNo = "A" }).SampleID;
+            samples.InsertSample(new SampleSO { JobID = job, ClientSampleNo = "B", Flags = 4 });
+            // Sample.Flags is bigint and ISNULL's replacement an integer; two plain literals have no type at all.
+            List<ILSQLSO> rows = new CommonService().GenericSearchILSQL(new WCFSearchParameter
+            {
+                SearchStrings = new[] { "SampleID", "Flags", "Name" },
+                SearchObjects = new object[] { "", "", "select SampleID, ISNULL(Flags, 0) as Flags, ISNULL(null, 'none') as Name from Sample where JobID = " + job + " and ISNULL(Flags, 0) & 4 <> 4" }
+            });
+            Assert.Equal(new object[] { plain, 0L, "none" }, rows.Single().Results.Select(r => r is long || r is int ? Convert.ToInt64(r) : r).ToArray());
+        }
+
+        [Fact]
         public void HostLoadsTheLoginDataAndRecordsTheLoginAtAKnownLocationOrTheDefault()
         {
             int location = new LocationService().InsertLocation(new LocationSO { LocationName = Unique("Oslo"), Active = true }).LocationID;
