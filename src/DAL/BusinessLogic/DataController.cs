@@ -27,6 +27,11 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         protected virtual string[] SearchStringColumns { get { return new string[0]; } }
         protected virtual string[] SearchDateColumns { get { return new string[0]; } }
         protected virtual string[] SearchObjectColumns { get { return new string[0]; } }
+        /// <summary>
+        /// The integer column that each position of SearchStrings lists, comma-separated ("3,7,12"): the rows
+        /// whose column is one of them; an empty or blank string does not filter.
+        /// </summary>
+        protected virtual string[] SearchStringIdListColumns { get { return new string[0]; } }
         #endregion
 
         #region Queries
@@ -121,7 +126,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         {
             PropertyInfo column = ColumnProperties.FirstOrDefault(p => string.Equals(p.Name, field, StringComparison.OrdinalIgnoreCase));
             if (column == null) throw new ArgumentException(typeof(T).Name + " has no column " + field);
-            string[] values = System.Xml.Linq.XElement.Parse(xml).Elements().Select(e => e.Value.Trim()).ToArray();
+            string[] values = FieldCondition.Values(xml);
             return Query("select * from " + Table + " where " + Database.Quote(column.Name) + "::text = any(@values)"
                 + (KeyProperty == null ? "" : " order by " + KeyColumn), new { values }, dbTransaction);
         }
@@ -270,6 +275,13 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 Filter(conditions, values, SearchStringColumns, parameter.SearchStrings);
                 Filter(conditions, values, SearchDateColumns, parameter.SearchDates);
                 Filter(conditions, values, SearchObjectColumns, objects);
+                for (int i = 0; parameter.SearchStrings != null && i < parameter.SearchStrings.Length && i < SearchStringIdListColumns.Length; i++)
+                {
+                    if (string.IsNullOrWhiteSpace(parameter.SearchStrings[i]) || SearchStringIdListColumns[i] == null) continue;
+                    string name = "p" + conditions.Count;
+                    conditions.Add(Database.Quote(SearchStringIdListColumns[i]) + " = any(@" + name + ")");
+                    values.Add(name, parameter.SearchStrings[i].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(id => int.Parse(id.Trim())).ToArray());
+                }
             }
             string where = conditions.Count == 0 ? "" : " where " + string.Join(" and ", conditions);
             return Counted(Query("select * from " + Table + where + (KeyProperty == null ? "" : " order by " + KeyColumn), values, dbTransaction));

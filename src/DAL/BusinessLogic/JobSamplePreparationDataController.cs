@@ -20,9 +20,11 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         public List<JobSamplePreparation> GetManyByIDS(string xml, DbTransaction dbTransaction = null)
         {
             List<JobSamplePreparation> preparations = GetManyByField(xml, "JobID", dbTransaction);
+            Dictionary<long, string> jobNames = new JobDataController().GetMany(preparations.Select(p => p.JobID).Distinct().ToList(), dbTransaction)
+                .ToDictionary(j => j.JobID, j => j.JobName);
             foreach (JobSamplePreparation preparation in preparations.Where(p => string.IsNullOrEmpty(p.JobName)))
             {
-                preparation.JobName = new JobDataController().GetOne(preparation.JobID, dbTransaction)?.JobName;
+                preparation.JobName = jobNames.TryGetValue(preparation.JobID, out string jobName) ? jobName : null;
             }
             return preparations;
         }

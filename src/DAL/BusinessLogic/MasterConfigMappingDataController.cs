@@ -32,7 +32,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             Match side = Regex.Match(fieldName ?? "", @"^(?<side>Source|Target)(?<entity>\w+)ID$");
             if (!side.Success)
                 return GetManyByField(xml, fieldName, dbTransaction);
-            string[] ids = System.Xml.Linq.XElement.Parse(xml).Elements().Select(e => e.Value.Trim()).ToArray();
+            string[] ids = FieldCondition.Values(xml);
             string column = side.Groups["side"].Value.ToLowerInvariant();
             return Query("select * from " + Table + " where " + column + " = @entity and " + column + "id = any(@ids)",
                 new { entity = side.Groups["entity"].Value, ids }, dbTransaction);

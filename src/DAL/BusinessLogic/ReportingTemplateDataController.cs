@@ -1,9 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Data.Common;
-using System.Linq;
 using BraveNor.LIMS.DAL.BusinessEntities;
-using BraveNor.LIMS.ServiceObjects;
 
 namespace BraveNor.LIMS.DAL.BusinessLogic
 {
@@ -15,18 +12,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         protected override string[] SearchObjectColumns { get { return new[] { "Active" }; } }
 
         /// <summary>SearchStrings[4], when not empty, keeps the templates of the comma-separated locations ("3,7,12").</summary>
-        public override List<ReportingTemplate> Search(WCFSearchParameter parameter, DbTransaction dbTransaction = null)
-        {
-            string[] strings = parameter == null ? null : parameter.SearchStrings;
-            if (strings == null || strings.Length < 5 || string.IsNullOrWhiteSpace(strings[4]))
-                return base.Search(parameter, dbTransaction);
-            int[] locations = strings[4].Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(l => int.Parse(l.Trim())).ToArray();
-            List<ReportingTemplate> templates = base.Search(new WCFSearchParameter { SearchInts = parameter.SearchInts, SearchBigInts = parameter.SearchBigInts,
-                SearchDates = parameter.SearchDates, SearchObjects = parameter.SearchObjects }, dbTransaction)
-                .Where(t => locations.Contains(t.LocationID)).ToList();
-            templates.ForEach(t => t.RCount = templates.Count);
-            return templates;
-        }
+        protected override string[] SearchStringIdListColumns { get { return new[] { null, null, null, null, "LocationID" }; } }
 
         public List<ReportingTemplate> ProcessManyReportingTemplateXML(List<ReportingTemplate> items, DbTransaction dbTransaction = null)
         {

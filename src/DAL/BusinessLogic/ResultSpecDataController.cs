@@ -20,7 +20,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         {
             if (string.Equals(searchField, "SampleID", System.StringComparison.OrdinalIgnoreCase))
                 return Query("select rs.* from resultspec rs join result r on r.resultid = rs.resultid where r.sampleid::text = any(@values) order by rs.resultspecid",
-                    new { values = System.Xml.Linq.XElement.Parse(xml).Elements().Select(e => e.Value.Trim()).ToArray() }, dbTransaction);
+                    new { values = FieldCondition.Values(xml) }, dbTransaction);
             return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
 

@@ -25,7 +25,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 case ResultSpecLimitGetMany.BySpecElementLimitID: return GetManyByField(xml, "SpecElementLimitID", dbTransaction);
                 case ResultSpecLimitGetMany.BySampleID:
                     return Query("select l.* from resultspeclimit l join result r on r.resultid = l.resultid where r.sampleid::text = any(@values) order by l.resultspeclimitid",
-                        new { values = Values(xml) }, dbTransaction);
+                        new { values = FieldCondition.Values(xml) }, dbTransaction);
                 default: return GetManyByField(xml, "ResultSpecLimitID", dbTransaction);
             }
         }
@@ -60,11 +60,6 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 if (sample != null && spec != null)
                     DeleteResultSpecLimitBySampleIDAndSpecID(long.Parse(sample.Value.Trim()), int.Parse(spec.Value.Trim()), dbTransaction);
             }
-        }
-
-        private static string[] Values(string xml)
-        {
-            return System.Xml.Linq.XElement.Parse(xml).Elements().Select(e => e.Value.Trim()).ToArray();
         }
     }
 }

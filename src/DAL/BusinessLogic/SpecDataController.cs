@@ -17,20 +17,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         protected override string[] SearchStringColumns { get { return new[] { "SpecName", "VersionNo", "Source" }; } }
 
         /// <summary>SearchStrings[10], when not empty, keeps the specs whose ids it lists comma-separated ("4,9,12").</summary>
-        public override List<Spec> Search(WCFSearchParameter parameter, DbTransaction dbTransaction = null)
-        {
-            string[] strings = parameter == null ? null : parameter.SearchStrings;
-            if (strings == null || strings.Length < 11 || string.IsNullOrWhiteSpace(strings[10]))
-                return base.Search(parameter, dbTransaction);
-            List<int> ids = Ids(strings[10]);
-            string[] rest = (string[])strings.Clone();
-            rest[10] = null;
-            List<Spec> specs = base.Search(new WCFSearchParameter { SearchInts = parameter.SearchInts, SearchBigInts = parameter.SearchBigInts,
-                SearchStrings = rest, SearchDates = parameter.SearchDates, SearchObjects = parameter.SearchObjects }, dbTransaction)
-                .Where(s => ids.Contains(s.SpecID)).ToList();
-            specs.ForEach(s => s.RCount = specs.Count);
-            return specs;
-        }
+        protected override string[] SearchStringIdListColumns { get { return new[] { null, null, null, null, null, null, null, null, null, null, "SpecID" }; } }
 
         /// <summary>The specs whose searchField holds one of the XML list's values, kept to extraParameter's "Column=Value" pairs.</summary>
         public List<Spec> GetManySpecsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
@@ -38,7 +25,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             // By SampleID (which a spec has not): the specs given to the listed samples (SampleToSpec).
             if (string.Equals(searchField, "SampleID", StringComparison.OrdinalIgnoreCase))
                 return Query("select * from spec where specid in (select specid from sampletospec where sampleid::text = any(@values)) order by specid",
-                    new { values = System.Xml.Linq.XElement.Parse(xml).Elements().Select(e => e.Value.Trim()).ToArray() }, dbTransaction);
+                    new { values = FieldCondition.Values(xml) }, dbTransaction);
             return GetManyByField(xml, searchField, extraParameter, dbTransaction);
         }
 

@@ -10,7 +10,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// <summary>The standards named in the XML list (StandardName); with ignoreSpace, spaces do not count.</summary>
         public List<Standard> GetManyByXMLString(string xml, bool ignoreSpace, DbTransaction dbTransaction = null)
         {
-            string[] names = System.Xml.Linq.XElement.Parse(xml).Elements().Select(e => e.Value.Trim()).ToArray();
+            string[] names = FieldCondition.Values(xml);
             return ignoreSpace
                 ? Query("select * from standard where replace(standardname, ' ', '') = any(select replace(n, ' ', '') from unnest(@names) n) order by standardid", new { names }, dbTransaction)
                 : Query("select * from standard where standardname = any(@names) order by standardid", new { names }, dbTransaction);

@@ -13,7 +13,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return ProcessManyXML(items, dbTransaction);
         }
 
-        /// <summary>The cautions whose field holds one of the values in the XML; extraParameter narrows nothing here.</summary>
+        /// <summary>The cautions whose field holds one of the values in the XML; extraParameter's "Column=Value" pairs narrow them.</summary>
         public List<StorageItemCaution> GetManyStorageItemCautionsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
         {
             return GetManyByField(xml, searchField, extraParameter, dbTransaction);

@@ -27,7 +27,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         }
 
         /// <summary>
-        /// The items whose field holds one of the values in the XML; extraParameter narrows nothing here.
+        /// The items whose field holds one of the values in the XML; extraParameter's "Column=Value" pairs narrow them.
         /// Callers name the first box OriginalStorageItemID, the column the entity spells OrginalStorageItemID.
         /// </summary>
         public List<StorageSecondaryItem> GetManyStorageSecondaryItemsByField(string xml, string searchField, string extraParameter = "", DbTransaction dbTransaction = null)
