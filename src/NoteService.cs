@@ -27,8 +27,11 @@ namespace BraveNor.LIMS.ServicesLibrary
                 NoteDataController ctlrNote = new NoteDataController();
                 noteBE = ctlrNote.GetOne(id);
 
-                // Unlike LocationService, there is no null check: if GetOne returns null, the
-                // translator throws on the first field access and the error is logged.
+                // There is no such note.
+                if (noteBE == null)
+                {
+                    return null;
+                }
                 TranslateBusinessEntityToServiceObject(noteBE, ref note);
             }
             catch (Exception ex)
@@ -51,7 +54,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 NoteDataController ctlrNote = new NoteDataController();
                 noteBE = ctlrNote.GetOneByLocationID(id);
 
-                // A null result from the controller throws here, just as in GetNoteByID.
+                // A null result from the controller throws here.
                 TranslateBusinessEntityToServiceObject(noteBE, ref note);
             }
             catch (Exception ex)

@@ -50,8 +50,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                     // must copy parent repeat samples to new jobs 
                     var repeatSampleCategoryID = new BusinessLogic.SampleCategoryDataController().GetSampleCategoryByName("Repeats", dbTransaction)?.SampleCategoryID;
                     // When the "Repeats" category is not found its ID is null, so no sample
-                    // matches and every source sample is copied to every job.
-                    var repeatSamples = sourceSamples.Where(x => x.SampleCategoryID == repeatSampleCategoryID).ToList();
+                    // matches (not even one with no category) and every source sample is copied to every job.
+                    var repeatSamples = sourceSamples.Where(x => repeatSampleCategoryID != null && x.SampleCategoryID == repeatSampleCategoryID).ToList();
                     var sourceRepeatSamples = new List<BusinessType.Sample>();
                     if (repeatSamples.Count > 0)
                     {
@@ -69,7 +69,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         foreach (var sourceSample in sourceSamples)
                         {
                             // repeats are only copied to the job that holds their parent sample
-                            if (sourceSample.SampleCategoryID == repeatSampleCategoryID)
+                            if (repeatSampleCategoryID != null && sourceSample.SampleCategoryID == repeatSampleCategoryID)
                             {
                                 var parent = sourceRepeatSamples.FirstOrDefault(x => x.SampleID == sourceSample.ParentSampleID);
                                 // A repeat whose parent is missing from the loaded list, or lives

@@ -319,14 +319,14 @@ namespace BraveNor.LIMS.ServicesLibrary
                 if (scheme != null)
                 {
                     bool InsertCostItem = false;
+                    int oldSchemeID = scheme.SchemeID;
                     // Zero and positive IDs both take the update path. Only a negative ID triggers
                     // an insert and the later automatic variable pricing step.
                     if (scheme.SchemeID < 0)
                     {
                         // InsertScheme writes the generated SchemeID back into the same object it
-                        // was given. From here on, updatedSchemeSO carries the saved ID, while
-                        // scheme.SchemeID is read for the negative value only where the two are
-                        // different objects.
+                        // was given, so both carry the saved ID from here on; oldSchemeID keeps
+                        // the negative value.
                         updatedSchemeSO = InsertScheme(scheme);
                         InsertCostItem = true;
                     }
@@ -391,6 +391,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 }
                             }
                         }
+                        new ObjectToCaveatService().ProcessManyObjectToCaveatXML(caveatsToProcess);
                     }
                     // add/update scheme to location
                     if (schemeToLocationsToProcess != null && schemeToLocationsToProcess.Count > 0)
@@ -440,9 +441,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 {
                                     // Contains is a plain substring test on the old ID's text, so
                                     // an old ID of 5 also matches "TestMethod15".
-                                    if (note.BelongsTo.Contains(scheme.SchemeID.ToString()))
+                                    if (note.BelongsTo.Contains(oldSchemeID.ToString()))
                                     {
-                                        note.BelongsTo.Replace(scheme.SchemeID.ToString(), updatedSchemeSO.SchemeID.ToString());
+                                        note.BelongsTo = note.BelongsTo.Replace(oldSchemeID.ToString(), updatedSchemeSO.SchemeID.ToString());
                                     }
                                 }
                             }

@@ -51,6 +51,16 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void StepsOfOneTrackingTemplateShareItsIDAndAreReadByTheirAutoID()
+        {
+            var service = new TrackingProcessTemplateService();
+            foreach (int step in new[] { 1, 2 })
+                service.InsertTrackingProcessTemplate(new TrackingProcessTemplateSO { TrackingProcessTemplateID = 9101, TrackingProcessID = step, Sequence = step });
+            TrackingProcessTemplateSO second = service.GetAllTrackingProcessTemplate().Single(t => t.TrackingProcessTemplateID == 9101 && t.Sequence == 2);
+            Assert.Equal(2, service.GetTrackingProcessTemplateByTrackingProcessTemplateAutoID(second.TrackingProcessTemplateAutoID).Sequence);
+        }
+
+        [Fact]
         public void MasterConfigMappingsAreKeyedBySource()
         {
             HostJson("MasterConfigMappingService", "InsertMasterConfigMapping", "{\"Source\":\"OMS\",\"SourceID\":\"17\",\"Target\":\"LIMS\",\"TargetID\":\"4\"}");
@@ -96,6 +106,21 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(new[] { "Courier", null, null }, lines.Select(l => l.CostDesc));
             Assert.Equal(new[] { "1", "2", "1" }, lines.Select(l => l.NoOfUnits));
             Assert.Equal(new[] { null, "T1", "FIX" }, lines.Select(l => l.CostCode));
+        }
+
+        [Fact]
+        public void InvoiceGenerationCountsOnlyReceivedSamplesWhenAsked()
+        {
+            new DAL.BusinessLogic.ContractDataController().InsertOne(new DAL.BusinessEntities.Contract { ContractID = 621, CostItemCategoryID = 622 });
+            new DAL.BusinessLogic.ContractDetailDataController().InsertOne(new DAL.BusinessEntities.ContractDetail { ContractID = 621, CostItemCategoryID = 622, Active = true, CostCode = "ST", ObjectKey = "SampleTypeID", ObjectVal = "4" });
+            InvoiceCalConfigSO config = new InvoiceCalConfigService().InsertInvoiceCalConfig(new InvoiceCalConfigSO { CostItemCategoryID = 622 });
+            int detail = new InvoiceCalConfigDetailService().InsertInvoiceCalConfigDetail(new InvoiceCalConfigDetailSO { InvoiceCalConfigID = config.InvoiceCalConfigID, Flags = 1 }).InvoiceCalConfigDetailID;
+            new InvoiceCalConfigDetailCriteriaService().InsertInvoiceCalConfigDetailCriteria(new InvoiceCalConfigDetailCriteriaSO { InvoiceCalConfigDetailID = detail, FieldName = "Sample" });
+            new InvoiceCalConfigCostItemIdentifyService().InsertInvoiceCalConfigCostItemIdentify(new InvoiceCalConfigCostItemIdentifySO { InvoiceCalConfigDetailID = detail, FieldName = "SampleTypeID" });
+            foreach (System.DateTime? received in new System.DateTime?[] { System.DateTime.Now, null })
+                new SampleService().InsertSample(new SampleSO { JobID = 9021, SampleTypeID = 4, ReceivedOn = received });
+            Assert.Equal("2", new InvoiceService().InvoiceDetailGeneration(9021, 621, 1, false).Single().NoOfUnits);
+            Assert.Equal("1", new InvoiceService().InvoiceDetailGeneration(9021, 621, 1, true).Single().NoOfUnits);
         }
 
         [Fact]

@@ -462,6 +462,7 @@ namespace BraveNor.LIMS.Tests
             const string mode = "LabelPrinting.HtmlTemplatePrinting";
             var service = new CommonService();
             Assert.Equal("[{\"a\":1}]", Gunzip(service.GenericSearchByJson(mode, "select 1 as a")).Replace(" ", ""));
+            Assert.Equal("[{\"a\":1}]", Gunzip(service.SearchByJsonQuery("select 1 as a")).Replace(" ", ""));
             Assert.Equal("[]", service.GenericSearchByJsonWithoutCompression(mode, ""));
             Assert.Equal("[{\"b\":\"x\"}]", Gunzip(service.GenericSearchMultipleResultsByJson(mode, "select 'x' as b").Single()).Replace(" ", ""));
             Assert.Equal(1, Host("CommonService", "GenericSearchByJson", "\"NoSuchQuery.Mode\"", "\"{}\"").Item1);

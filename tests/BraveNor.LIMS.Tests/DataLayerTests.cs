@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using BraveNor.LIMS.DAL.BusinessEntities;
 using BraveNor.LIMS.DAL.BusinessLogic;
 using BraveNor.LIMS.ServiceObjects;
@@ -27,8 +28,18 @@ namespace BraveNor.LIMS.Tests
         public void EnsureCreatedRunsAgainAndKeepsRows()
         {
             GradeSO grade = new GradeService().InsertGrade(new GradeSO { GradeName = "Kept" });
-            Database.EnsureCreated();
+            Parallel.For(0, 10, i => Database.EnsureCreated());
             Assert.Equal("Kept", new GradeService().GetGradeByGradeID(grade.GradeID).GradeName);
+        }
+
+        [Fact]
+        public void TheHostTakesTheFormWhoseTypesTakeTheJson()
+        {
+            var storage = new StorageService();
+            JobStorageRegimeSO regime = storage.InsertJobStorageRegime(new JobStorageRegimeSO { JobID = 7, FreeDays = 5 });
+            SliceServiceTests.HostJson("StorageService", "DeleteJobStorage", "{\"JobStorageRegimeID\":" + regime.JobStorageRegimeID + ",\"JobID\":7}");
+            Assert.DoesNotContain(storage.GetAllJobRegimeStorage(), r => r.JobStorageRegimeID == regime.JobStorageRegimeID);
+            Assert.NotNull(SliceServiceTests.HostJson("SampleService", "SampleDMXML", "[{\"SampleName\":\"Ids\",\"ActionRequired\":\"Insert\"}]", "[5]"));
         }
 
         private class GradeByDivisionController : DataController<Grade>
@@ -80,6 +91,22 @@ namespace BraveNor.LIMS.Tests
             Assert.True(result[1].GradeID > gone.GradeID);
             Assert.Equal("New", service.GetGradeByGradeID(kept.GradeID).GradeName);
             Assert.Equal(0, service.GetGradeByGradeID(gone.GradeID).GradeID);
+        }
+
+        [Fact]
+        public void ProcessManyInsertsRowsToUpdateWithNoKeyAndRowsWithNoAction()
+        {
+            var dryCal = new DryCalSampleResultService();
+            DryCalSampleResultSO added = dryCal.ProcessManyDryCalSampleResultsXML(new List<DryCalSampleResultSO> { new DryCalSampleResultSO { SamSample = "Added" } }).Single();
+            added.SamSample = "Changed";
+            dryCal.ProcessManyDryCalSampleResultsXML(new List<DryCalSampleResultSO> { added });
+            Assert.Equal("Changed", dryCal.GetDryCalSampleResultByDryCalSampleResultID(added.DryCalSampleResultID).SamSample);
+
+            var items = new StorageItemService();
+            StorageItemSO template = items.InsertStorageItem(new StorageItemSO { StorageItemName = "Drum", LocationID = 53 });
+            new HazardObjectService().InsertHazardObject(new HazardObjectSO { HazardID = 4, BelongsTo = "StorageItem", RecordID = template.StorageItemID.ToString(), Active = true });
+            HazardObjectSO copied = items.CreateStorageItemByTemplate(template.StorageItemID, 53, 1, "ann", null).Single().HazardObjectSOs.Single();
+            Assert.Equal(4, new HazardObjectService().GetHazardObjectByHazardObjectID(copied.HazardObjectID).HazardID);
         }
 
         [Fact]

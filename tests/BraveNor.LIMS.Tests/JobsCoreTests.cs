@@ -270,13 +270,13 @@ namespace BraveNor.LIMS.Tests
             {
                 new JobClientSO { JobID = job.JobID, ClientID = 31, ReportedClientName = "B Co" },
                 new JobClientSO { JobID = job.JobID, ClientID = 32, ReportedClientName = "A Co" },
-                new JobClientSO { JobID = job.JobID, ClientID = 33, ReportedClientName = "S Co", BelongsTo = "Sample", RecordID = "71" },
-                new JobClientSO { JobID = job.JobID, ClientID = 34, ReportedClientName = "T Co", BelongsTo = "Sample", RecordID = "72" },
+                new JobClientSO { JobID = job.JobID, ClientID = 33, ReportedClientName = "S Co", BelongsTo = "Sample", RecordID = "9000000071" },
+                new JobClientSO { JobID = job.JobID, ClientID = 34, ReportedClientName = "T Co", BelongsTo = "Sample", RecordID = "9000000072" },
             });
             JobOPSO found = Assert.Single(new JobOPService().JobOPSearch(new WCFSearchParameter { SearchBigInts = new long?[] { job.JobID } }));
             Assert.Equal(("Survey", "A Co, B Co"), (found.OperationType, found.ClientName));
 
-            var deleted = new ILSqlDataController().ExecuteQuery("exec dbo.DeleteJobClientsBySampleIDs @sampleIDs='71, 72,73'", null);
+            var deleted = new ILSqlDataController().ExecuteQuery("exec dbo.DeleteJobClientsBySampleIDs @sampleIDs='9000000071, 9000000072,9000000073'", null);
             Assert.Equal(2, Assert.Single(deleted).Results[0]);
             Assert.Equal(new[] { 31, 32 }, new JobClientService().GetManyJobClientByJobID(job.JobID).Select(c => c.ClientID).OrderBy(c => c));
         }
@@ -379,6 +379,27 @@ namespace BraveNor.LIMS.Tests
             sql.ExecuteQuery("exec dbo.DeleteJobOPData @jobID=" + job.JobID, null);
             Assert.Equal((0L, 0), (new JobService().GetJobByID(job.JobID).JobID, sql.ExecuteQuery("select 1 from sample where jobid = " + job.JobID, null).Count));
             Assert.Null(new JobOPDataController().GetOne(job.JobID));
+        }
+
+        [Fact]
+        public void OMSRequirementsUnderTheNegatedJobIdAreRenumberedAndDroppedByAnUpdateThatNoLongerNamesThem()
+        {
+            new SampleCategoryService().InsertSampleCategory(new SampleCategorySO { SampleCategoryName = "SampleRequirement" });
+            int requirement = new SampleCategoryDataController().GetSampleCategoryByName("SampleRequirement").SampleCategoryID;
+            var service = new JobOPService();
+            JobOPSO job = service.InsertNewJobFromOMS(new JobOPSO { JobName = "OMS-R", LocationID = 1, SampleOPs = new List<SampleOPSO> { new SampleOPSO { SampleCategoryID = requirement, SampleSequence = 5, SampleContainers = new List<SampleContainerSO>() } } });
+            Sample stored = Assert.Single(new SampleDataController().GetSamplesByJobID(-job.JobID));
+            Assert.Equal(1, stored.SampleSequence);
+            service.UpdateJobFromOMS(new JobOPSO { JobID = job.JobID, JobName = "OMS-R", LocationID = 1 });
+            Assert.Null(new SampleDataController().GetOne(stored.SampleID));
+        }
+
+        [Fact]
+        public void AVerifuelJobFromATemplateKeepsTheJobsClientOrderNO()
+        {
+            JobVerifuelSO source = new JobVerifuelService().InsertJobVerifuel(new JobVerifuelSO { JobName = "SRC-VF", LocationID = 4, DivisionID = 4, ClientOrderNO = "PO-9c" });
+            JobTemplateSO template = new JobTemplateService().InsertJobTemplate(new JobTemplateSO { JobTemplateName = "T-VF", JobID = source.JobID });
+            Assert.Equal("PO-9c", new JobService().CreateJobFromTemplate(template.JobTemplateID, 4, 9, "VF", "FROM-VF", "Z1", "ann", "2026-12-13").ClientOrderNO);
         }
 
         [Fact]

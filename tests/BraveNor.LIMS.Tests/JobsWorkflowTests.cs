@@ -96,6 +96,33 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void ANodeIsInsertedWithItsAnalysesConfigurationsLabelsAndCostItems()
+        {
+            JobWorkflowNodeSO node = new JobWorkflowNodeService().InsertJobWorkflowNode(new JobWorkflowNodeSO
+            {
+                JobID = 6202, WorkflowNodeName = "Crush",
+                WorkflowNodeAnalysisList = new List<JobWorkflowNodeAnalysisSO> { new JobWorkflowNodeAnalysisSO { SchemeID = 7, JobAnalysisConfigurationList = new List<JobWorkflowNodeAnalysisConfigurationSO> { new JobWorkflowNodeAnalysisConfigurationSO { ConfigurationName = "Fine" } } } },
+                WorkflowNodeLabelList = new List<JobWorkflowNodeLabelSO> { new JobWorkflowNodeLabelSO { Line1Text = "L1" } },
+                JobWorkflowNodeCostItemList = new List<JobWorkflowNodeCostItemSO> { new JobWorkflowNodeCostItemSO { CostCode = "C1" } }
+            });
+            JobWorkflowNodeAnalysisSO analysis = Assert.Single(new JobWorkflowNodeAnalysisService().GetAllJobWorkflowNodeAnalysis(), a => a.JobWorkflowNodeID == node.JobWorkflowNodeID);
+            Assert.Single(new JobWorkflowNodeAnalysisConfigurationService().GetAllJobWorkflowNodeAnalysisConfiguration(), c => c.JobWorkflowNodeAnalysisID == analysis.JobWorkflowNodeAnalysisID && c.ConfigurationName == "Fine");
+            Assert.Equal("L1", Assert.Single(new JobWorkflowNodeLabelService().GetManyJobWorkflowNodeLabelByCustomIDs(new List<long> { node.JobWorkflowNodeID }, "JobWorkflowNodeID")).Line1Text);
+            Assert.Single(new JobWorkflowNodeCostItemService().GetAllJobWorkflowNodeCostItem(), c => c.JobWorkflowNodeID == node.JobWorkflowNodeID && c.CostCode == "C1");
+        }
+
+        [Fact]
+        public void PreparationsAreFoundByTheirJobsNameAndClient()
+        {
+            JobSO job = new JobService().InsertJob(new JobSO { ClientID = 6911, JobName = "PN1" });
+            var service = new JobSamplePreparationService();
+            service.InsertJobSamplePreparation(new JobSamplePreparationSO { JobID = job.JobID });
+            Assert.Equal(job.JobID, Assert.Single(service.GetJobSamplePreparationByClientID(6911)).JobID);
+            Assert.Equal(job.JobID, Assert.Single(service.GetJobSamplePreparationByCustomSearchOptions(null, "PN1", null, null, null)).JobID);
+            Assert.Equal(job.JobID, Assert.Single(service.GetJobSamplePreparationByCustomSearchOptions(null, null, 6911, null, null)).JobID);
+        }
+
+        [Fact]
         public void TrackingDetailsAreFoundThroughTheirWorkflowsJob()
         {
             JobTrackingWorkflowDetailSO detail = new JobTrackingWorkflowDetailService().InsertJobTrackingWorkflowDetail(

@@ -219,6 +219,18 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void SamplesWithNoCategoryAreCopiedWhenThereIsNoRepeatsCategory()
+        {
+            var categories = new SampleCategoryService();
+            categories.GetAllSampleCategorys().Where(c => c.SampleCategoryName == "Repeats").ToList().ForEach(categories.DeleteSampleCategory);
+            var service = new SampleService();
+            long source = new JobService().InsertJob(new JobSO { JobName = "CP-A" }).JobID, target = new JobService().InsertJob(new JobSO { JobName = "CP-B" }).JobID;
+            long sampleID = service.InsertManySamples(new List<SampleSO> { new SampleSO { JobID = source, ClientSampleNo = "C1" } }).Single().SampleID;
+            service.CopySampleListToJobs(new List<long> { sampleID }, new List<long> { target }, 2);
+            Assert.Equal("C1", Assert.Single(service.GetSamplesByJobID(target)).ClientSampleNo);
+        }
+
+        [Fact]
         public void NextSequencesAndFinalConditionsComeFromTheProcedures()
         {
             var samples = new SampleDataController();
@@ -268,6 +280,16 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(new[] { "A1", "A1 Rpt 1", "A1 Rpt 2", "A2" }, job.Select(s => s.ClientSampleNo));
             Assert.Equal(new int?[] { 1, 2, 3, 4 }, job.Select(s => s.SampleSequence));
             Assert.All(job.Skip(1).Take(2), r => Assert.Equal(samples[0].SampleID, r.ParentSampleID));
+        }
+
+        [Fact]
+        public void MmtSamplesTrialsAndPortionsAreSavedUnderTheIdsOfTheirSampleRows()
+        {
+            var portion = new SampleMMTSO { JobID = 7900, ClientSampleNo = "M1-T-P", TrialSamples = new List<SampleMMTSO>() };
+            var trial = new SampleMMTSO { JobID = 7900, ClientSampleNo = "M1-T", TrialSamples = new List<SampleMMTSO> { portion } };
+            SampleMMTSO root = new SampleMMTService().SaveSamples(new List<SampleMMTSO> { new SampleMMTSO { JobID = 7900, ClientSampleNo = "M1", TrialSamples = new List<SampleMMTSO> { trial } } }).Single();
+            Assert.Equal((root.SampleID, trial.SampleID), (trial.ParentSampleID, portion.ParentSampleID));
+            Assert.Equal(new SampleService().GetSamplesByJobID(7900).Select(s => s.SampleID).OrderBy(i => i), new SampleMMTDataController().GetManyByJobID(7900).Select(s => s.SampleID).OrderBy(i => i));
         }
 
         [Fact]

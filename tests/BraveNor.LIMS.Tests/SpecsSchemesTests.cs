@@ -135,6 +135,30 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void AWorkItemPassesOverANoteThatIsGone()
+        {
+            NoteSO note = new NoteService().InsertNote(new NoteSO { NoteText = "Wear gloves" });
+            PreFormedHeaderSO header = new PreFormedHeaderService().InsertPreFormedHeader(new PreFormedHeaderSO { PreFormedHeaderName = "Notes WI", Active = true });
+            foreach (long id in new[] { note.NoteID, note.NoteID + 100000 })
+                new PreFormedHeaderDetailService().InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = header.PreFormedHeaderID, BelongsTo = "Note", RecordID = (int)id });
+            var (code, shown) = Host("PreFormedHeaderService", "GetPreFormedHeaderByID", header.PreFormedHeaderID.ToString());
+            Assert.Equal(0, code);
+            Assert.Equal("Wear gloves", JObject.Parse(shown)["WorksheetMessages"].Single().Value<string>("NoteText"));
+        }
+
+        [Fact]
+        public void ANewSchemeSavesItsCaveatsAndItsNotesFollowItsID()
+        {
+            var scheme = new SchemeSO { SchemeID = -1, SchemeName = "Caveated" };
+            new SchemeService().UpdateSchemeWithDetails(scheme, null,
+                new List<ObjectToCaveatSO> { new ObjectToCaveatSO { ObjectToCaveatID = -1, CaveatID = 5, BelongsTo = "Scheme", ActionRequired = "Insert" } }, null,
+                new List<NoteSO> { new NoteSO { NoteID = -1, NoteText = "Dry first", BelongsTo = "TestMethod-1", ActionRequired = "Insert" } }, null, null, null, null, null, null);
+            string id = scheme.SchemeID.ToString();
+            Assert.Equal(5, Assert.Single(new ObjectToCaveatService().GetManyObjectToCaveatsByBelongsToAndRecordIDs("Scheme", new List<string> { id })).CaveatID);
+            Assert.Equal("Dry first", Assert.Single(new NoteService().GetManyNotesByField(new List<string> { "TestMethod" + id }, "BelongsTo")).NoteText);
+        }
+
+        [Fact]
         public void HostShowsASpecWithItsElementsAndTheirSchemeElements()
         {
             SchemeSO scheme = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "Sulphur", Active = true });

@@ -5,6 +5,7 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
     public class TrackingProcessTemplate
     {
         public int RCount { get; set; }
+        [System.ComponentModel.DataAnnotations.Key]
         public int TrackingProcessTemplateAutoID { get; set; }
         public int TrackingProcessTemplateID { get; set; }
         public int TrackingProcessID { get; set; }

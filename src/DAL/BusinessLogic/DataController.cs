@@ -161,9 +161,18 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             return Query(sql, item, dbTransaction).First();
         }
 
+        /// <summary>
+        /// Inserts the rows, gives each item passed in its new key, and returns those items (with
+        /// what they carry beside their columns, such as ActionRequired).
+        /// </summary>
         public virtual List<T> InsertMany(List<T> items, DbTransaction dbTransaction = null)
         {
-            return items.Select(item => InsertOne(item, dbTransaction)).ToList();
+            foreach (T item in items)
+            {
+                T stored = InsertOne(item, dbTransaction);
+                if (KeyProperty != null) KeyProperty.SetValue(item, KeyOf(stored));
+            }
+            return items.ToList();
         }
 
         /// <summary>InsertMany as one unit: in the caller's transaction, or in one of its own.</summary>
@@ -231,8 +240,9 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 
         /// <summary>
         /// Applies each item's ActionRequired (Insert, Update or Delete; any other leaves it as it is)
-        /// in one transaction: the caller's, or one of its own that commits at the end. Returns the
-        /// items that were not deleted, inserted ones with their new keys.
+        /// in one transaction: the caller's, or one of its own that commits at the end. A row to update
+        /// that has no key yet is new, and so is inserted. Returns the items that were not deleted,
+        /// inserted ones with their new keys.
         /// </summary>
         public virtual List<T> ProcessManyXML(List<T> items, DbTransaction dbTransaction = null)
         {
@@ -242,7 +252,8 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             var result = new List<T>();
             foreach (T item in items)
             {
-                switch (((action == null ? null : action.GetValue(item)) as string ?? "").ToLowerInvariant())
+                string verb = ((action == null ? null : action.GetValue(item)) as string ?? "").ToLowerInvariant();
+                switch (verb == "update" && KeyProperty != null && !HasKey(item) ? "insert" : verb)
                 {
                     case "insert": result.Add(InsertOne(item, dbTransaction)); break;
                     case "update": result.Add(UpdateOne(item, dbTransaction) ?? item); break;

@@ -107,14 +107,17 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         #region Schema
         /// <summary>
         /// Creates a table for each entity class, adds the columns that are new, then applies the
-        /// procedures in DAL/Procedures. Safe to run again.
+        /// procedures in DAL/Procedures. Safe to run again, also by several processes at once: each
+        /// waits for the others' schema step (an advisory lock held until its transaction ends).
         /// </summary>
         public static void EnsureCreated()
         {
             using (DbConnection connection = Open())
+            using (DbTransaction transaction = connection.BeginTransaction())
             {
+                connection.Execute("select pg_advisory_xact_lock(hashtext('EnsureCreated'))", transaction: transaction);
                 var existing = new HashSet<string>(connection.Query<string>(
-                    "select table_name || '.' || column_name from information_schema.columns where table_schema = current_schema()"));
+                    "select table_name || '.' || column_name from information_schema.columns where table_schema = current_schema()", transaction: transaction));
                 var script = new StringBuilder();
                 IEnumerable<Type> entities = typeof(Database).Assembly.GetTypes()
                     .Where(t => t.Namespace == EntityNamespace && t.IsClass && t.IsPublic && !t.IsAbstract && !t.IsGenericType);
@@ -135,14 +138,15 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                         script.AppendFormat("alter table {0} add column if not exists {1} {2};", Quote(table), Quote(column.Name), SqlType(column.PropertyType)).AppendLine();
                 }
                 if (script.Length > 0)
-                    connection.Execute(script.ToString());
+                    connection.Execute(script.ToString(), transaction: transaction);
 
                 Assembly assembly = typeof(Database).Assembly;
                 foreach (string resource in assembly.GetManifestResourceNames().Where(n => n.EndsWith(".sql", StringComparison.OrdinalIgnoreCase)).OrderBy(n => n))
                 {
                     using (var reader = new StreamReader(assembly.GetManifestResourceStream(resource)))
-                        connection.Execute(reader.ReadToEnd());
+                        connection.Execute(reader.ReadToEnd(), transaction: transaction);
                 }
+                transaction.Commit();
             }
         }
 

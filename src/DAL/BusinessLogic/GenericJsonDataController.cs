@@ -35,6 +35,12 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 "select " + function + "(@queryData)", new { queryData = queryData ?? string.Empty }, dbTransaction));
         }
 
+        /// <summary>Runs the SQL given and returns its rows as JSON, as ExecuteQueryByJson does.</summary>
+        public string GenericSearchByJson(string sql, DbTransaction dbTransaction)
+        {
+            return ExecuteQueryByJson(null, sql, dbTransaction);
+        }
+
         /// <summary>
         /// Runs the named query and returns each of its results (each row of a function that
         /// returns a set of JSON texts; one for a function that returns one).

@@ -42,7 +42,8 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         /// Lines by cost item identification: the job's records in criteriaTable are counted by the
         /// values of their identifier columns (costItemCols), and each count is charged at the
         /// active detail of the contract (else its parent contract) in the cost item category whose
-        /// ObjectKey names those columns and whose ObjectVal holds those values ("A,B").
+        /// ObjectKey names those columns and whose ObjectVal holds those values ("A,B"). With
+        /// receivedByRequired only the records of received samples (ReceivedOn set) are counted.
         /// </summary>
         public List<InvoiceDetail> GetInvoiceDetailByCostItem(long jobID, int costItemCategoryID, int contractID, int parentContractID, int locationID,
             int invoiceCalConfigDetailID, bool receivedByRequired, int gst, string costItemCols, string costItemWhere, string costItemFromTable,
@@ -53,7 +54,8 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
             string key = string.Join(" || ',' || ", costItemCols.Split(',').Select(c => "coalesce(r." + Database.Quote(c.Trim()) + "::text, '')"));
             return Query("select @jobID as jobid, cd.contractdetailid, cd.costcode, cd.costdesc, cd.costamount, cd.costitemunitid, r.units::text as noofunits,"
                 + " (r.units * coalesce(cd.costamount, 0))::text as subtotal, (r.units * coalesce(cd.costamount, 0) * @gst / 100.0)::text as gst, true as active"
-                + " from (select " + key + " as identity, count(*) as units from " + Database.Quote(criteriaTable.Trim()) + " r where r.jobid = @jobID group by 1) r"
+                + " from (select " + key + " as identity, count(*) as units from " + Database.Quote(criteriaTable.Trim()) + " r where r.jobid = @jobID"
+                + (receivedByRequired ? " and r.sampleid in (select sampleid from sample where receivedon is not null)" : "") + " group by 1) r"
                 + " join lateral (select * from contractdetail d where d.active and d.costitemcategoryid = @costItemCategoryID"
                 + " and d.contractid in (@contractID, @parentContractID) and replace(d.objectkey, ' ', '') = @columns and d.objectval = r.identity"
                 + " order by d.contractid = @contractID desc limit 1) cd on true order by cd.contractdetailid",

@@ -31,7 +31,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
 
         public List<JobSamplePreparation> GetJobSamplePreparationByClientID(int clientID, DbTransaction dbTransaction = null)
         {
-            return Query("select * from " + Table + " where clientid = @clientID order by preporder, jobsamplepreparationid", new { clientID }, dbTransaction);
+            return Query("select p.* from " + Table + " p join job j on j.jobid = p.jobid where j.clientid = @clientID order by p.preporder, p.jobsamplepreparationid", new { clientID }, dbTransaction);
         }
 
         /// <summary>The preparations done at the location (at every location when it is null).</summary>
@@ -58,7 +58,7 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
         public List<JobSamplePreparation> GetJobSamplePreparationByCustomSearchOptions(int? locationID, string jobName, int? clientID, string clientSampleNumber, int? worktypeID, DbTransaction dbTransaction = null)
         {
             return Query("select p.* from " + Table + " p join job j on j.jobid = p.jobid where (@locationID is null or p.preparationlocationid = @locationID)"
-                + " and (coalesce(@jobName, '') = '' or p.jobname = @jobName) and (@clientID is null or p.clientid = @clientID)"
+                + " and (coalesce(@jobName, '') = '' or j.jobname = @jobName) and (@clientID is null or j.clientid = @clientID)"
                 + " and (coalesce(@clientSampleNumber, '') = '' or exists (select 1 from sample s where s.jobid = p.jobid and s.clientsampleno = @clientSampleNumber))"
                 + " and (@worktypeID is null or j.worktypeid = @worktypeID) order by p.preporder, p.jobsamplepreparationid",
                 new { locationID, jobName, clientID, clientSampleNumber, worktypeID }, dbTransaction);

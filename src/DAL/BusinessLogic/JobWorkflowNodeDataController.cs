@@ -24,6 +24,27 @@ namespace BraveNor.LIMS.DAL.BusinessLogic
                 + " and (@flags is null or (n.flags & @flags) = @flags) order by n.sequence, n.jobworkflownodeid", new { ids, locationID, flags }, dbTransaction);
         }
 
+        /// <summary>Inserts the node with its analyses (and their configurations), labels and cost items, keyed by the new node's id, in one transaction.</summary>
+        public override JobWorkflowNode InsertOne(JobWorkflowNode item, DbTransaction dbTransaction = null)
+        {
+            return InTransaction(dbTransaction, transaction =>
+            {
+                JobWorkflowNode stored = base.InsertOne(item, transaction);
+                foreach (JobWorkflowNodeAnalysis analysis in item.JobWorkflowNodeAnalysisList)
+                {
+                    analysis.JobWorkflowNodeID = stored.JobWorkflowNodeID;
+                    int analysisID = new JobWorkflowNodeAnalysisDataController().InsertOne(analysis, transaction).JobWorkflowNodeAnalysisID;
+                    analysis.JobAnalysisConfigurationList.ForEach(c => c.JobWorkflowNodeAnalysisID = analysisID);
+                    new JobWorkflowNodeAnalysisConfigurationDataController().InsertMany(analysis.JobAnalysisConfigurationList, transaction);
+                }
+                item.JobWorkflowNodeLabelList.ForEach(l => l.JobWorkflowNodeID = stored.JobWorkflowNodeID);
+                new JobWorkflowNodeLabelDataController().InsertMany(item.JobWorkflowNodeLabelList, transaction);
+                item.JobWorkflowNodeCostItemList.ForEach(c => c.JobWorkflowNodeID = stored.JobWorkflowNodeID);
+                new JobWorkflowNodeCostItemDataController().InsertMany(item.JobWorkflowNodeCostItemList, transaction);
+                return stored;
+            });
+        }
+
         /// <summary>Updates the nodes in one transaction.</summary>
         public List<JobWorkflowNode> UpdateJobWorkflowNodesXML(List<JobWorkflowNode> items, DbTransaction dbTransaction = null)
         {

@@ -9,12 +9,13 @@
 -- (division 3 OP, 4 Verifuel, 5 MMT, 6 Food). Record kinds whose table this database lacks are skipped.
 
 -- The leaf elements of an XML record as a JSON object of lower-case column names to text ('' is
--- null; the text comes back from xpath escaped, and is unescaped).
+-- null; the text comes back from xpath escaped, and is unescaped). A name given twice (the job's
+-- ClientOrderNO and the verifuel part's ClientOrderNo, say) keeps its first element.
 create or replace function lims_xml_fields(rec xml)
 returns jsonb language sql immutable as $$
     select coalesce(jsonb_object_agg(lower((xpath('local-name(/*)', e))[1]::text), nullif(replace(replace(replace(replace(replace((xpath('string(/*)', e))[1]::text,
-           '&lt;', '<'), '&gt;', '>'), '&quot;', '"'), '&apos;', ''''), '&amp;', '&'), '')), '{}'::jsonb)
-      from unnest(xpath('/*/*', rec)) e
+           '&lt;', '<'), '&gt;', '>'), '&quot;', '"'), '&apos;', ''''), '&amp;', '&'), '') order by n desc), '{}'::jsonb)
+      from unnest(xpath('/*/*', rec)) with ordinality x(e, n)
      where coalesce(array_length(xpath('/*/*', e), 1), 0) = 0;
 $$;
 

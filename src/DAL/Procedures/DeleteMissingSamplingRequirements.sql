@@ -1,4 +1,5 @@
--- A job's sampling requirements are its samples of the sample category 'SampleRequirement'. After
+-- A job's sampling requirements are its samples of the sample category 'SampleRequirement', under
+-- the job's id or, as the OMS insert stores them, its negation. After
 -- an update from outside, the requirements that are not among the samples the update named (the
 -- comma-separated exceptSampleIds) are deleted with their results, tests, containers and client
 -- links. Returns how many went.
@@ -9,7 +10,7 @@ declare
     gone bigint[];
 begin
     select coalesce(array_agg(s.sampleid), '{}') into gone from sample s
-     where s.jobid = DeleteMissingSamplingRequirements.jobID and not (s.sampleid = any(kept))
+     where s.jobid in (DeleteMissingSamplingRequirements.jobID, -DeleteMissingSamplingRequirements.jobID) and not (s.sampleid = any(kept))
        and s.samplecategoryid in (select c.samplecategoryid from samplecategory c where c.samplecategoryname = 'SampleRequirement');
     delete from result r where r.sampleid = any(gone);
     delete from test t where t.sampleid = any(gone);
