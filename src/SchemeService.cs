@@ -463,9 +463,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                             {
                                 if (document.BelongsTo.StartsWith(variantBelongsTo) || document.BelongsTo.StartsWith(testMethodBelongsTo))
                                 {
-                                    if (document.BelongsTo.Contains(scheme.SchemeID.ToString()))
+                                    if (document.BelongsTo.Contains(oldSchemeID.ToString()))
                                     {
-                                        document.BelongsTo.Replace(scheme.SchemeID.ToString(), updatedSchemeSO.SchemeID.ToString());
+                                        document.BelongsTo = document.BelongsTo.Replace(oldSchemeID.ToString(), updatedSchemeSO.SchemeID.ToString());
                                     }
                                 }
                             }

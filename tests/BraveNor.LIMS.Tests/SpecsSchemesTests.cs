@@ -147,15 +147,18 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
-        public void ANewSchemeSavesItsCaveatsAndItsNotesFollowItsID()
+        public void ANewSchemeSavesItsCaveatsAndItsNotesAndDocumentsFollowItsID()
         {
             var scheme = new SchemeSO { SchemeID = -1, SchemeName = "Caveated" };
             new SchemeService().UpdateSchemeWithDetails(scheme, null,
                 new List<ObjectToCaveatSO> { new ObjectToCaveatSO { ObjectToCaveatID = -1, CaveatID = 5, BelongsTo = "Scheme", ActionRequired = "Insert" } }, null,
-                new List<NoteSO> { new NoteSO { NoteID = -1, NoteText = "Dry first", BelongsTo = "TestMethod-1", ActionRequired = "Insert" } }, null, null, null, null, null, null);
+                new List<NoteSO> { new NoteSO { NoteID = -1, NoteText = "Dry first", BelongsTo = "TestMethod-1", ActionRequired = "Insert" } },
+                new List<DocumentSO> { new DocumentSO { DocumentID = -1, BelongsTo = "TestMethod-1", ActionRequired = "Insert" },
+                    new DocumentSO { DocumentID = -2, BelongsTo = "TestMethodVariant-1", ActionRequired = "Insert" } }, null, null, null, null, null);
             string id = scheme.SchemeID.ToString();
             Assert.Equal(5, Assert.Single(new ObjectToCaveatService().GetManyObjectToCaveatsByBelongsToAndRecordIDs("Scheme", new List<string> { id })).CaveatID);
             Assert.Equal("Dry first", Assert.Single(new NoteService().GetManyNotesByField(new List<string> { "TestMethod" + id }, "BelongsTo")).NoteText);
+            Assert.Equal(new[] { "TestMethod" + id, "TestMethodVariant" + id }, new DocumentService().GetManyDocumentsByBelongsTo(new List<string> { "TestMethod" + id, "TestMethodVariant" + id }).OrderBy(d => d.DocumentID).Select(d => d.BelongsTo));
         }
 
         [Fact]
