@@ -35,8 +35,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         }
 
         /// <summary>
-        /// The location ID is never used: this returns every address, exactly as GetAllAddress
-        /// does.
+        /// Returns the addresses whose location ID matches the given one.
         /// </summary>
         public List<AddressSO> GetAllAddressByLocationID(int locationID)
         {
@@ -45,6 +44,10 @@ namespace BraveNor.LIMS.ServicesLibrary
                 var adressList = new List<AddressSO>();
                 foreach (var address in new AddressDataController().GetAll())
                 {
+                    if (address.LocationID != locationID)
+                    {
+                        continue;
+                    }
                     Address addressBO = address;
                     AddressSO addressSO = new AddressSO();
                     TranslateAddressBOToSO(ref addressBO, ref addressSO);
