@@ -490,8 +490,8 @@ namespace BraveNor.LIMS.ServicesLibrary
             AuditTypeSO finalResult = new AuditTypeSO();
             try
             {
-                // Insert and single update also copy LastUpdatedBy and LastUpdatedOn. The batch
-                // methods below copy only the five base fields.
+                // Insert and both updates also copy LastUpdatedBy and LastUpdatedOn. The other
+                // batch methods below copy only the five base fields.
                 var auditTypeBO = new AuditType();
                 auditTypeBO.CreatedBy = auditType.CreatedBy;
                 auditTypeBO.CreatedOn = auditType.CreatedOn;
@@ -606,13 +606,15 @@ namespace BraveNor.LIMS.ServicesLibrary
             try
             {
                 var auditTypeBOList = new List<AuditType>();
-                // Only the five base fields are copied for each item, so the LastUpdated fields
-                // reach UpdateMany with their default values.
+                // The five base fields and the LastUpdated fields are copied for each item, as in
+                // the single update.
                 foreach (AuditTypeSO auditTypeSO in auditTypes)
                 {
                     AuditType auditTypeBO = new AuditType();
                     auditTypeBO.CreatedBy = auditTypeSO.CreatedBy;
                     auditTypeBO.CreatedOn = auditTypeSO.CreatedOn;
+                    auditTypeBO.LastUpdatedBy = auditTypeSO.LastUpdatedBy;
+                    auditTypeBO.LastUpdatedOn = auditTypeSO.LastUpdatedOn;
                     auditTypeBO.LocationID = auditTypeSO.LocationID;
                     auditTypeBO.AuditTypeID = auditTypeSO.AuditTypeID;
                     auditTypeBO.AuditTypeName = auditTypeSO.AuditTypeName;

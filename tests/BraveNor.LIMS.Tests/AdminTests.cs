@@ -232,6 +232,11 @@ namespace BraveNor.LIMS.Tests
             audits.DeleteAudit(audit);
             audits.RecoverAudit(audit);
             Assert.Equal("<Job/>", audits.GetAuditByID(audit.AuditID).JobXML);
+
+            AuditTypeSO type = audits.InsertAuditType(new AuditTypeSO { AuditTypeName = "Batch" });
+            type.LastUpdatedBy = "ann";
+            audits.UpdateManyAuditType(new List<AuditTypeSO> { type });
+            Assert.Equal("ann", new AuditTypeDataController().GetOne(type.AuditTypeID).LastUpdatedBy);
         }
     }
 }
