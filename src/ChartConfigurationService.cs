@@ -1119,7 +1119,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                     }
                                 }
 
-                                foreach (var masterConfigItem in masterConfigItems)
+                                foreach (var masterConfigItem in masterConfigItems ?? Enumerable.Empty<MasterConfigItemSO>())
                                 {
                                     MasterConfigItem _masterConfigItem = new MasterConfigItem();
                                     serviceMasterConfigItem.TranslateMasterConfigItemServiceObjectToBusinessEntity(masterConfigItem, ref _masterConfigItem);
@@ -1388,7 +1388,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                             // Each new chart gets its own copy of every config item. For example,
                             // 2 config items and 3 new charts give 6 inserted copies.
-                            foreach (var masterConfigItem in masterConfigItems)
+                            foreach (var masterConfigItem in masterConfigItems ?? Enumerable.Empty<MasterConfigItemSO>())
                             {
                                 MasterConfigItem _masterConfigItem = new MasterConfigItem();
                                 serviceMasterConfigItem.TranslateMasterConfigItemServiceObjectToBusinessEntity(masterConfigItem, ref _masterConfigItem);
@@ -1543,7 +1543,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 }
                             }
 
-                            foreach (var masterConfigItem in masterConfigItems)
+                            foreach (var masterConfigItem in masterConfigItems ?? Enumerable.Empty<MasterConfigItemSO>())
                             {
                                 MasterConfigItem _masterConfigItem = new MasterConfigItem();
                                 serviceMasterConfigItem.TranslateMasterConfigItemServiceObjectToBusinessEntity(masterConfigItem, ref _masterConfigItem);
@@ -1625,7 +1625,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 //Get ready to delete the chartConfigurationSO, and all the mappings, since we found we have to flatten
                 chartConfigurationTestItemService.DeleteManyChartConfigurationTestItem(chartConfigurationTestItems);
                 masterConfigMappingService.DeleteManyMasterConfigMapping(masterConfigMappings);
-                serviceMasterConfigItem.DeleteManyMasterConfigItem(masterConfigItems);
+                serviceMasterConfigItem.DeleteManyMasterConfigItem(masterConfigItems ?? new List<MasterConfigItemSO>());
                 // This runs even when the draft has no Standard or StandardSet mappings, in which
                 // case the draft is deleted and no chart replaces it.
                 serviceChartConfigurationService.DeleteChartConfiguration(chartConfigurationSO);

@@ -311,6 +311,12 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(new[] { "Shift" }, chart["MasterConfigItemSOs"].Select(i => i.Value<string>("Name")));
             Assert.Equal(new[] { "D2" }, chart["ChartConfigurationTestItemSOs"].Select(i => i.Value<string>("DigestCode")));
             Assert.Equal(0, new ChartConfigurationService().GetChartConfigurationByChartConfigurationID(draft.ChartConfigurationID).ChartConfigurationID);
+
+            ChartConfigurationSO plain = new ChartConfigurationService().InsertChartConfiguration(new ChartConfigurationSO { Name = "Cu QC", Active = true });
+            mappings.InsertMasterConfigMapping(new MasterConfigMappingSO { Source = "ChartConfiguration", SourceID = plain.ChartConfigurationID.ToString(), Target = "Standard", TargetID = standard.ToString(), Active = true });
+            JToken withoutItems = HostJson("ChartConfigurationService", "FinalizeChartConfiguration", "{\"ChartConfigurationID\":" + plain.ChartConfigurationID + ",\"Name\":\"Cu QC\",\"Active\":true}", "8", "\"anna\"", "\"2026-12-13T12:00:00\"").Single();
+            Assert.Equal("Cu QC-CRM-7", withoutItems.Value<string>("Name"));
+            Assert.Empty(withoutItems["MasterConfigItemSOs"]);
         }
 
         [Fact]
