@@ -17,6 +17,8 @@ namespace BraveNor.LIMS.ServicesLibrary
     /// </summary>
     public class ChartSetService
     {
+        private static readonly object chartSetLockSync = new object();
+
         public ChartSetWrapperSO GetChartSetWrapper(long chartSetID)
         {
             // The four collections are fetched by separate services, one call each, with no shared
@@ -404,9 +406,12 @@ namespace BraveNor.LIMS.ServicesLibrary
             try
             {
                 ChartSetDataController objChartSetDataController = new ChartSetDataController();
+                ChartSet objChartSetBE;
+                lock (chartSetLockSync)
+                {
                 // If GetOne yields null, reading LockedOn throws. That exception is logged and
                 // rethrown.
-                ChartSet objChartSetBE = objChartSetDataController.GetOne(chartSetID);
+                objChartSetBE = objChartSetDataController.GetOne(chartSetID);
                 // The lock is taken only when LockedOn is null and LockedBy is null or empty. If
                 // either is set, the stored row is left untouched and the current holder is
                 // returned. A caller learns whether it got the lock by comparing the returned
@@ -419,6 +424,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     // UpdateOne receives the whole entity as it was just read, so every other
                     // field is written back with its stored value alongside the new lock fields.
                     objChartSetDataController.UpdateOne(objChartSetBE);
+                }
                 }
                 // Translation runs after the update, so the returned object carries the lock
                 // values written above, or the existing holder's values when no lock was taken.
