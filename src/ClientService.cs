@@ -51,7 +51,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             try
             {
                 List<ClientSO> clientSO = new List<ClientSO>();
-                var clientBO = new ClientDataController().GetAll();
+                var clientBO = new ClientDataController().GetAll().Where(x => x.LocationID == locationID);
                 foreach (var client in clientBO)
                 {
                     var c = client;
@@ -442,7 +442,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             try
             {
                 List<ClientContactSO> clientContactSO = new List<ClientContactSO>();
-                var clientContactBO = new ClientContactDataController().GetAll();
+                var clientContactBO = new ClientContactDataController().GetAll().Where(x => x.ClientID == clientID);
                 foreach (var clientContact in clientContactBO)
                 {
                     var c = clientContact;
@@ -468,7 +468,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             try
             {
                 List<ClientContactSO> clientContactSO = new List<ClientContactSO>();
-                var clientContactBO = new ClientContactDataController().GetAll();
+                var clientContactBO = new ClientContactDataController().GetAll().Where(x => x.LocationID == locationID);
                 foreach (var clientContact in clientContactBO)
                 {
                     var c = clientContact;

@@ -149,6 +149,30 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(new[] { "Second St" }, streets);
         }
 
+        /// <summary>The lookups by location or client return only that location's or client's records.</summary>
+        [Fact]
+        public void LookupsByLocationOrClientReturnOnlyItsRecords()
+        {
+            int here = 70_000 + new Random().Next(10_000), hereClient = 0;
+            var clients = new ClientService();
+            var phones = new PhoneEmailService();
+            foreach (var (location, name) in new[] { (here, "Here"), (here + 10_000, "There") })
+            {
+                int client = clients.InsertClient(new ClientSO { ClientName = name, LocationID = location }).ClientID;
+                hereClient = hereClient == 0 ? client : hereClient;
+                clients.InsertClientContact(new ClientContactSO { FirstName = name, ClientID = client, LocationID = location });
+                new AddressService().InsertAddress(new AddressSO { AddressLine1 = name, LocationID = location });
+                phones.InsertPhoneEmail(new PhoneEmailSO { PhoneEmailName = name, LocationID = location });
+                phones.InsertPhoneEmailType(new PhoneEmailTypeSO { DisplayName = name, LocationID = location });
+            }
+            Assert.Equal(new[] { "Here" }, clients.GetAllClientsByLocationID(here).Select(c => c.ClientName));
+            Assert.Equal(new[] { "Here" }, clients.GetAllClientContactByClientID(hereClient).Select(c => c.FirstName));
+            Assert.Equal(new[] { "Here" }, clients.GetAllClientContactByLocationID(here).Select(c => c.FirstName));
+            Assert.Equal(new[] { "Here" }, new AddressService().GetAllAddressByLocationID(here).Select(a => a.AddressLine1));
+            Assert.Equal(new[] { "Here" }, phones.GetPhoneEmailByLocationID(here).Select(p => p.PhoneEmailName));
+            Assert.Equal(new[] { "Here" }, phones.GetAllPhoneEmailTypeLocationID(here).Select(t => t.DisplayName));
+        }
+
         [Fact]
         public void UserGroupsComeByIdListWithTheirDetails()
         {
