@@ -61,7 +61,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 					if (_reportTemplate != null && !string.IsNullOrEmpty(_reportTemplate.HtmlTemplate))
 					{
 						string spName = "LabelPrinting.HtmlTemplatePrinting";
-						string spParameters = _reportTemplate.SqlQuery.Replace("@ParamValue", string.Join(",", new string[] { paramValue }));
+						string spParameters = _reportTemplate.SqlQuery.Replace("@ParamValue", string.Join(",", new string[] { paramValue?.Replace("'", "''") }));
 
 						if (!string.IsNullOrEmpty(spParameters))
 						{
@@ -72,7 +72,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
 							if (spParameters.Contains("@TargetTimeZone"))
 							{
-								spParameters = spParameters.Replace("@TargetTimeZone", userTimezone);
+								spParameters = spParameters.Replace("@TargetTimeZone", userTimezone?.Replace("'", "''"));
 							}
 						}
 
