@@ -116,10 +116,10 @@ namespace BraveNor.LIMS.ServicesLibrary {
                 foreach (var kp in paramValues) {
                     if (query.Contains(kp.Key)) {
                         if (kp.Value is System.Collections.IList) {
-                            query = query.Replace(kp.Key, string.Join(",", ((System.Collections.IList)kp.Value).Cast<object>().ToArray()));
+                            query = query.Replace(kp.Key, string.Join(",", ((System.Collections.IList)kp.Value).Cast<object>().ToArray()).Replace("'", "''"));
                         }
                         else {
-                            query = query.Replace(kp.Key, kp.Value.ToString());
+                            query = query.Replace(kp.Key, kp.Value.ToString().Replace("'", "''"));
                         }
                     }
                 }

@@ -558,6 +558,9 @@ namespace BraveNor.LIMS.Tests
 
             var values = new Dictionary<string, object> { { "@ParamValue", new List<string> { "4", "5" } } };
             Assert.Equal(new[] { "Label S4", "Label S5" }, LabelTexts(Run("CommonService", "GetPdfLabelWithMultipleParams", location, 3, labelType, template, 1, "Sample", values)));
+            var quoted = new Dictionary<string, object> { { "@ParamValue", "O'Hara" } };
+            Assert.Equal(new[] { "Label SO'Hara" }, LabelTexts(Run("CommonService", "GetPdfLabelWithMultipleParams", location, 3, labelType, template, 1, "Sample", quoted)));
+            Assert.Equal(new[] { "Label SO'Hara" }, LabelTexts(Run("CommonService", "GetVariousPDFLable", location, 3, 1, "Sample", new List<Tuple<int, int, string>> { Tuple.Create(labelType, 0, "O'Hara") }, "UTC")));
             Assert.Null(new CommonService().GetPdfLabelWithMultipleParams(location, 3, labelType + 1000, template, 1, "Sample", values));
         }
 
