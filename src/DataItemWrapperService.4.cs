@@ -184,20 +184,20 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                                         if (portionRelatedObjCount > 0)
                                         {
+                                            var firstSequenceNo = firstBatchObject.SequenceNo;
                                             foreach (BatchObjectsSO localBatchObject in cDataItemWrapperSo.BatchObjectsSOList
-                                                .Where(x => x.SampleID == firstBatchObject.SampleID))
+                                                .Where(x => x.SequenceNo > firstSequenceNo))
                                             {
-                                                // Every stored object for this sample shifts down by
-                                                // the number of its portions, which makes room for
-                                                // the portion rows placed right after the first
+                                                // Every stored object after the first object shifts
+                                                // down by the number of its portions, which makes room
+                                                // for the portion rows placed right after the first
                                                 // object. With SequenceNo 3 and two portions, the
-                                                // object moves to 5 and the portions take 4 and 5.
+                                                // portions take 4 and 5 and the object at 4 moves to 6.
                                                 localBatchObject.SequenceNo = localBatchObject.SequenceNo + portionRelatedObjCount;
                                                 // This reads the SequenceNo already raised on the
-                                                // line above, so the count is added a second time.
-                                                // With SequenceNo 3 and two portions, the runtime
-                                                // value is (5 + 2) * 100 = 700.
-                                                localBatchObject.RuntimeSequenceNo = (localBatchObject.SequenceNo + portionRelatedObjCount) * 100;
+                                                // line above. With SequenceNo 4 and two portions, the
+                                                // runtime value is 6 * 100 = 600.
+                                                localBatchObject.RuntimeSequenceNo = localBatchObject.SequenceNo * 100;
                                             }
 
                                             int count = 0;
@@ -216,12 +216,11 @@ namespace BraveNor.LIMS.ServicesLibrary
                                                         bObj.SampleID = sample.SampleID;
                                                         bObj.ObjectID = test.TestID;
                                                         bObj.ObjectType = "Portion";
-                                                        // firstBatchObject is one of the objects shifted
-                                                        // above, so this offset starts from its new
-                                                        // SequenceNo. All tests of one portion share the
-                                                        // same sequence number.
-                                                        bObj.SequenceNo = firstBatchObject.SequenceNo + count;
-                                                        bObj.RuntimeSequenceNo = firstBatchObject.SequenceNo + count;
+                                                        // firstBatchObject keeps its SequenceNo, so this
+                                                        // offset starts from it. All tests of one portion
+                                                        // share the same sequence number.
+                                                        bObj.SequenceNo = firstSequenceNo + count;
+                                                        bObj.RuntimeSequenceNo = firstSequenceNo + count;
                                                         bObjectses.Add(bObj);
                                                     }
                                                 }
