@@ -116,7 +116,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                             }
                         }
 
-                        if (extendedItems.Contains(SampleManagerExtendedItem.Sample_OCM))
+                        if (extendedItems.Contains(SampleManagerExtendedItem.Sample_OCM) && sampleManagerWrapperSO.SampleSOList != null)
                         {
                             // Only samples of division 7 are passed on. SampleSOList is filled
                             // only by the Sample branch above, so Sample_OCM reads whatever that

@@ -759,6 +759,7 @@ namespace BraveNor.LIMS.Tests
             Assert.True(byIds["SubsetSampleSOList"].Single().Value<bool>("IsLocked"));
             Assert.Equal(job, byIds["SampleJobSOList"].Single().Value<long>("JobID"));
             Assert.Empty(byIds["SampleContainerSOList"]);
+            Assert.Equal("keep", Run("DataItemWrapperService", "GetSampleMamagerDataItemBySampleIDs", new[] { a }, 1, 1, new[] { "Sample_OCM", "JobStorageRegime" })["JobStorageRegimeSOList"].Single().Value<string>("Comments"));
             JToken byJob = Run("DataItemWrapperService", "GetSampleMamagerDataItemByJobID", job, 1, 1, extras);
             Assert.Equal(2, byJob["SubsetSampleSOList"].Count());
             Assert.Equal(box, byJob["SampleContainerSOList"].Single().Value<long>("SampleContainerID"));
