@@ -52,7 +52,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         // This block runs after the Sample/Job block. When Job is also requested
                         // and jobs are found here, SampleJobSOList is replaced with the JobOP
                         // results.
-                        if (extendedItems.Contains(SampleManagerExtendedItem.SampleOP))
+                        if (extendedItems.Contains(SampleManagerExtendedItem.SampleOP) && sampleMessage.SampleSOList != null)
                         {
                             // Only samples of the Soil division are passed on to the SampleOP
                             // service.
@@ -90,7 +90,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 }
                             }
                         }
-                        if (extendedItems.Contains(SampleManagerExtendedItem.SampleFood))
+                        if (extendedItems.Contains(SampleManagerExtendedItem.SampleFood) && sampleMessage.SampleSOList != null)
                         {
                             // Only samples of the Food division are passed on to the SampleFood
                             // service.
@@ -112,7 +112,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 }
                             }
                         }
-                        if (extendedItems.Contains(SampleManagerExtendedItem.SampleMMT))
+                        if (extendedItems.Contains(SampleManagerExtendedItem.SampleMMT) && sampleMessage.SampleSOList != null)
                         {
                             // Only samples of the MMT division are passed on to the SampleMMT
                             // service.
@@ -123,7 +123,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 sampleMessage.SampleMMTSOList = new SampleMMTService().GetManySampleMMT(mmtSampleIDs);
                             }
                         }
-                        if (extendedItems.Contains(SampleManagerExtendedItem.SampleOCM))
+                        if (extendedItems.Contains(SampleManagerExtendedItem.SampleOCM) && sampleMessage.SampleSOList != null)
                         {
                             // Only samples of the OCM division are passed on to the SampleOCM
                             // service.

@@ -766,6 +766,7 @@ namespace BraveNor.LIMS.Tests
             JToken byList = Run("DataItemWrapperService", "GetSampleMamagerDataItemBySampleIDList", new[] { a, b }, new[] { "Sample", "Job", "ObjectLocking", "JobStorageRegime" });
             Assert.Equal(job, byList["SampleJobSOList"].Single().Value<long>("JobID"));
             Assert.Equal("keep", byList["JobStorageRegimeSOList"].Single().Value<string>("Comments"));
+            Assert.Equal("keep", Run("DataItemWrapperService", "GetSampleMamagerDataItemBySampleIDList", new[] { a }, new[] { "SampleOP", "SampleOCM", "JobStorageRegime" })["JobStorageRegimeSOList"].Single().Value<string>("Comments"));
             Assert.DoesNotContain(JObject.FromObject(new DataItemWrapperService().GetSampleMamagerDataItemBySampleIDList(new List<long> { a }, null)).Properties(), p => p.Value.Type == JTokenType.Array);
         }
 
