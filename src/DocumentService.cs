@@ -224,11 +224,10 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 foreach (BraveNor.LIMS.DAL.BusinessEntities.Document doc in toInsert)
                 {
-                    // A document is matched to the first job report whose ID appears as a
-                    // substring of BelongsTo. Because this is a text match, report 12 also matches
-                    // a BelongsTo of "112". With no match the subfolder is null and the file goes
-                    // to the site folder itself.
-                    JobReports jr = jobReports.FirstOrDefault(x => doc.BelongsTo.Contains(x.JobReportsID.ToString()));
+                    // A document is matched to the first job report whose "JobReports.<ID>"
+                    // equals BelongsTo. With no match the subfolder is null and the file goes to
+                    // the site folder itself.
+                    JobReports jr = jobReports.FirstOrDefault(x => string.Equals(doc.BelongsTo, string.Format("JobReports.{0}", x.JobReportsID)));
                     string output = jr?.JobID.ToString();
                     // Each file is written before any record is inserted, so a later insert
                     // failure leaves files already on the network with no records.
@@ -433,9 +432,10 @@ namespace BraveNor.LIMS.ServicesLibrary
                     listDocumentSO.Add(objSO);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // no-op
+                BVLogger.LogException("Error in OblavanServiceLibrary DocumentService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                throw;
             }
             return listDocumentSO;
         }

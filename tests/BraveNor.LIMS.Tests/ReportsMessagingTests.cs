@@ -315,7 +315,7 @@ namespace BraveNor.LIMS.Tests
                 var stored = new DocumentService().InsertManyDocument(new List<DAL.BusinessEntities.Document> {
                     new DAL.BusinessEntities.Document { LocationID = location, BelongsTo = report, DocumentTypeID = 5, FileName = "coa.pdf", TemplateFile = new byte[] { 1, 2, 3 } },
                     new DAL.BusinessEntities.Document { LocationID = location, BelongsTo = other, DocumentTypeID = 3, FileName = "n.txt", TemplateFile = new byte[] { 9 } } },
-                    new List<DAL.BusinessEntities.JobReports> { new DAL.BusinessEntities.JobReports { JobReportsID = location, JobID = 44 } });
+                    new List<DAL.BusinessEntities.JobReports> { new DAL.BusinessEntities.JobReports { JobReportsID = location / 10, JobID = 45 }, new DAL.BusinessEntities.JobReports { JobReportsID = location, JobID = 44 } });
                 string path = Path.Combine(folder, "44", "coa.pdf");
                 Assert.Equal(path, stored[0].FilePath);
                 Assert.Null(stored[0].TemplateFile);
