@@ -183,13 +183,13 @@ namespace BraveNor.LIMS.ServicesLibrary
                 {
                     List<EmailTemplateAndDistributionListDetail> _listBE = new List<EmailTemplateAndDistributionListDetail>();
                     EmailTemplateAndDistributionListDetailService _objService = new EmailTemplateAndDistributionListDetailService();                    
-                    // RecordID is not set here, unlike in InsertEmailTemplate, so each incoming
-                    // detail must already carry this template's ID as its RecordID. Otherwise the
-                    // inserted rows will not match the delete key used below.
+                    // As in InsertEmailTemplate, every detail row gets this template's ID as its
+                    // RecordID, so the inserted rows match the delete key used below.
                     foreach (EmailTemplateAndDistributionListDetailSO _objSO in EmailTemplate.EmailTemplateAndDistributionListDetails)
                     {
                         EmailTemplateAndDistributionListDetail _objNewBE = new EmailTemplateAndDistributionListDetail();
                         _objService.TranslateEmailTemplateAndDistributionListDetailServiceObjectToBusinessEntity(_objSO, ref _objNewBE);
+                        _objNewBE.RecordID = EmailTemplate.EmailTemplateID.ToString();
                         _listBE.Add(_objNewBE);
                     }
                     EmailTemplateAndDistributionListDetailDataController _prodClientGradeServSpecDataCont = new EmailTemplateAndDistributionListDetailDataController();

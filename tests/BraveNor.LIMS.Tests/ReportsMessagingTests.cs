@@ -232,6 +232,10 @@ namespace BraveNor.LIMS.Tests
                 EmailTemplateAndDistributionListDetails = new List<EmailTemplateAndDistributionListDetailSO> {
                     new EmailTemplateAndDistributionListDetailSO { BelongsTo = "EmailTemplate", RecordID = id.ToString(), DetailType = "To", Value = "c@x" } } });
             Assert.Equal(new[] { "c@x" }, values());
+            templates.UpdateEmailTemplate(new EmailTemplateSO { EmailTemplateID = id, TemplateName = "T2", DivisionID = division, LocationID = 1,
+                EmailTemplateAndDistributionListDetails = new List<EmailTemplateAndDistributionListDetailSO> {
+                    new EmailTemplateAndDistributionListDetailSO { BelongsTo = "EmailTemplate", DetailType = "To", Value = "d@x" } } });
+            Assert.Equal(new[] { "d@x" }, values());
 
             templates.InsertEmailTemplate(new EmailTemplateSO { TemplateName = "Elsewhere", DivisionID = division, LocationID = 2 });
             Assert.Equal(new[] { "T2" }, templates.SearchReportingTemplateByDivisionIdAndLocationIds(division, new List<int> { 1, 9 }).Select(t => t.TemplateName));
