@@ -187,11 +187,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                 {
                     if (liFileParserSO.Count > 0)
                     {
-                        // Every result shares the LocationID of the first result, so instrument
-                        // links are looked up only within that one location. A result from another
-                        // location finds no workflow here and keeps the InstrumentID it already
-                        // had.
-                        int locationId = liFileParserSO.FirstOrDefault().LocationID;
+                        // Instrument links are looked up within each result's own LocationID. A
+                        // result with no matching workflow keeps the InstrumentID it already had.
                         foreach (string exObject in extendedObjects)
                         {
                             // Only the exact, case-sensitive name "Instrument" triggers
@@ -200,17 +197,14 @@ namespace BraveNor.LIMS.ServicesLibrary
                             if (exObject == "Instrument")
                             {
                                 // The instrument workflows are read in full and then filtered in
-                                // memory. The query is deferred, so the per-parser FirstOrDefault
-                                // below re-enumerates it. With N parsers that means N calls to
-                                // GetAll and N filter passes.
-                                var instrumentWorkflows = new InstrumentWorkflowDataController().GetAll().
-                                    Where(obj => obj.LocationID == locationId);
+                                // memory, one pass per parser.
+                                var instrumentWorkflows = new InstrumentWorkflowDataController().GetAll();
 
                                 foreach (FileParserSO fileParser in liFileParserSO)
                                 {
                                     // If several workflows share a FileParserID, only the first
                                     // one in enumeration order supplies the InstrumentID.
-                                    var instrumentWorkflow = instrumentWorkflows.FirstOrDefault(obj => obj.FileParserID == fileParser.FileParserID);
+                                    var instrumentWorkflow = instrumentWorkflows.FirstOrDefault(obj => obj.LocationID == fileParser.LocationID && obj.FileParserID == fileParser.FileParserID);
                                     if (instrumentWorkflow != null)
                                     {
                                         fileParser.InstrumentID = instrumentWorkflow.InstrumentID;

@@ -369,7 +369,7 @@ namespace BraveNor.LIMS.Tests
         }
 
         /// <summary>FileParserSearch with "Instrument" takes each parser's instrument from the workflows of
-        /// the first result's location.</summary>
+        /// its own location.</summary>
         [Fact]
         public void FileParserSearch_TakesInstrumentFromWorkflowOfTheLocation()
         {
@@ -385,6 +385,10 @@ namespace BraveNor.LIMS.Tests
             var found = parsers.FileParserSearch(search, new List<string> { "Instrument" });
             Assert.Equal(new[] { linked, unlinked }, found.Select(p => p.FileParserID));
             Assert.Equal(new[] { 3, 0 }, found.Select(p => p.InstrumentID));
+            int elsewhere = parsers.InsertFileParser(new FileParserSO { LocationID = location + 1, SourcePath = "/c" }).FileParserID;
+            workflows.InsertInstrumentWorkflow(new InstrumentWorkflowSO { LocationID = location + 1, InstrumentID = 7, FileParserID = elsewhere });
+            search = new WCFSearchParameter { SearchObjects = new object[] { "", "", "select * from fileparser where locationid in (" + location + ", " + (location + 1) + ") order by fileparserid" } };
+            Assert.Equal(new[] { 3, 0, 7 }, parsers.FileParserSearch(search, new List<string> { "Instrument" }).Select(p => p.InstrumentID));
         }
             /// <summary>InsertManyJobReports stores each report's file as its COA document and its details under
         /// the new report ids; JobReportsSearch with "JobReportsDetail" attaches each report's own details.</summary>
