@@ -767,6 +767,8 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
+                if (instrumentRunIDs.Count == 0)
+                    return new List<InstrumentRunDetailSO>();
                 string multipleIDs = String.Join(",", instrumentRunIDs);
                 string dbName = "GenericSQlQuery";
                 // The IDs are inlined into the IN list, for example [3, 7, 12] becomes "3,7,12".
@@ -779,6 +781,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // The JSON is read straight into service objects, so the detail translator is not
                 // used here. Each column maps to the property with the same name.
                 var resultSet = JsonConvert.DeserializeObject<List<InstrumentRunDetailSO>>(genericJsonDataController.ExecuteQueryByJson(dbName, queryString));
+                if (resultSet == null || resultSet.Count == 0)
+                    return new List<InstrumentRunDetailSO>();
                 // Distinct IDs let a single query fetch every process step the details point to.
                 // For example, details with steps 4, 4 and 9 give "4,9".
                 var ids = resultSet.Select(obj => obj.ProcessStepID).Distinct();

@@ -411,6 +411,8 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(2, read.Count);
             Assert.All(read, r => Assert.Equal("Import", r.ProcessStep.ProcessName));
             Assert.Null(read[0].FileName);
+            Assert.Empty(runs.GetManyInstrumentRunDetailsByInstrumentRunID(new List<int>()));
+            Assert.Empty(runs.GetManyInstrumentRunDetailsByInstrumentRunID(new List<int> { runs.InsertInstrumentRun(new InstrumentRunSO { RunNumber = "R-73" }).InstrumentRunID }));
             Assert.Equal("R-72", Assert.Single(runs.GetManyInstrumentRunsByField(new List<string> { "R-72" }, "RunNumber")).RunNumber);
         }
 
