@@ -76,8 +76,10 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 foreach (_limsBE.InvoiceCalConfigDetail item in CalConfigDetailBEs)
                 {
-                    // costItemCategoryID and criteriaTable are only set when found, so a detail
-                    // without them reuses the previous detail's values.
+                    // costItemCategoryID and criteriaTable are reset for each detail and only set
+                    // when found.
+                    costItemCategoryID = 0;
+                    criteriaTable = "";
                     CalConfigBE = CalConfigBLL.GetOne(item.InvoiceCalConfigID);
 
                     if (CalConfigBE != null)
@@ -91,6 +93,10 @@ namespace BraveNor.LIMS.ServicesLibrary
                         criteriaTable = ConfigCriteriaBEs.Select(p => p.FieldName).First();
 
 
+                    costItemCols = "";
+                    costItemWhere = "";
+                    costItemFromTable = "";
+                    noOfIdentifiers = 0;
                     ConfigIdentifyBEs = CalConfigCostItemIdentifyBLL.GetInvoiceCalConfigCostItemIdentifyByInvoiceCalConfigDetailID(item.InvoiceCalConfigDetailID);
 
                     if (ConfigIdentifyBEs != null && ConfigIdentifyBEs.Count > 0)
@@ -107,9 +113,8 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                         foreach (_limsBE.InvoiceCalConfigCostItemIdentify cost in ConfigIdentifyBEs)
                         {
-                            // costItemFromTable is never reset between config details, so table
-                            // names build up across iterations; costItemCols and costItemWhere
-                            // carry over when a detail has no identifiers.
+                            // costItemFromTable collects the table names of this detail's
+                            // identifiers.
                             costItemFromTable = costItemFromTable + cost.TableName + " ";
 
                             if (ident == 1)
@@ -121,18 +126,20 @@ namespace BraveNor.LIMS.ServicesLibrary
                         }
                     }
 
-                    TempInvoiceDetailBEs.Clear();
+                    if (TempInvoiceDetailBEs != null)
+                        TempInvoiceDetailBEs.Clear();
                     TempInvoiceDetailBEs = InvoiceDetailBLL.GetInvoiceDetailByCostItem(jobID, costItemCategoryID,
                         contractID, parentContractID, locationID, item.InvoiceCalConfigDetailID, receivedByRequired,
                         gst, costItemCols, costItemWhere, costItemFromTable, criteriaTable, noOfIdentifiers);
 
-                    // Unlike the other passes, this adds the result without a null check, so a
-                    // null return from the call above would throw here.
-                    InvoiceDetailBEs.AddRange(TempInvoiceDetailBEs);
+                    // A null return from the call above is skipped.
+                    if (TempInvoiceDetailBEs != null)
+                        InvoiceDetailBEs.AddRange(TempInvoiceDetailBEs);
                 }
             }
 
-            CalConfigDetailBEs.Clear();
+            if (CalConfigDetailBEs != null)
+                CalConfigDetailBEs.Clear();
             CalConfigDetailBEs = CalConfigDetailBLL.GetInvoiceCalConfigDetailByContarctIDAndWithflag(contractID, 4);
 
             //loop through all the invoice configuration which has flag 4
@@ -140,7 +147,8 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 foreach (_limsBE.InvoiceCalConfigDetail item in CalConfigDetailBEs)
                 {
-                    TempInvoiceDetailBEs.Clear();
+                    if (TempInvoiceDetailBEs != null)
+                        TempInvoiceDetailBEs.Clear();
                     if (item.Flags.HasValue)
                     {
                         // CostItemAsperNoOfUnit is checked first; a detail with both flags only
@@ -165,10 +173,13 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
 
             //Check what is the flag for fixed cost item
-            CalConfigDetailBEs.Clear();
+            if (CalConfigDetailBEs != null)
+                CalConfigDetailBEs.Clear();
             // This list starts with flag-2 details, and flag-4 details are added to it, so
             // fixed-cost lines are generated for both.
             CalConfigDetailBEs = CalConfigDetailBLL.GetInvoiceCalConfigDetailByContarctIDAndWithflag(contractID, 2);
+            if (CalConfigDetailBEs == null)
+                CalConfigDetailBEs = new List<_limsBE.InvoiceCalConfigDetail>();
 
             List<_limsBE.InvoiceCalConfigDetail> AllCalConfigDetailBEs = new List<_limsBE.InvoiceCalConfigDetail>();
 
@@ -181,9 +192,10 @@ namespace BraveNor.LIMS.ServicesLibrary
             {
                 foreach (_limsBE.InvoiceCalConfigDetail item in CalConfigDetailBEs)
                 {
-                    TempInvoiceDetailBEs.Clear();
+                    if (TempInvoiceDetailBEs != null)
+                        TempInvoiceDetailBEs.Clear();
                     // The cast throws if Flags is null. The fixed-cost query does not depend on
-                    // the item, so every matching detail adds the same set of lines again.
+                    // the item, so its lines are added once, for the first matching detail.
                     if (((Int32)item.Flags & (int)InvoiceCalConfigDetailFlags.FixedNPrepNPakgAsperTotalNoOfTest) == (int)InvoiceCalConfigDetailFlags.FixedNPrepNPakgAsperTotalNoOfTest ||
                             ((Int32)item.Flags & (int)InvoiceCalConfigDetailFlags.FixedNPrepNPakgAsperNoOfUnit) == (int)InvoiceCalConfigDetailFlags.FixedNPrepNPakgAsperNoOfUnit)
                     {
@@ -194,6 +206,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     if (TempInvoiceDetailBEs != null && TempInvoiceDetailBEs.Count > 0)
                     {
                         InvoiceDetailBEs.AddRange(TempInvoiceDetailBEs);
+                        break;
                     }
                 }
             }

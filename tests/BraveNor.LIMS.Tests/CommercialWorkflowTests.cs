@@ -91,7 +91,7 @@ namespace BraveNor.LIMS.Tests
         {
             new DAL.BusinessLogic.ContractDataController().InsertOne(new DAL.BusinessEntities.Contract { ContractID = 601, CostItemCategoryID = 602, GST = 10 });
             InvoiceCalConfigSO config = new InvoiceCalConfigService().InsertInvoiceCalConfig(new InvoiceCalConfigSO { CostItemCategoryID = 602 });
-            foreach (int flags in new[] { 4 | 8, 2 })
+            foreach (int flags in new[] { 4 | 8, 2, 2 })
                 new InvoiceCalConfigDetailService().InsertInvoiceCalConfigDetail(new InvoiceCalConfigDetailSO { InvoiceCalConfigID = config.InvoiceCalConfigID, Flags = flags });
             var contractDetails = new DAL.BusinessLogic.ContractDetailDataController();
             contractDetails.InsertOne(new DAL.BusinessEntities.ContractDetail { ContractID = 601, Active = true, CostCode = "T1", CostAmount = 5m, ObjectKey = "SuiteID", ObjectVal = "3", ObjectType = "Charge" });
@@ -117,6 +117,7 @@ namespace BraveNor.LIMS.Tests
             int detail = new InvoiceCalConfigDetailService().InsertInvoiceCalConfigDetail(new InvoiceCalConfigDetailSO { InvoiceCalConfigID = config.InvoiceCalConfigID, Flags = 1 }).InvoiceCalConfigDetailID;
             new InvoiceCalConfigDetailCriteriaService().InsertInvoiceCalConfigDetailCriteria(new InvoiceCalConfigDetailCriteriaSO { InvoiceCalConfigDetailID = detail, FieldName = "Sample" });
             new InvoiceCalConfigCostItemIdentifyService().InsertInvoiceCalConfigCostItemIdentify(new InvoiceCalConfigCostItemIdentifySO { InvoiceCalConfigDetailID = detail, FieldName = "SampleTypeID" });
+            new InvoiceCalConfigDetailService().InsertInvoiceCalConfigDetail(new InvoiceCalConfigDetailSO { InvoiceCalConfigID = config.InvoiceCalConfigID, Flags = 1 });
             foreach (System.DateTime? received in new System.DateTime?[] { System.DateTime.Now, null })
                 new SampleService().InsertSample(new SampleSO { JobID = 9021, SampleTypeID = 4, ReceivedOn = received });
             Assert.Equal("2", new InvoiceService().InvoiceDetailGeneration(9021, 621, 1, false).Single().NoOfUnits);
