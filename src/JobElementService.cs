@@ -277,9 +277,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                         foreach (string ids in IDsRequired)
                         {
                             // Codes are collected once each, so a digest shared by many elements
-                            // is looked up a single time; a null DigestCode here throws on
-                            // ToString before it is added.
-                            if (ids == "Digest" && (!items[ids].Contains(objJobElementSO.DigestCode)))
+                            // is looked up a single time; an element with a null DigestCode
+                            // adds no code.
+                            if (ids == "Digest" && objJobElementSO.DigestCode != null && (!items[ids].Contains(objJobElementSO.DigestCode)))
                             {
                                 items[ids].Add(objJobElementSO.DigestCode.ToString());
                             }

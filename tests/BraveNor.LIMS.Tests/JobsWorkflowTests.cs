@@ -74,6 +74,17 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void ElementsAreFoundWithTheirDigestAlsoBesideAnElementWithNoDigestCode()
+        {
+            new DigestService().InsertDigest(new DigestSO { DigestCode = "ED4", DigestName = "Four acid" });
+            var elements = new JobElementService();
+            elements.InsertJobElement(new JobElementSO { JobID = 6102, ElementName = "Cu", DigestCode = "ED4" });
+            elements.InsertJobElement(new JobElementSO { JobID = 6102, ElementName = "Au" });
+            List<JobElementSO> found = elements.JobElementSearch(new WCFSearchParameter { SearchBigInts = new long?[] { 6102 } }, new List<string> { "Digest" });
+            Assert.Equal(("Four acid", null), (found.Single(e => e.ElementName == "Cu").DigestSO.DigestName, found.Single(e => e.ElementName == "Au").DigestSO));
+        }
+
+        [Fact]
         public void AJobWorkflowComesWithItsNodesAndANodeIsDeletedWithItsChildren()
         {
             JobWorkflowSO workflow = new JobWorkflowService().InsertJobWorkflow(new JobWorkflowSO { JobID = 6201 });
