@@ -455,6 +455,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     {
                         DAL.BusinessEntities.JobClient jobClient = new DAL.BusinessEntities.JobClient();
                         _JobClientService.TranslateJobClientServiceObjectToBusinessEntity(x, ref jobClient);
+                        jobClient.JobID = jobOPSO.JobID;
                         return jobClient;
                     }).ToList();
 
@@ -487,6 +488,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         if (note.NoteID < 1)
                         {
                             note.ActionRequired = "Insert";
+                            note.BelongsTo = string.Format("Job.{0}", jobOPSO.JobID);
                         }
                         else
                         {

@@ -415,6 +415,14 @@ namespace BraveNor.LIMS.Tests
             JobFoodSO read = service.GetJobFoodByJobID(inserted.JobID, true);
             Assert.Equal(("FOOD-1", "Mill A", 5, "chilled"), (read.JobName, read.Processor, Assert.Single(read.JobClients).ClientID, Assert.Single(read.InstructionNotes).NoteText));
             Assert.Equal("Mill A", Assert.Single(service.GetManyJobFood(new List<long> { inserted.JobID, inserted.JobID })).Processor);
+
+            // A client and a note added on an update, neither carrying the job, are stored with it.
+            read.JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 7 } };
+            read.InstructionNotes = new List<NoteSO> { new NoteSO { NoteText = "frozen" } };
+            service.UpdateJobFoodlIncludedRelatedData(read);
+            JobFoodSO updated = service.GetJobFoodByJobID(inserted.JobID, true);
+            Assert.Equal(7, Assert.Single(updated.JobClients).ClientID);
+            Assert.Equal(new[] { "chilled", "frozen" }, updated.InstructionNotes.Select(n => n.NoteText));
         }
 
         [Fact]
