@@ -126,7 +126,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         // off the list, so only the unlinked suites go on to the digest code
                         // lookup below. If linkTableValues is null this loop throws, and the catch
                         // logs and rethrows.
-                        foreach (var linkTable in linkTableValuesforSampleIds)
+                        foreach (var linkTable in linkTableValues)
                         {
                             if (suiteIDs.Contains(linkTable.TargetID))
                             {

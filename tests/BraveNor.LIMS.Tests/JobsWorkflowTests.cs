@@ -349,13 +349,17 @@ namespace BraveNor.LIMS.Tests
             int Section(string name, int site) => new LabSectionService().InsertLabSection(new LabSectionSO { LabSectionName = name, LocationID = site, Active = true }).LabSectionID;
             int direct = Section("LS-V", 6701), byDigest = Section("LS-D", 6701), elsewhere = Section("LS-X", 6702);
             int linked = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "LSV" }).SchemeID, digested = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "LSD", DigestCode = "LSX9" }).SchemeID;
+            // A second suite of the same lab section, whose digest code leads to another section.
+            int linkedToo = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "LSV2", DigestCode = "LSY9" }).SchemeID;
             var links = new LinkTableService();
-            links.InsertLinkTable(new LinkTableSO { Source = "LabSection", SourceID = direct.ToString(), Target = "Variant", TargetID = linked.ToString(), Active = true });
+            foreach (int suite in new[] { linked, linkedToo })
+                links.InsertLinkTable(new LinkTableSO { Source = "LabSection", SourceID = direct.ToString(), Target = "Variant", TargetID = suite.ToString(), Active = true });
             foreach (int section in new[] { byDigest, elsewhere })
                 links.InsertLinkTable(new LinkTableSO { Source = "LabSection", SourceID = section.ToString(), Target = "TestMethod", TargetID = "LSX9", Active = true });
+            links.InsertLinkTable(new LinkTableSO { Source = "LabSection", SourceID = Section("LS-Y", 6701).ToString(), Target = "TestMethod", TargetID = "LSY9", Active = true });
             JobSO job = new JobService().InsertJob(new JobSO { JobName = "LS2", LocationID = 6701 });
             List<SampleSO> samples = new SampleService().InsertManySamples(new List<SampleSO> { new SampleSO { JobID = job.JobID, ClientSampleNo = "1" }, new SampleSO { JobID = job.JobID, ClientSampleNo = "2" } });
-            new TestService().InsertManyTest(new[] { linked, digested }.Select(suite => new TestSO { JobID = job.JobID, SampleID = samples[0].SampleID, SuiteID = suite }).ToList());
+            new TestService().InsertManyTest(new[] { linked, digested, linkedToo }.Select(suite => new TestSO { JobID = job.JobID, SampleID = samples[0].SampleID, SuiteID = suite }).ToList());
 
             var sections = new JobLabSectionsService();
             Assert.Equal(new[] { direct, byDigest }, sections.GetJobLabSectionsForSamples(job.JobID, new List<long> { samples[0].SampleID }).Select(s => s.LabSectionID));
