@@ -399,6 +399,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     {
                         JobClient jobClient = new JobClient();
                         jobClientService.TranslateJobClientServiceObjectToBusinessEntity(x, ref jobClient);
+                        jobClient.JobID = JobMMT.JobID;
                         return jobClient;
                     }).ToList();
 
@@ -936,6 +937,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     {
                         JobClient jobClient = new JobClient();
                         jobClientService.TranslateJobClientServiceObjectToBusinessEntity(x, ref jobClient);
+                        jobClient.JobID = JobMMT.JobID;
                         return jobClient;
                     }).ToList();
 
@@ -1073,6 +1075,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                 // updating samples are only to update Cancellation
                 var lastUpdatedOn = JobMMT.LastUpdatedOn ?? DateTime.Now;
+                if (JobMMT.Samples != null)
                 foreach (var updSam in JobMMT.Samples.Where(x => x.SampleID > 0))
                 {
                     var associateSchemeIDs = updSam.AssignedSchemeIDs ?? new List<int?>();

@@ -434,6 +434,9 @@ namespace BraveNor.LIMS.Tests
 
             JobMMTSO mmt = new JobMMTService().InsertJobMMT(new JobMMTSO { JobName = "MMT-K1", LocationID = 2, BoxNo = "B7" });
             Assert.Equal(("MMT-K1", "B7"), (new JobMMTService().GetJobMMTByJobID(mmt.JobID, false).JobName, new JobMMTService().GetJobMMTByJobID(mmt.JobID, false).BoxNo));
+            // An update from OMS that sends no samples list and a client without the job still stores both.
+            new JobMMTService().UpdateJobFromOMS(new JobMMTSO { JobID = mmt.JobID, JobName = "MMT-K1", LocationID = 2, BoxNo = "B8", JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 7 } } }, new UpdateMMTJobParamSO());
+            Assert.Equal(("B8", 7), (new JobMMTService().GetJobMMTByJobID(mmt.JobID, false).BoxNo, Assert.Single(new JobClientService().GetManyJobClientByJobID(mmt.JobID)).ClientID));
 
             JobCoalSO coal = new JobCoalService().InsertJobCoal(new JobCoalSO { JobName = "COAL-K1", LocationID = 2, JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 6 } } });
             Assert.Equal(6, Assert.Single(new JobCoalService().GetJobCoalByJobID(coal.JobID, true).JobClients).ClientID);
