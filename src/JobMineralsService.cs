@@ -240,9 +240,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                     {
                         JobClient jobClient = new JobClient();
                         jobClientService.TranslateJobClientServiceObjectToBusinessEntity(x, ref jobClient);
-                        // JobID is not set on these clients, unlike in InsertJobMinerals, so each
-                        // JobClientSO must already carry the right JobID for the rows to attach to
-                        // this job.
+                        // JobID is set from this job, as in InsertJobMinerals, so every row
+                        // attaches to this job.
+                        jobClient.JobID = JobMinerals.JobID;
                         return jobClient;
                     }).ToList();
 
@@ -294,6 +294,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                             if (!string.IsNullOrWhiteSpace(jobOpsNote.NoteText))
                             {
                                 jobOpsNote.ActionRequired = "Insert";
+                                jobOpsNote.BelongsTo = string.Format("Job.{0}", JobMinerals.JobID);
                                 jobOpsNotes.Add(jobOpsNote);
                             }
 

@@ -444,6 +444,12 @@ namespace BraveNor.LIMS.Tests
             JobMineralsSO minerals = new JobMineralsService().InsertJobMinerals(new JobMineralsSO { JobName = "MIN-K1", LocationID = 2, JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 8 } } });
             JobMineralsSO mineralsRead = new JobMineralsService().GetJobMineralsByJobID(minerals.JobID, true);
             Assert.Equal(("MIN-K1", 8), (mineralsRead.JobName, Assert.Single(mineralsRead.JobClients).ClientID));
+            // A client and a note added on an update, neither carrying the job, are stored with it.
+            mineralsRead.JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 9 } };
+            mineralsRead.InstructionNotes = new List<NoteSO> { new NoteSO { NoteTypeID = 1, NoteText = "dry" } };
+            new JobMineralsService().UpdateJobMineralsIncludedRelatedData(mineralsRead);
+            mineralsRead = new JobMineralsService().GetJobMineralsByJobID(minerals.JobID, true);
+            Assert.Equal((9, "dry"), (Assert.Single(mineralsRead.JobClients).ClientID, Assert.Single(mineralsRead.InstructionNotes).NoteText));
         }
 
         [Fact]
