@@ -128,9 +128,9 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                                 // Insert sample container
                                 int counter = 0;
-                                // SampleContainers is iterated without a null check, unlike the
+                                // A null SampleContainers list is treated as empty, like the
                                 // other child lists.
-                                foreach (SampleContainerSO sampleContainerSo in sampleOpso.SampleContainers)
+                                foreach (SampleContainerSO sampleContainerSo in sampleOpso.SampleContainers ?? Enumerable.Empty<SampleContainerSO>())
                                 {
                                     sampleContainerSo.SampleContainerID = -1;
                                     sampleContainerSo.SampleID = insertedSample.SampleID;
@@ -295,7 +295,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                                     // This happens per result, so one spec limit can
                                                     // give a different equation for each matching
                                                     // result.
-                                                    resultSpecLimitSo.Equation = resultSpecLimitSo.Equation.Replace("#DigestCode", result.DigestCode).Replace("#ElementSymbol", result.ElementSymbol);
+                                                    resultSpecLimitSo.Equation = resultSpecLimitSo.Equation?.Replace("#DigestCode", result.DigestCode).Replace("#ElementSymbol", result.ElementSymbol);
                                                     resultSpecLimitSos.Add(resultSpecLimitSo);
                                                 }
                                             }
