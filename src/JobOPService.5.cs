@@ -134,7 +134,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         }
 
                         // Sample Container
-                        if (!isExistingSample)
+                        if (!isExistingSample && sampleOpso.SampleContainers != null)
                         {
                             int containerCount = 0;
                             foreach (SampleContainerSO sampleContainer in sampleOpso.SampleContainers)
@@ -306,7 +306,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                             // submitted limit can yield a distinct equation per
                                             // result.
                                             resultSpecLimitSONew.Equation = resultSpecLimitSONew.Equation
-                                                .Replace("#DigestCode", insertedResult.DigestCode)
+                                                ?.Replace("#DigestCode", insertedResult.DigestCode)
                                                 .Replace("#ElementSymbol", insertedResult.ElementSymbol);
 
                                             resultSpecLimitSOs.Add(resultSpecLimitSONew);

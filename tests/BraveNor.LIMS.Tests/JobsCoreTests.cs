@@ -395,6 +395,16 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void ExternalJobsTakeNewSamplesThatCarryNoContainersList()
+        {
+            var service = new JobOPService();
+            service.InsertNewJobFromExternal(new JobOPSO { JobName = "EXT-1", LocationID = 1, SourceSystemJobName = "EXT-1", SampleOPs = new List<SampleOPSO> { new SampleOPSO { SampleSequence = 1 } } });
+            long jobID = Convert.ToInt64(new ILSqlDataController().ExecuteQuery("select max(jobid) from job where jobname = 'EXT-1'", null)[0].Results[0]);
+            service.UpdateExternalJob(new JobOPSO { JobID = jobID, JobName = "EXT-1", LocationID = 1, SampleOPs = new List<SampleOPSO> { new SampleOPSO { SampleSequence = 2 } } });
+            Assert.Equal(new[] { "EXT-1-001", "EXT-1-002" }, new SampleDataController().GetSamplesByJobID(jobID).Select(s => s.ClientSampleNo).OrderBy(n => n));
+        }
+
+        [Fact]
         public void AVerifuelJobFromATemplateKeepsTheJobsClientOrderNO()
         {
             JobVerifuelSO source = new JobVerifuelService().InsertJobVerifuel(new JobVerifuelSO { JobName = "SRC-VF", LocationID = 4, DivisionID = 4, ClientOrderNO = "PO-9c" });
