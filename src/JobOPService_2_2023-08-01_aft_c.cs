@@ -198,10 +198,9 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                             // SampleContainers...
                             int sampleContainerSeqNo = 0;
-                            // SampleContainers is iterated without a null check, unlike the other
-                            // sample collections. Every sample is therefore expected to carry a
-                            // list, even an empty one.
-                            foreach (SampleContainerSO sampleContainerSO in sampleOPSO.SampleContainers)
+                            // A null SampleContainers list is treated as empty, like the other
+                            // sample collections.
+                            foreach (SampleContainerSO sampleContainerSO in sampleOPSO.SampleContainers ?? Enumerable.Empty<SampleContainerSO>())
                             {
                                 sampleContainerSO.SampleContainerID = -1;
                                 sampleContainerSO.SampleID = insertedSample.SampleID;
@@ -478,8 +477,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                                                         ActionRequired = "Insert"
                                                     };
                                                     //Replace with actual value in insert equation
-                                                    resultSpecLimitSO1.Equation = resultSpecLimitSO1.Equation.Replace("#DigestCode", insertedResult1.DigestCode)
-                                                        .Replace("#ElementSymbol", insertedResult1.ElementSymbol);
+                                                    resultSpecLimitSO1.Equation = resultSpecLimitSO1.Equation?.Replace("#DigestCode", insertedResult1.DigestCode)
+                                                        ?.Replace("#ElementSymbol", insertedResult1.ElementSymbol);
                                                     resultSpecLimitSOs.Add(resultSpecLimitSO1);
 
                                                     //Need resultspec to insert Result_Spec_SpecLimit table
@@ -491,7 +490,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                                             resultSpecs.Add(new ResultSpecSO
                                                             {
                                                                 ResultID = insertedResult1.ResultID,
-                                                                SpecID = resultSpecLimitSO.SpecID,
+                                                                SpecID = resultSpecSO.SpecID,
                                                                 SpecName = resultSpecSO.SpecName,
                                                                 SpecVersionNo = resultSpecSO.SpecVersionNo,
                                                                 ReportFormat = resultSpecSO.ReportFormat,

@@ -392,6 +392,15 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(1, stored.SampleSequence);
             service.UpdateJobFromOMS(new JobOPSO { JobID = job.JobID, JobName = "OMS-R", LocationID = 1 });
             Assert.Null(new SampleDataController().GetOne(stored.SampleID));
+
+            // A sample with no containers list, and a test whose limits come from two specs, one limit without an equation.
+            TestSO test = new TestSO { SuiteID = 99999, Results = new List<ResultSO> { new ResultSO { ElementID = 12, ElementSymbol = "Fe", ReportedName = "Fe" } },
+                ResultSpecLimits = new List<ResultSpecLimitSO> { new ResultSpecLimitSO { SpecID = 7, ActionRequired = "12-Fe" }, new ResultSpecLimitSO { SpecID = 8, Equation = "#ElementSymbol", ActionRequired = "12-Fe" } },
+                ResultSpecs = new List<ResultSpecSO> { new ResultSpecSO { SpecID = 7, ReportFormat = "A" }, new ResultSpecSO { SpecID = 8, ReportFormat = "B" } } };
+            service.InsertNewJobFromOMS(new JobOPSO { JobName = "OMS-S", LocationID = 1, SampleOPs = new List<SampleOPSO> { new SampleOPSO { SampleSequence = 1, SampleTests = new List<TestSO> { test } } } });
+            string resultIDs = "select resultid from result where testid = " + test.TestID;
+            Assert.Equal(new[] { "7:A", "8:B" }, new ILSqlDataController().ExecuteQuery("select specid || ':' || reportformat from resultspec where resultid in (" + resultIDs + ") order by specid", null).Select(r => (string)r.Results[0]));
+            Assert.Equal(new[] { null, "Fe" }, new ILSqlDataController().ExecuteQuery("select equation from resultspeclimit where resultid in (" + resultIDs + ") order by specid", null).Select(r => r.Results[0] as string));
         }
 
         [Fact]
