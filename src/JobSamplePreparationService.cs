@@ -1127,9 +1127,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                         statusID = STATUS_JOB_ANALYSIS_STARTED;
                     }
                     string fieldValueSect = string.Format(" SamplePrepPcComplete = {0}, PrepFinishedDate = {1}, StatusID = {2} ", percentageComplete, finishedDate, statusID);
-                    // The result of this call is ignored. A failed Job update is swallowed, so the
-                    // percentage can fall behind the preparation status without any error reaching
-                    // the caller.
+                    // The result of this call is ignored. A failed Job update is logged and the
+                    // exception reaches the caller.
                     UpdatePartialJobData(jobSamplePreparation.JobID, fieldValueSect);
                 }
                 else
@@ -1142,8 +1141,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
         /// <summary>
         /// Runs an UPDATE on the Job table with the given SET fragment, which is inserted into the
-        /// SQL text verbatim. It returns false on any exception instead of throwing, and the
-        /// exception is neither logged nor rethrown.
+        /// SQL text verbatim. Any exception is logged and rethrown.
         /// </summary>
         private bool UpdatePartialJobData(long jobID, string fieldValueSet)
         {
@@ -1162,9 +1160,11 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
-                return false;
+                //Log the exception
+                BVLogger.LogException("Error in OblavanServiceLibrary JobSamplePreparationService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                throw;
             }
         }
 
