@@ -87,10 +87,9 @@ namespace BraveNor.LIMS.ServicesLibrary
             sb.AppendLine("<SamplePrepPCComplete>" + jobSO.SamplePrepPCComplete + "</SamplePrepPCComplete>");
             sb.AppendLine("<SamplePrepSizingComplete>" + jobSO.SamplePrepSizingComplete + "</SamplePrepSizingComplete>");
             sb.AppendLine("<SamplePrepSizeSampleNo>" + jobSO.SamplePrepSizeSampleNo + "</SamplePrepSizeSampleNo>");
-            // SamplePrepSizeDate is concatenated with its default ToString rather than with
-            // ConvertDateTimeToXMLString. Its text therefore follows the current culture of the
-            // service thread.
-            sb.AppendLine("<SamplePrepSizeDate>" + jobSO.SamplePrepSizeDate + "</SamplePrepSizeDate>");
+            // SamplePrepSizeDate goes through ConvertDateTimeToXMLString like the other base
+            // dates, so its text does not depend on the current culture of the service thread.
+            sb.AppendLine("<SamplePrepSizeDate>" + Global.ConvertDateTimeToXMLString(jobSO.SamplePrepSizeDate) + "</SamplePrepSizeDate>");
             sb.AppendLine("<SamplePrepSizingPcReport>" + jobSO.SamplePrepSizingPcReport + "</SamplePrepSizingPcReport>");
             sb.AppendLine("<DateFinished>" + Global.ConvertDateTimeToXMLString(jobSO.DateFinished) + "</DateFinished>");
             sb.AppendLine("<PrepFinishedDate>" + Global.ConvertDateTimeToXMLString(jobSO.PrepFinishedDate) + "</PrepFinishedDate>");
@@ -115,15 +114,13 @@ namespace BraveNor.LIMS.ServicesLibrary
             sb.AppendLine("<ExportCoalTypeID>" + jobSO.ExportCoalTypeID + "</ExportCoalTypeID>");
             sb.AppendLine("<WorkTypeID>" + jobSO.WorkTypeID + "</WorkTypeID>");
             sb.AppendLine("<ZigProductCode>" + Global.ReplaceStringXMLCharachers(jobSO.ZigProductCode) + "</ZigProductCode>");
-            // LoadingStartDate and LoadingFinishDate are also written with their default ToString,
-            // not through the shared date conversion.
-            sb.AppendLine("<LoadingStartDate>" + jobSO.LoadingStartDate + "</LoadingStartDate>");
-            sb.AppendLine("<LoadingFinishDate>" + jobSO.LoadingFinishDate + "</LoadingFinishDate>");
+            sb.AppendLine("<LoadingStartDate>" + Global.ConvertDateTimeToXMLString(jobSO.LoadingStartDate) + "</LoadingStartDate>");
+            sb.AppendLine("<LoadingFinishDate>" + Global.ConvertDateTimeToXMLString(jobSO.LoadingFinishDate) + "</LoadingFinishDate>");
             // Numeric values such as tonnage, mass and invoice amounts use ToString under the
             // current culture. A decimal may therefore be written with a comma separator, for
             // example "1234,5", on some locales.
             sb.AppendLine("<AnalysisTonnage>" + jobSO.AnalysisTonnage + "</AnalysisTonnage>");
-            sb.AppendLine("<TurnAroundTime>" + jobSO.TurnAroundTime + "</TurnAroundTime>");
+            sb.AppendLine("<TurnAroundTime>" + Global.ConvertDateTimeToXMLString(jobSO.TurnAroundTime) + "</TurnAroundTime>");
             sb.AppendLine("<TaskCode>" + Global.ReplaceStringXMLCharachers(jobSO.TaskCode) + "</TaskCode>");
             sb.AppendLine("<BerthID>" + jobSO.BerthID + "</BerthID>");
             sb.AppendLine("<LotSize>" + jobSO.LotSize + "</LotSize>");

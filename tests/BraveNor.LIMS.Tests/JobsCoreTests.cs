@@ -474,12 +474,18 @@ namespace BraveNor.LIMS.Tests
         [Fact]
         public void AJobIsCreatedFromATemplateAndAJobIsLockedWithItsKindsDetail()
         {
-            JobOPSO source = new JobOPService().InsertJobOP(new JobOPSO { JobName = "SRC-T", LocationID = 4, DivisionID = 3, OperationType = "Survey", JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 5 } } });
+            DateTime march2 = new DateTime(2026, 3, 2, 14, 5, 9);
+            JobOPSO source = new JobOPService().InsertJobOP(new JobOPSO { JobName = "SRC-T", LocationID = 4, DivisionID = 3, OperationType = "Survey", SamplePrepSizeDate = march2, LoadingStartDate = march2, JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 5 } } });
             JobTemplateSO template = new JobTemplateService().InsertJobTemplate(new JobTemplateSO { JobTemplateName = "T-OP", JobID = source.JobID });
 
-            JobOPSO created = Assert.IsType<JobOPSO>(new JobService().CreateJobFromTemplate(template.JobTemplateID, 3, 9, "OP", "FROM-T", "Z1", "ann", "2026-12-13"));
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-GB"); // day first
+            JobOPSO created;
+            try { created = Assert.IsType<JobOPSO>(new JobService().CreateJobFromTemplate(template.JobTemplateID, 3, 9, "OP", "FROM-T", "Z1", "ann", "2026-12-13")); }
+            finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
             Assert.NotEqual(source.JobID, created.JobID);
             Assert.Equal(("FROM-T", 9, "Survey", 5), (created.JobName, created.LocationID, created.OperationType, Assert.Single(created.JobClients).ClientID));
+            Assert.Equal((march2, march2), (created.SamplePrepSizeDate, created.LoadingStartDate));
 
             JobWrapperSO locked = new JobService().LockAndGetJobWithDetail(created.JobID, true, "bob", null, "Locked", "open", 9, 2, new List<string>());
             Assert.Equal((true, "bob"), (locked.JobSO.IsLocked, locked.JobSO.LockedBy));
