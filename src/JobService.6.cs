@@ -278,18 +278,17 @@ public partial class JobService
 	        sampleXML.AppendLine("<JobLocationOther>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleOPSO?.JobLocationOther) + "</JobLocationOther>");
 
 	        // The materials-testing fields come from SampleMMTSO. A record that is not of that
-	        // type, including an operational or food record, leaves this whole block as empty
-	        // elements.
+	        // type, including an operational or food record, leaves this block, apart from Weight,
+	        // as empty elements.
 	        BraveNor.LIMS.ServiceObjects.SampleMMTSO sampleMMTSO = sampleSO as BraveNor.LIMS.ServiceObjects.SampleMMTSO;
 
 	        sampleXML.AppendLine("<MoistureContent>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleMMTSO?.MoistureContent) + "</MoistureContent>");
 
 	        sampleXML.AppendLine("<PackageStatus>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleMMTSO?.PackageStatus) + "</PackageStatus>");
 
-	        // Weight is read through the SampleSO type, but only after the as cast to SampleMMTSO
-	        // succeeded. For any other record type this element is empty, even if the base record
-	        // carries a weight.
-	        sampleXML.AppendLine("<Weight>" + ((BraveNor.LIMS.ServiceObjects.SampleSO)sampleMMTSO)?.Weight + "</Weight>");
+	        // Weight is read from the base SampleSO record, so it is written for any record type
+	        // that carries a weight.
+	        sampleXML.AppendLine("<Weight>" + sampleSO?.Weight + "</Weight>");
 
 	        // Unit IDs are written as raw values next to their measurements. The pairing between a
 	        // value and its unit is kept only by element order and name, not by nesting.
