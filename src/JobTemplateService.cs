@@ -498,7 +498,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // back onto the object.
                 if (!String.IsNullOrEmpty(createdOn)) {
                     DateTime aux = DateTime.UtcNow;
-                    DateTime.TryParse(createdOn, out aux);
+                    if (!DateTime.TryParse(createdOn, out aux)) aux = DateTime.UtcNow;
                     newJobTemplate.CreatedOn = aux;
                 }
 
