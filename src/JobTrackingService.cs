@@ -133,8 +133,10 @@ namespace BraveNor.LIMS.ServicesLibrary
         /// <returns></returns>
         public ServiceObject.ProcessTypesSO InsertProcessTypes(ServiceObject.ProcessTypesSO ProcessTypes)
         {
-            // The controller's return value is ignored, so any generated ProcessTypeId is not
-            // copied back. The caller gets its own object back unchanged, unlike InsertJobToOven.
+            // The controller's returned entity is mapped back, so any generated ProcessTypeId is
+            // copied into the returned object, like InsertJobToOven.
+            var retval = new ServiceObject.ProcessTypesSO();
+
             try
             {
                 var _objCtrl = new BusinessLogic.ProcessTypesDataController();
@@ -142,7 +144,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                 //mapping
                 TranslateProcessTypesServiceObjectToBusinessEntity(ProcessTypes, ref _objBE);
                 // insert
-                _objCtrl.InsertOne(_objBE);
+                var insertedEntity = _objCtrl.InsertOne(_objBE);
+
+                TranslateProcessTypesBusinessEntityToServiceObject(insertedEntity, ref retval);
             }
             catch (Exception ex)
             {
@@ -150,9 +154,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                 throw;
             }
 
-            // The returned object is exactly the argument, so its ProcessTypeId is whatever the
-            // caller set before the insert.
-            return ProcessTypes;
+            // The returned object is built from the controller's entity, so its ProcessTypeId is
+            // the value stored by the data layer.
+            return retval;
         }
 
         /// <summary>
@@ -184,7 +188,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 }
 
                 // The returned list is built from the controller's entities, so any values set by
-                // the data layer do show up here, unlike in the single insert.
+                // the data layer do show up here, as in the single insert.
                 var insertedEntities = _objCtrl.InsertMany(listBE);
 
                 foreach (BusinessEntity.ProcessTypes insertedItem in insertedEntities)

@@ -38,10 +38,11 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
-        public void ProcessTypesAreStoredWithoutTheirNewIdComingBack()
+        public void ProcessTypesAreStoredAndTheirNewIdComesBack()
         {
-            Assert.Equal(0, HostJson("JobTrackingService", "InsertProcessTypes", "{\"ProcessTypeName\":\"Drying\"}").Value<int>("ProcessTypeId"));
-            Assert.Contains(HostJson("JobTrackingService", "GetAllProcessTypes"), p => p.Value<string>("ProcessTypeName") == "Drying");
+            int id = HostJson("JobTrackingService", "InsertProcessTypes", "{\"ProcessTypeName\":\"Drying\"}").Value<int>("ProcessTypeId");
+            Assert.NotEqual(0, id);
+            Assert.Contains(HostJson("JobTrackingService", "GetAllProcessTypes"), p => p.Value<string>("ProcessTypeName") == "Drying" && p.Value<int>("ProcessTypeId") == id);
         }
 
         [Fact]
