@@ -468,10 +468,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                     JobVerifuelPickupDataController jobVerifuelPickupDataController = new JobVerifuelPickupDataController();
                     JobVerifuelPickup jobVerifuelPickup = new JobVerifuelPickup();
                     new JobVerifuelPickupService().TranslateJobVerifuelPickupServiceObjectToBusinessEntity(JobVerifuel.JobVerifuelPickup, ref jobVerifuelPickup);
-                    // The pickup is looked up by the JobID on the pickup object itself, not on the
-                    // job. A pickup whose JobID is 0 or wrong is inserted as a new row instead of
-                    // updating the existing one.
-                    var old = jobVerifuelPickupDataController.GetOne(JobVerifuel.JobVerifuelPickup.JobID);
+                    // The pickup is linked to and looked up by the JobID of the job itself.
+                    jobVerifuelPickup.JobID = JobVerifuel.JobID;
+                    var old = jobVerifuelPickupDataController.GetOne(JobVerifuel.JobID);
                     if (old != null && old.JobID == jobVerifuelPickup.JobID)
                     {
                         jobVerifuelPickupDataController.UpdateOne(jobVerifuelPickup);
@@ -490,6 +489,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     {
                         JobClient jobClient = new JobClient();
                         jobClientService.TranslateJobClientServiceObjectToBusinessEntity(x, ref jobClient);
+                        jobClient.JobID = JobVerifuel.JobID;
                         return jobClient;
                     }).ToList();
                     JobClientDataController jobClientDataController = new JobClientDataController();
@@ -532,6 +532,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                             if (!string.IsNullOrWhiteSpace(note.NoteText))
                             {
                                 note.ActionRequired = "Insert";
+                                note.BelongsTo = String.Format("Job.{0}", JobVerifuel.JobID);
                                 noteList.Add(note);
                             }
                         }
@@ -707,9 +708,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                 TranslateJobVerifuelServiceObjectToBusinessEntity(JobVerifuel, ref objBE);
                 JobVerifuelDataController jobVerifuelDataController = new JobVerifuelDataController();
                 // The base job and the verifuel row are created in a single data-layer call.
-                // Unlike InsertJobVerifuel, no location or child rows are written, and JobID is
-                // not copied back to the caller's object.
+                // Unlike InsertJobVerifuel, no location or child rows are written.
                 JobVerifuel jobInserted = jobVerifuelDataController.InsertOneIncludedJob(objBE);
+                JobVerifuel.JobID = jobInserted.JobID;
                 JobVerifuel.CreatedBy = jobInserted.CreatedBy;
                 JobVerifuel.CreatedOn = jobInserted.CreatedOn;
             }

@@ -127,10 +127,18 @@ namespace BraveNor.LIMS.Tests
             // An update with its related data replaces the seals and tanks with the ones it sends.
             read.JobVerifuelSeals = new List<JobVerifuelSealSO> { new JobVerifuelSealSO { JobID = read.JobID, SealNumber = "S3" } };
             read.JobTanks = new List<JobTankSO>();
+            // A pickup and a client sent without the job's id are still the job's.
+            read.JobVerifuelPickup = new JobVerifuelPickupSO { CompanyName = "Dock Co" };
+            read.JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 12 } };
             service.UpdateJobVerifuelIncludedRelatedData(read);
             JobVerifuelSO updated = service.GetJobVerifuelByJobIDWithDetail(inserted.JobID);
             Assert.Equal("S3", Assert.Single(updated.JobVerifuelSeals).SealNumber);
             Assert.Empty(updated.JobTanks);
+            Assert.Equal("Dock Co", updated.JobVerifuelPickup.CompanyName);
+            Assert.Equal(12, Assert.Single(new JobClientService().GetManyJobClientByJobID(inserted.JobID)).ClientID);
+
+            JobVerifuelSO included = service.InsertJobVerifuelIncludedJob(new JobVerifuelSO { JobName = "VF-2", LocationID = 3 });
+            Assert.Equal("VF-2", service.GetJobVerifuelByJobIDWithDetail(included.JobID).JobName);
         }
 
         [Fact]
