@@ -65,9 +65,8 @@ namespace BraveNor.LIMS.ServicesLibrary
 
 
         /// <summary>
-        /// Every failure is swallowed, and whatever was collected up to that point is returned. An
-        /// empty list can therefore mean no matches or an error. CreatedBy, CreatedOn and the
-        /// LastUpdated fields are never filled by this method.
+        /// Every failure is logged and rethrown, so an empty list means no matches. CreatedBy,
+        /// CreatedOn and the LastUpdated fields are never filled by this method.
         /// </summary>
         public List<LinkTableSO> GetManyLinkTablesExtend(string source, string target, List<string> sourceIDs = null, 
             List<string> targetIDs = null)
@@ -114,7 +113,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     lsSet.Target = (string)ilSQLSO.Results[2];
                     lsSet.TargetID = (string)ilSQLSO.Results[3];
                     // A direct cast, so column 4 must come back as a non-null boolean. Otherwise
-                    // the cast throws and the method returns only the rows built before that one.
+                    // the cast throws, and the error is logged and rethrown.
                     lsSet.Active = (bool)ilSQLSO.Results[4];
 
                     // Flags is read only when the row has at least ten columns and the value is
@@ -127,9 +126,10 @@ namespace BraveNor.LIMS.ServicesLibrary
                     lst.Add(lsSet);
                 }
             }
-            catch
+            catch (Exception e)
             {
-
+                BVLogger.LogException("Error in OblavanServiceLibrary LinkTableService Class -> BraveNor.LIMS.ServicesLibrary", e);
+                throw;
             }
 
             return lst;
