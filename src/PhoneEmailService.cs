@@ -58,7 +58,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             try
             {
                 List<PhoneEmailSO> phoneEmailListSO = new List<PhoneEmailSO>();
-                List<PhoneEmail> phoneEmailList = new PhoneEmailDataController().GetAll();
+                List<PhoneEmail> phoneEmailList = new PhoneEmailDataController().GetAll().Where(x => x.LocationID == locationID).ToList();
 
                 foreach (PhoneEmail item in phoneEmailList)
                 {
@@ -568,7 +568,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             try
             {
                 List<PhoneEmailTypeSO> phoneEmailTypeListSO = new List<PhoneEmailTypeSO>();
-                List<PhoneEmailType> phoneEmailTypeList = new PhoneEmailTypeDataController().GetAll();
+                List<PhoneEmailType> phoneEmailTypeList = new PhoneEmailTypeDataController().GetAll().Where(x => x.LocationID == locationID).ToList();
 
                 foreach (PhoneEmailType item in phoneEmailTypeList)
                 {
