@@ -587,7 +587,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                             schemeElement
                                     .AdditionalLimitList =
                                 lstElementAdditionalUnitSOs?
-                                    .Where(p => ((p.Flags ?? 0) & (Convert.ToInt32(Enumeration.FlagNumber.AdditionalLimit))) == Convert.ToInt32(Enumeration.FlagNumber.AdditionalLimit))
+                                    .Where(p => ((p.Flags ?? 0) & (Convert.ToInt32(Enumeration.FlagNumber.AdditionalLimit))) == Convert.ToInt32(Enumeration.FlagNumber.AdditionalLimit) && p.RecordID == schemeElement.PreformaDetailSchemeElementID)
                                     .ToList();
                         }
 

@@ -135,6 +135,26 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void SavingAWorkItemGivesEachElementOnlyItsOwnAdditionalLimits()
+        {
+            var service = new PreFormedHeaderService();
+            PreFormedHeaderSO header = service.InsertPreFormedHeader(new PreFormedHeaderSO { PreFormedHeaderName = "Limits WI" });
+            var elements = new List<PreformaDetailSchemeElementSO>
+            {
+                new PreformaDetailSchemeElementSO { PreformaDetailSchemeElementID = -1, PreformedheaderID = header.PreFormedHeaderID, SchemeID = 7, ElementSymbol = "Cu", ActionRequired = "Insert" },
+                new PreformaDetailSchemeElementSO { PreformaDetailSchemeElementID = -2, PreformedheaderID = header.PreFormedHeaderID, SchemeID = 7, ElementSymbol = "Zn", ActionRequired = "Insert" }
+            };
+            var units = new List<ElementAdditionalUnitSO>
+            {
+                new ElementAdditionalUnitSO { BelongsTo = "PreformaDetailSchemeElement", RecordID = -1, Flags = 8, MinDL = "1", ActionRequired = "Insert" },
+                new ElementAdditionalUnitSO { BelongsTo = "PreformaDetailSchemeElement", RecordID = -2, Flags = 8, MinDL = "2", ActionRequired = "Insert" }
+            };
+            PreFormedHeaderSO saved = service.UpdatePreFormedHeaderWithDetails(header, null, elements, units, null);
+            Assert.Equal("1", Assert.Single(saved.PreformaDetailSchemeElementSOs.Single(e => e.ElementSymbol == "Cu").AdditionalLimitList).MinDL);
+            Assert.Equal("2", Assert.Single(saved.PreformaDetailSchemeElementSOs.Single(e => e.ElementSymbol == "Zn").AdditionalLimitList).MinDL);
+        }
+
+        [Fact]
         public void AWorkItemPassesOverANoteThatIsGone()
         {
             NoteSO note = new NoteService().InsertNote(new NoteSO { NoteText = "Wear gloves" });
