@@ -245,7 +245,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         SuiteLabSectionID = res.Results[9] == null ? (int?)null : Convert.ToInt32(res.Results[9]),
                         Reason = res.Results[10] == null ? "" : Convert.ToString(res.Results[10]),
                         Flags = res.Results[11] == null ? (int?)null : Convert.ToInt32(res.Results[11]),
-                        TotalScheme = res.Results[12] == null ? 0 : Convert.ToInt32(res.Results[12]),
+                        TotalScheme = res.Results[8] == null ? 0 : Convert.ToInt32(res.Results[8]),
                         TotalApproved = res.Results[13] == null ? (int?)null : Convert.ToInt32(res.Results[13])
                     };
 

@@ -455,6 +455,13 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(0, code);
             JToken statistic = JArray.Parse(listed).Single()["JobDigestStatistics"].Single();
             Assert.Equal(("Done", "-"), (statistic.Value<string>("Digestion"), statistic.Value<string>("Fusion")));
+
+            using (var connection = Database.Open())
+                connection.Execute(@"insert into scheme (schemeid, labsectionid) values (@lab, @lab);
+                    insert into test (jobid, suiteid) values (@job, @lab), (@job, @lab);
+                    insert into joblabsection (jobid, labsectionid) values (@job, @lab);
+                    insert into result (jobid, testid, entry) select @job, min(testid), '1' from test where jobid = @job;", new { job, lab });
+            Assert.Equal(2, new ProductionListService().GetProductionListWithJobLabSection(lab, jobName: null).Single().JobLabSections.Single().TotalScheme);
         }
         #endregion
     }
