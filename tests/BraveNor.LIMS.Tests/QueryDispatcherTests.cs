@@ -410,6 +410,7 @@ namespace BraveNor.LIMS.Tests
                 ["data"] = new QueryReturnData { Data = ((List<ChartDataSO>)Of(QueryMethodEnum.SearchChartData, v["set"])).Concat((List<ChartDataSO>)Of(QueryMethodEnum.SearchChartData, v["b.set"])).ToList() },
                 ["analyses"] = new QueryReturnData { Data = ((List<StatisticalAnalysisSO>)Of(QueryMethodEnum.GetStatisticalAnalysisListByChartSetID, v["set"])).Concat((List<StatisticalAnalysisSO>)Of(QueryMethodEnum.GetStatisticalAnalysisListByChartSetID, v["b.set"])).ToList() },
                 ["bad"] = new QueryReturnData { Data = "not json" },
+                ["empty"] = new QueryReturnData { Data = "" },
             };
             List<string> Analyses(QueryMethodEnum method, string parameters) =>
                 ((List<StatisticalAnalysisSO>)QueryDispatchManager.GetQueryData(Ask("r", method, parameters), earlier)).Select(a => a.StatisticalAnalysisID.ToString()).ToList();
@@ -420,6 +421,7 @@ namespace BraveNor.LIMS.Tests
             foreach (var method in new[] { QueryMethodEnum.GetStatisticalAnalysisListFromTheLastAssessment, QueryMethodEnum.GetStatisticalAnalysisListFromTheLastAssessmentForMultipleChartSets })
             {
                 Assert.Empty(Analyses(method, all.Replace("@links", "@bad")));
+                Assert.Empty(Analyses(method, all.Replace("@links", "@empty")));
                 Assert.Empty(Analyses(method, all.Replace("@analyses", "@missing")));
                 Assert.Empty(Analyses(method, all.Replace("@last", "@links")));
             }

@@ -49,7 +49,7 @@ namespace BraveNor.LIMS.ServicesLibrary.QueryDispatcher.Processors
             {
                 // A malformed link payload ends the query with an empty result instead of an
                 // exception.
-                linkAssessmentReportsJson = JsonConvert.DeserializeObject<List<GetLinkAssessmentReportsResultModel>>(resultLinks);
+                linkAssessmentReportsJson = JsonConvert.DeserializeObject<List<GetLinkAssessmentReportsResultModel>>(resultLinks) ?? new List<GetLinkAssessmentReportsResultModel>();
             }
             catch (Exception)
             {
