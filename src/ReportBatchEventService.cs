@@ -436,7 +436,7 @@ namespace BraveNor.LIMS.ServicesLibrary {
                                        }
                                        // Each report is tagged with BelongsTo "ReportEvent" and
                                        // the event's own ID as the record ID.
-                                       this.GenerateReport(selectedJob, selectedSampleIDs, rptTemplSO, reportSettings, client, reportFileName, reportFileType, "ReportEvent", rptEvntSO.ReportEventID, rptEvntSO.Title, rptEvntSO.ReportType, reportPerSample, divisionID, generatedReportList, sbReportError);
+                                       this.GenerateReport(selectedJob, selectedSampleIDs, rptTemplSO, reportSettings, client, reportFileName, reportFileType, "ReportEvent", rptEvntSO.ReportEventID, rptEvntSO.Title, rptEvntSO.ReportType, reportPerSample, divisioID, generatedReportList, sbReportError);
                                     }
                                  }
                               }
