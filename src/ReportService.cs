@@ -2140,7 +2140,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 							{
 								IsSuccess = objectSO.IsSuccess,
 								Message = objectSO.Message,
-								ReportData = objectSO.ReportData,
+								ReportData = reportFile,
 								ReportFileName = objectSO.ReportFileName
 							};
 
@@ -2266,6 +2266,8 @@ namespace BraveNor.LIMS.ServicesLibrary
 								reportFile = reporting.StoreTrackingAnswer(trackingNumber, reportFile, "application/pdf", storeTrackingAnswerRequestSetting);
 							}
 						}
+
+						objectSO.ReportData = reportFile;
 
 						//Police Database would like the same report be duplicated for each police station they belongsTo
 						List<int> clientIDs = new List<int>();
