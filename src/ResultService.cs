@@ -1120,8 +1120,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                         if (!string.IsNullOrEmpty(elementSymbols))
                         {
                             // The symbols are split on commas without trimming, so " Cu" would not
-                            // match "Cu". The header also lists the symbols in the order given,
-                            // not in the sorted order used for the row values.
+                            // match "Cu". The header lists the symbols in the order given, and
+                            // the row values follow that same order.
                             elementSymbolsList = elementSymbols.Split(',').ToList();
 
                             results = results.Where(r => elementSymbolsList.Contains(r.ElementSymbol)).ToList();
@@ -1225,9 +1225,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                             elements = standardIds = string.Empty;
                             containsDigest = false;
 
-                            // Each row's element values are sorted by symbol. The cells therefore
-                            // line up with the header only when the requested symbols were given
-                            // in alphabetical order and each one has exactly one result.
+                            // Each row's results are sorted by symbol. When symbols are requested,
+                            // the row gives one cell per requested symbol in the header's order,
+                            // left empty where the sample has no result for that symbol.
                             var reportResultsperSample = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(System.Linq.Enumerable.Where(reportResults, s => s.SampleID == sample.SampleID), e => e.ElementSymbol));
 
                             if (reportResultsperSample != null && reportResultsperSample.Count > 0)
@@ -1239,7 +1239,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                                 // Values are joined with commas and not quoted. A formatted entry
                                 // that contains a comma would shift every later column.
-                                elements = string.Join(",", System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(reportResultsperSample, s => s.FormatedEntry)));
+                                elements = string.Join(",", elementSymbolsList != null ? elementSymbolsList.Select(sym => reportResultsperSample.FirstOrDefault(r => r.ElementSymbol == sym)?.FormatedEntry).ToList() : System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(reportResultsperSample, s => s.FormatedEntry)));
 
                                 if (reportResultsperSample.Exists(e => e.DigestCode == digestcode))
                                 {

@@ -309,6 +309,21 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void AJobsResultCsvGivesTheRequestedElementsInTheHeadersOrder()
+        {
+            Job job = new JobDataController().InsertOne(new Job { JobName = "J-67", LocationID = 6 });
+            Sample sample = new SampleDataController().InsertOne(new Sample { JobID = job.JobID, ClientSampleNo = "S-1", SampleSequence = 1 });
+            new ResultDataController().InsertMany(new List<Result>
+            {
+                new Result { JobID = job.JobID, SampleID = sample.SampleID, ElementSymbol = "Fe", DigestCode = "XRF", FormatedEntry = "61.2" },
+                new Result { JobID = job.JobID, SampleID = sample.SampleID, ElementSymbol = "Cu", DigestCode = "XRF", FormatedEntry = "0.5" }
+            });
+            string[] lines = new ResultService().GetResultsByJobName(6, "J-67", "XRF", "Fe,Au,Cu").Split(Environment.NewLine);
+            Assert.EndsWith(",Fe,Au,Cu", lines[0]);
+            Assert.EndsWith(",61.2,,0.5", lines[1]);
+        }
+
+        [Fact]
         public void ResultTablesOfAnUnknownJobOrBatchAreEmpty()
         {
             var service = new ResultDataTableService();
