@@ -40,11 +40,11 @@ namespace BraveNor.LIMS.ServicesLibrary
                     return JsonConvert.DeserializeObject<List<SQCActionRuleItem>>(objBEListStr);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure here is swallowed without logging and looks to the caller like an
-                // empty result. Every other method in this class logs and rethrows instead.
-                return new List<SQCActionRuleItem>();
+                // Failures are logged and rethrown, like every other method in this class.
+                BVLogger.LogException("Error in OblavanServiceLibrary SQCActionRuleItemService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                throw;
             }
         }
 
