@@ -284,7 +284,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     // values SampleService maps.
                     serviceCls.TranslateServiceObjectToBusinessEntity(_objJobSO, ref sampleBE);
                     var _sampleBE =  sampleController.InsertOne(sampleBE);
-                    _objBE.SampleID = sampleBE.SampleID;
+                    _objBE.SampleID = _sampleBE.SampleID;
                     _listBE.Add(_objBE);
                 }
 

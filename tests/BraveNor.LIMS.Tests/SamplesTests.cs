@@ -293,6 +293,18 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void FoodSamplesInsertedTogetherAreStoredUnderTheIdsOfTheirSampleRows()
+        {
+            long jobID = new JobDataController().InsertOne(new Job { JobName = "FOOD-1" }).JobID;
+            List<SampleFoodSO> foods = new SampleFoodService().InsertManySampleFood(new List<SampleFoodSO>
+            {
+                new SampleFoodSO { JobID = jobID, ClientSampleNo = "F1", Brand = "Acme" },
+                new SampleFoodSO { JobID = jobID, ClientSampleNo = "F2", Brand = "Acme" }
+            });
+            Assert.Equal(new SampleService().GetSamplesByJobID(jobID).Select(s => s.SampleID).OrderBy(i => i), foods.Select(f => f.SampleID).OrderBy(i => i));
+        }
+
+        [Fact]
         public void OpSamplesAreSavedWithTheirSampleAndSubContractsFromXmlWithTheirDetails()
         {
             SampleOPSO op = new SampleOPService().SaveSamples(new List<SampleOPSO> { new SampleOPSO { JobID = 7800, ClientSampleNo = "OP1", SamplingType = "Spot" } }).Single();
