@@ -917,7 +917,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                         // with the cloned SampleID.
                                         SampleContainerSO clonedSampleContainer =
                                             createdSampleContainers?.Find(s =>
-                                                s.SampleID == clonedSampleSO.SampleID &&
+                                                s.SampleID == clonedSampleSO?.SampleID &&
                                                 s.LastUpdatedBy == sourceJobStorageRegime.RecordID);
                                         if (clonedSampleContainer is not null)
                                         {
@@ -1038,6 +1038,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 {
                                     SampleOPSO clonedSampleOP =
                                         createdSamples.Find(s => s.OldSampleID == sourceTest.SampleID);
+                                    if (clonedSampleOP is null) continue;
                                     TestSO newTest = new TestSO()
                                     {
                                         TestID = -1,
@@ -1084,6 +1085,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                         TestSO sourceTest = sourceTests.Find(t => t.TestID == sourceResult.TestID);
                                         SampleOPSO clonedSampleOP =
                                             createdSamples.Find(s => s.OldSampleID == sourceResult.SampleID);
+                                        if (sourceTest is null || clonedSampleOP is null) continue;
                                         // The insert returns no link to the source test, so the
                                         // clone is found by its copied fields within the cloned
                                         // sample. If two tests on one sample match on all of these
@@ -1096,6 +1098,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                             && t.Flag == sourceTest.Flag
                                             && t.StandardRevNo == sourceTest.StandardRevNo
                                             && t.PreFormedHeaderID == sourceTest.PreFormedHeaderID);
+                                        if (clonedTest is null) continue;
 
                                         if (sourceTest is not null && clonedTest is not null)
                                         {

@@ -305,6 +305,24 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void OpSamplesAreClonedWithTheirTestsAndResultsPastSamplesWithNoOpRow()
+        {
+            long jobID = new JobService().InsertJob(new JobSO { JobName = "CL-1" }).JobID;
+            SampleOPSO op = new SampleOPService().SaveSamples(new List<SampleOPSO> { new SampleOPSO { JobID = jobID, ClientSampleNo = "CL-1-001", SamplingType = "Spot" } }).Single();
+            SampleSO plain = new SampleService().InsertSample(new SampleSO { JobID = jobID, ClientSampleNo = "CL-1-002" });
+            var tests = new TestService();
+            var results = new ResultService();
+            foreach (long sampleID in new[] { op.SampleID, plain.SampleID })
+            {
+                TestSO test = tests.InsertTest(new TestSO { JobID = jobID, SampleID = sampleID, SuiteID = 4 });
+                results.InsertResult(new ResultSO { JobID = jobID, SampleID = sampleID, TestID = test.TestID, ElementSymbol = "Fe" });
+            }
+            SampleOPSO clone = new SampleOPService().CloneSampleOPs(new List<long> { op.SampleID, plain.SampleID }, 1, "ann", DateTime.Now).Single();
+            TestSO cloned = Assert.Single(tests.GetManyTestBySampleIDs(clone.SampleID.ToString()));
+            Assert.Equal(cloned.TestID, Assert.Single(results.GetResultsBySampleIDs(clone.SampleID.ToString())).TestID);
+        }
+
+        [Fact]
         public void OpSamplesAreSavedWithTheirSampleAndSubContractsFromXmlWithTheirDetails()
         {
             SampleOPSO op = new SampleOPService().SaveSamples(new List<SampleOPSO> { new SampleOPSO { JobID = 7800, ClientSampleNo = "OP1", SamplingType = "Spot" } }).Single();
