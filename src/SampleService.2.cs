@@ -203,10 +203,11 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                 foreach (var sample in samples)
                 {
-                    var insertedSample = list.FirstOrDefault(x => x.ClientSampleNo.Equals(sample.ClientSampleNo)) ??
+                    var insertedSample = list.FirstOrDefault(x => object.Equals(x.ClientSampleNo, sample.ClientSampleNo)) ??
                                          list.FirstOrDefault(x => x.SampleSequence == sample.SampleSequence);
                     if (insertedSample != null)
                     {
+                        list.Remove(insertedSample);
                         sample.SampleID = insertedSample.SampleID;
                         sampleSOs.Add(sample);
                     }
@@ -384,7 +385,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 BVLogger.LogException("Error in OblavanServiceLibrary SampleService Class -> BraveNor.LIMS.ServicesLibrary", ex);
                 throw;
             }
-            return samples;
+            return sampleSOs;
         }
 
 

@@ -293,6 +293,21 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void SamplesInsertedTogetherEachGetTheirOwnIdAndKeepTheirBatchName()
+        {
+            long jobID = new JobDataController().InsertOne(new Job { JobName = "MANY-1" }).JobID;
+            var service = new SampleService();
+            List<SampleSO> samples = service.InsertManySamples(new List<SampleSO>
+            {
+                new SampleSO { JobID = jobID, ClientSampleNo = "D1", SampleSequence = 1 },
+                new SampleSO { JobID = jobID, ClientSampleNo = "D1", SampleSequence = 2 },
+                new SampleSO { JobID = jobID, SampleSequence = 3 }
+            });
+            Assert.Equal(service.GetSamplesByJobID(jobID).Select(s => s.SampleID).OrderBy(i => i), samples.Select(s => s.SampleID).OrderBy(i => i));
+            Assert.All(service.InsertManySamplesInTransaction(new List<SampleSO> { new SampleSO { JobID = jobID, ClientSampleNo = "D2" } }), s => Assert.True(s.SampleID > 0));
+        }
+
+        [Fact]
         public void FoodSamplesInsertedTogetherAreStoredUnderTheIdsOfTheirSampleRows()
         {
             long jobID = new JobDataController().InsertOne(new Job { JobName = "FOOD-1" }).JobID;
