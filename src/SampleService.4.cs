@@ -180,7 +180,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             if (distinctDictionaryWorkItemIdsAndHisSampleIds.Count > 0)
             {
                 List<ObjectToCaveatSO> workItemCaveats = sampleCaveats.Where(item => item.BelongsTo == ObjectToCaveat.WorkItemBelongsTo).ToList();
-                List<ObjectToCaveatSO> testCaveats = sampleCaveats.Where(item => item.BelongsTo == ObjectToCaveat.TestBelongsTo).ToList();
+                List<ObjectToCaveatSO> testCaveats = sampleCaveats.Where(item => item.BelongsTo == "Sample").ToList();
 
                 if (workItemCaveats.Count > 0)
                 {
@@ -193,7 +193,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                             foreach (long sampleId in sampleIds)
                             {
                                 // A sample that already has a caveat returned with BelongsTo
-                                // "Test" and a RecordID equal to the sample ID gets no work item
+                                // "Sample" and a RecordID equal to the sample ID gets no work item
                                 // caveat. The check compares only IDs, not caveat content.
                                 if (!testCaveats.Any(checkItem => checkItem.RecordID == sampleId.ToString()))
                                 {

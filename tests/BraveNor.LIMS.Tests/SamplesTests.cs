@@ -338,6 +338,18 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void AWorkItemCaveatIsCopiedOnceToEachSampleOfItsTests()
+        {
+            long sample = new SampleDataController().InsertOne(new Sample { JobID = 8200 }).SampleID;
+            var caveats = new ObjectToCaveatService();
+            caveats.InsertObjectToCaveat(new ObjectToCaveatSO { BelongsTo = "PreFormedHeader", RecordID = "8201", CaveatID = 3 });
+            var service = new SampleService();
+            service.InsertCaveatFromWorkItemToNewTests(new List<TestSO> { new TestSO { SampleID = sample, WorkItemID = 8201, CreatedBy = "ann" } });
+            service.InsertCaveatFromWorkItemToNewTests(new List<TestSO> { new TestSO { SampleID = sample, WorkItemID = 8201, CreatedBy = "ann" } });
+            Assert.Equal(3, Assert.Single(caveats.GetManyObjectToCaveatsByBelongsToAndRecordIDs("Sample", new List<string> { sample.ToString() })).CaveatID);
+        }
+
+        [Fact]
         public void OpSamplesAreSavedWithTheirSampleAndSubContractsFromXmlWithTheirDetails()
         {
             SampleOPSO op = new SampleOPService().SaveSamples(new List<SampleOPSO> { new SampleOPSO { JobID = 7800, ClientSampleNo = "OP1", SamplingType = "Spot" } }).Single();
