@@ -276,6 +276,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             _objBE.SiteID = _objSO.SiteID;
             _objBE.SubSiteID = _objSO.SubSiteID;
             _objBE.AssetPartID = _objSO.AssetPartID;
+            _objBE.BatchName = _objSO.BatchName;
             _objBE.Tag = _objSO.Tag;
             // The entity always gets a new scheme list, so any schemes it held before are
             // replaced, not merged.

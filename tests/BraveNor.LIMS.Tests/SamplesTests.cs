@@ -299,11 +299,12 @@ namespace BraveNor.LIMS.Tests
             var service = new SampleService();
             List<SampleSO> samples = service.InsertManySamples(new List<SampleSO>
             {
-                new SampleSO { JobID = jobID, ClientSampleNo = "D1", SampleSequence = 1 },
+                new SampleSO { JobID = jobID, ClientSampleNo = "D1", SampleSequence = 1, BatchName = "B7" },
                 new SampleSO { JobID = jobID, ClientSampleNo = "D1", SampleSequence = 2 },
                 new SampleSO { JobID = jobID, SampleSequence = 3 }
             });
             Assert.Equal(service.GetSamplesByJobID(jobID).Select(s => s.SampleID).OrderBy(i => i), samples.Select(s => s.SampleID).OrderBy(i => i));
+            Assert.Equal("B7", service.GetSamplesByJobID(jobID).Single(s => s.SampleSequence == 1).BatchName);
             Assert.All(service.InsertManySamplesInTransaction(new List<SampleSO> { new SampleSO { JobID = jobID, ClientSampleNo = "D2" } }), s => Assert.True(s.SampleID > 0));
         }
 
