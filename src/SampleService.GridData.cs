@@ -132,7 +132,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                     }
                                 }
 
-                                foreach (var sourceResult in sourceResults.Where(x => x.TestID == sourceTest.TestID))
+                                foreach (var sourceResult in sourceResults.Where(x => x.TestID == sourceTest.TestID && destTest.SuiteID == sourceTest.SuiteID && destTest.SuiteReplicateCount == sourceTest.SuiteReplicateCount))
                                 {
                                     var newResult = (Result)sourceResult.Clone();
                                     newResult.JobID = destTest.JobID;
@@ -162,7 +162,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         foreach (var sourceResult in sourceResults)
                         {
                             var sourceResultResultSpecs = sourceResultSpecs.Where(x => x.ResultID == sourceResult.ResultID);
-                            foreach (var destResult in insertedResults.Where(x => x.TestID == sourceResult.TestID))
+                            foreach (var destResult in insertedResults.Where(x => x.OldResultID == sourceResult.ResultID))
                             {
                                 foreach (var sourceResultResultSpec in sourceResultResultSpecs)
                                 {

@@ -351,6 +351,26 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void SampleDataIsCopiedToTestsOfTheSameSuiteWithTheResultLimits()
+        {
+            var samples = new SampleDataController();
+            var tests = new TestDataController();
+            var results = new ResultDataController();
+            long target = new JobDataController().InsertOne(new Job { JobName = "GRID-1" }).JobID;
+            long source = samples.InsertOne(new Sample { JobID = 8100, InternalSampleID = "G-1" }).SampleID;
+            long dest = samples.InsertOne(new Sample { JobID = target, InternalSampleID = "G-1" }).SampleID;
+            Test sourceTest = tests.InsertOne(new Test { JobID = 8100, SampleID = source, SuiteID = 4, InternalSampleID = "G-1" });
+            long sourceResult = results.InsertOne(new Result { JobID = 8100, SampleID = source, TestID = sourceTest.TestID, ElementSymbol = "Fe" }).ResultID;
+            new ResultSpecDataController().InsertOne(new ResultSpec { ResultID = sourceResult, SpecName = "S1" });
+            long sameSuite = tests.InsertOne(new Test { JobID = target, SampleID = dest, SuiteID = 4 }).TestID;
+            tests.InsertOne(new Test { JobID = target, SampleID = dest, SuiteID = 5 });
+            new SampleService().UpdateDataSampleListToJobs(new List<long> { source }, new List<long> { target }, (short)BraveNor.LIMS.ServicesLibrary.Constants.DivisionEnum.AL, "ann", DateTime.Now);
+            Result copied = Assert.Single(results.GetResultsBySampleIDs(dest.ToString()));
+            Assert.Equal(sameSuite, copied.TestID);
+            Assert.Equal("S1", Assert.Single(new ResultSpecDataController().GetManyResultSpecsByField(HelperMethods.XMLStringBuilder("ResultSpec", "SampleID", new List<string> { dest.ToString() }), "SampleID", "")).SpecName);
+        }
+
+        [Fact]
         public void OpSamplesAreSavedWithTheirSampleAndSubContractsFromXmlWithTheirDetails()
         {
             SampleOPSO op = new SampleOPService().SaveSamples(new List<SampleOPSO> { new SampleOPSO { JobID = 7800, ClientSampleNo = "OP1", SamplingType = "Spot" } }).Single();
