@@ -197,15 +197,17 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // matches for it is decided there, not here.
                 List<SampleToSpec> lstExistingSamples = obj.GetSampleToSpecsBySampleIDs(string.Join(",", sampleIds), null);
                 // Existing links are removed before the new ones are inserted, so every link for
-                // these samples is replaced, not merged. The delete and the insert are separate
-                // calls with no shared transaction here, so if the insert fails the old links stay
-                // deleted.
-                obj.DeleteMany(lstExistingSamples);
+                // these samples is replaced, not merged. The delete and the insert share one
+                // transaction, so if the insert fails the old links are kept.
+                List<SampleToSpec> _lstObjInsertedBE = DatabaseTransactionDataController.Execute(null, (data, transaction) =>
+                {
+                    obj.DeleteMany(lstExistingSamples, transaction);
 
-                // Items in SampleToSpec are inserted whether or not their SampleID is in
-                // sampleIds, and links for a sample that is in sampleIds but has no item are
-                // removed and not put back.
-                List<SampleToSpec> _lstObjInsertedBE = obj.InsertMany(_lstObjBE);
+                    // Items in SampleToSpec are inserted whether or not their SampleID is in
+                    // sampleIds, and links for a sample that is in sampleIds but has no item are
+                    // removed and not put back.
+                    return obj.InsertMany(_lstObjBE, transaction);
+                });
 
                 foreach (SampleToSpec _objInsertedBE in _lstObjInsertedBE)
                 {
