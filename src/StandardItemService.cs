@@ -42,7 +42,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             StandardItemSO resultStandardItemSO = new StandardItemSO();
             try
             {
-                StandardItem resultStandardItem = new StandardItemDataController().GetOne(id);
+                StandardItem resultStandardItem = new StandardItemDataController().GetManyStandardItemByStandradID(new List<int> { id }).FirstOrDefault();
                 TranslateBusinessEntityToServiceObject(resultStandardItem, ref resultStandardItemSO);
             }
             catch (Exception exception)

@@ -76,6 +76,18 @@ namespace BraveNor.LIMS.Tests
             Assert.Contains(JArray.Parse(all), r => r.Value<string>(field) == value);
         }
 
+        /// <summary>A standard's item is found by the standard's ID; searched standard types keep their location.</summary>
+        [Fact]
+        public void StandardItemsComeByTheirStandardAndStandardTypesWithTheirLocation()
+        {
+            int standard = 900_000 + new Random().Next(100_000);
+            new StandardItemService().InsertStandardItem(new StandardItemSO { StandardID = standard, ElementSymbol = "Cu" });
+            StandardItemSO item = new StandardItemService().GetStandardItemByStandradID(standard);
+            Assert.Equal((standard, "Cu"), (item.StandardID, item.ElementSymbol));
+            new StandardTypeService().InsertStandardType(new StandardTypeSO { StandardTypeName = "CRM" + standard, LocationID = 7 });
+            Assert.Equal(7, new StandardTypeService().StandardTypeSearch(new WCFSearchParameter()).Single(t => t.StandardTypeName == "CRM" + standard).LocationID);
+        }
+
         /// <summary>ResultService's job: values saved under an audit are stored and written to the history.</summary>
         [Fact]
         public void HostSavesResultValuesUnderAnAudit()
