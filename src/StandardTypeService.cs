@@ -341,8 +341,8 @@ namespace BraveNor.LIMS.ServicesLibrary
 			}
 		}
 		/// <summary>
-		/// Runs a search with the given parameter and maps the matches. This mapping copies seven
-		/// fields, leaving LocationID at the service object's default.
+		/// Runs a search with the given parameter and maps the matches. This mapping copies all
+		/// eight fields, including LocationID.
 		/// </summary>
 		public List<StandardTypeSO> StandardTypeSearch(WCFSearchParameter parameter)
 		{
@@ -362,6 +362,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 					standardTypeSO.StandardTypeID = standardType.StandardTypeID;
 					standardTypeSO.StandardTypeName = standardType.StandardTypeName;
 					standardTypeSO.Flags = standardType.Flags;
+					standardTypeSO.LocationID = standardType.LocationID;
 					standardTypeSOList.Add(standardTypeSO);
 				}
 				return standardTypeSOList;
