@@ -381,7 +381,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         {
                             // Called once per copy, so each copy gets its own number from
                             // GetNextID.
-                            newItemName = GetNewStorageItemName(typeName, fieldName, typeText, createdOn, locationID);
+                            newItemName = GetNewStorageItemName(typeText, typeName, fieldName, createdOn, locationID);
                         }
                         else
                         {

@@ -130,6 +130,13 @@ namespace BraveNor.LIMS.Tests
             Assert.All(copies, c => Assert.Equal(tray.StorageItemID, c.TemplateStorageItemID));
             StorageItemSO copy = items.CreateStorageItemByTemplate(shelf.StorageItemID, 52, 1, "ann", null).Single();
             Assert.Equal("STG" + copy.StorageItemID, copy.Barcode);
+
+            // A CFA template takes its copies' names from its naming format, numbered per location and type.
+            var sets = new NameValueSetService();
+            int names = sets.InsertNameValueSet(new NameValueSetSO { NameValueSetName = "Storage names", NameValueSetTypeID = (int)NameValueSetDetailType.StorageNamingFormat, Active = true }).NameValueSetID;
+            sets.InsertNameValueSetDetail(new NameValueSetDetailSO { NameValueSetID = names, Value1 = "CFA tray", Value2 = "Tray", Value3 = "Name;TR-#NUMERIC#PAD-3" });
+            StorageItemSO cfa = items.InsertStorageItem(new StorageItemSO { StorageItemName = "CFA", Barcode = "C1", StorageItemTemplateID = box, LocationID = 54, ItemNameFormat = "CFA tray", Flags = (int)StorageLocationFlags.CFA });
+            Assert.Equal(new[] { "TR-001", "TR-002" }, items.CreateStorageItemByTemplate(cfa.StorageItemID, 53, 2, "ann", null).Select(c => c.StorageItemName));
         }
 
         [Fact]
