@@ -322,7 +322,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
             catch
             {
-                return null;
+                throw;
             }
         }
         /// <summary>
