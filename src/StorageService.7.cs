@@ -41,7 +41,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             if (prepAdmin == null)
             {
                 // default
-                boxFormatValue = "#LABABBR_#JOBNAME_#BOXNO/#TOTALBOXES";
+                boxFormatValue = "#BOXLABABBR_#JOBNAME_#BOXNO/#TOTALBOXES";
             }
             else
             {

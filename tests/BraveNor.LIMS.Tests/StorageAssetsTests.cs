@@ -234,7 +234,7 @@ namespace BraveNor.LIMS.Tests
         [Fact]
         public void AJobsSamplesAreBoxedIntoStorageAndFoundByJobAndScheme()
         {
-            int location = new LocationService().InsertLocation(new LocationSO { LocationName = "Store" }).LocationID;
+            int location = new LocationService().InsertLocation(new LocationSO { LocationName = "Store", LocationAbbreviation = "ST" }).LocationID;
             JobSO job = new JobService().InsertJob(new JobSO { JobName = "Boxing", LocationID = location, SchemeID = 7 });
             var samples = new SampleService();
             for (int i = 1; i <= 5; i++)
@@ -244,6 +244,7 @@ namespace BraveNor.LIMS.Tests
             var pulp = new StorageCreationModelSO { DivisionID = 1, LocationID = location, SamplesPerBox = 2, StorageMaterialTypeSO = new StorageMaterialTypeSO { StorageMaterialTypeName = "Pulp" } };
             var (boxes, boxed) = storage.LogSampleIntoStorage(job, new List<StorageCreationModelSO> { pulp });
             Assert.Equal(new[] { ("S1", "S2"), ("S3", "S4"), ("S5", "S5") }, boxes.Select(b => (b.FirstSample, b.LastSample)));
+            Assert.Equal(new[] { "ST_Boxing_1/3", "ST_Boxing_2/3", "ST_Boxing_3/3" }, boxes.Select(b => b.StorageItemName));
             Assert.Equal(Enumerable.Range(7001, 5), boxed.Select(b => (int)b.SampleBarcode));
             Assert.Equal(3, storage.GetStorageItemByJobIDAndSchemeID(job.JobID, 7).Count);
             Assert.Empty(storage.GetStorageItemByJobIDAndSchemeID(job.JobID, 8));
