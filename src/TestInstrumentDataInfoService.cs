@@ -153,7 +153,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             #region Assign Data
 
             //Conlect data from all data source
-            foreach (var objectMappingSO in objMappings)
+            foreach (var objectMappingSO in objMappings ?? new List<ObjectMappingSO>())
             {
                 // Mappings whose parent is not among the loaded tests are left out of the result.
                 // With fieldName "Sample" this compares TestID to a parent ID that refers to a
