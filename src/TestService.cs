@@ -6,7 +6,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Linq;
+using System.Security;
 using System.ServiceModel;
 using System.Text;
 
@@ -857,8 +859,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                         // here. The pattern uses the 12-hour clock with an AM/PM marker, so
                         // 14:05:09 is written as 02:05:09 PM. The stored procedure has to read
                         // that same layout.
-                        sb.AppendLine("<LastUpdatedOn>" + test.LastUpdatedOn.GetValueOrDefault().ToString("yyyy/MM/dd hh:mm:ss tt") + "</LastUpdatedOn>");
-                        sb.AppendLine("<LastUpdatedBy>" + test.LastUpdatedBy + "</LastUpdatedBy>");
+                        sb.AppendLine("<LastUpdatedOn>" + test.LastUpdatedOn.GetValueOrDefault().ToString("yyyy/MM/dd hh:mm:ss tt", CultureInfo.InvariantCulture) + "</LastUpdatedOn>");
+                        sb.AppendLine("<LastUpdatedBy>" + SecurityElement.Escape(test.LastUpdatedBy) + "</LastUpdatedBy>");
                         sb.AppendLine("<StatusID>" + test.StatusID.ToString() + "</StatusID>");
                         // A null date is written as an empty element rather than left out, so
                         // every <Test> node carries the same set of elements.
@@ -868,18 +870,18 @@ namespace BraveNor.LIMS.ServicesLibrary
                         }
                         else
                         {
-                            sb.AppendLine("<DateApproved>" + test.DateApproved.GetValueOrDefault().ToString("yyyy/MM/dd hh:mm:ss tt") + "</DateApproved>");
+                            sb.AppendLine("<DateApproved>" + test.DateApproved.GetValueOrDefault().ToString("yyyy/MM/dd hh:mm:ss tt", CultureInfo.InvariantCulture) + "</DateApproved>");
                         }
-                        sb.AppendLine("<ApprovedBy>" + test.ApprovedBy + "</ApprovedBy>");
+                        sb.AppendLine("<ApprovedBy>" + SecurityElement.Escape(test.ApprovedBy) + "</ApprovedBy>");
                         if (test.DateFinished == null)
                         {
                             sb.AppendLine("<DateFinished></DateFinished>");
                         }
                         else
                         {
-                            sb.AppendLine("<DateFinished>" + test.DateFinished.GetValueOrDefault().ToString("yyyy/MM/dd hh:mm:ss tt") + "</DateFinished>");
+                            sb.AppendLine("<DateFinished>" + test.DateFinished.GetValueOrDefault().ToString("yyyy/MM/dd hh:mm:ss tt", CultureInfo.InvariantCulture) + "</DateFinished>");
                         }
-                        sb.AppendLine("<FinishedBy>" + test.FinishedBy + "</FinishedBy>");
+                        sb.AppendLine("<FinishedBy>" + SecurityElement.Escape(test.FinishedBy) + "</FinishedBy>");
                         sb.AppendLine("</Test>");
                     }
                     break;
@@ -890,8 +892,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                         test.LastUpdatedOn = createdOn;
                         sb.AppendLine("<Test>");
                         sb.AppendLine("<TestID>" + test.TestID.ToString() + "</TestID>");
-                        sb.AppendLine("<LastUpdatedOn>" + test.LastUpdatedOn.GetValueOrDefault().ToString("yyyy/MM/dd hh:mm:ss tt") + "</LastUpdatedOn>");
-                        sb.AppendLine("<LastUpdatedBy>" + test.LastUpdatedBy + "</LastUpdatedBy>");
+                        sb.AppendLine("<LastUpdatedOn>" + test.LastUpdatedOn.GetValueOrDefault().ToString("yyyy/MM/dd hh:mm:ss tt", CultureInfo.InvariantCulture) + "</LastUpdatedOn>");
+                        sb.AppendLine("<LastUpdatedBy>" + SecurityElement.Escape(test.LastUpdatedBy) + "</LastUpdatedBy>");
                         sb.AppendLine("<AnalysisLocationID>" + test.AnalysisLocationID.ToString() + "</AnalysisLocationID>");
                         sb.AppendLine("</Test>");
                     }

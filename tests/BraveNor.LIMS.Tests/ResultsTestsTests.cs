@@ -109,11 +109,12 @@ namespace BraveNor.LIMS.Tests
             var (code, inserted) = Host("TestService", "InsertTest", "{\"JobID\":68,\"SampleID\":6800,\"SuiteID\":680,\"StatusID\":1}");
             Assert.Equal(0, code);
             long id = JObject.Parse(inserted).Value<long>("TestID");
-            Assert.Equal(0, Host("TestService", "UpdatePartialTestFields", "[{\"TestID\":" + id + ",\"StatusID\":4,\"ApprovedBy\":\"bob\",\"DateApproved\":\"2026-03-01T15:00:00\"}]",
+            Assert.Equal(0, Host("TestService", "UpdatePartialTestFields", "[{\"TestID\":" + id + ",\"StatusID\":4,\"ApprovedBy\":\"bob\",\"DateApproved\":\"2026-03-01T15:00:00\",\"FinishedBy\":\"R&D\"}]",
                 "\"UpdateTestStatusApprovedFinishedByXML\"", "\"ann\"", "\"2026-03-02T10:00:00\"").Item1);
             var test = JArray.Parse(Host("TestService", "GetTestByJobID", "68").Item2).Single();
             Assert.Equal(4, test.Value<int>("StatusID"));
             Assert.Equal("ann", test.Value<string>("LastUpdatedBy"));
+            Assert.Equal("R&D", test.Value<string>("FinishedBy"));
         }
 
         [Fact]

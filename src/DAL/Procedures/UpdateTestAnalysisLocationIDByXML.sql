@@ -7,7 +7,7 @@ returns table (testid bigint) language sql as $$
     with rows as (
         select (xpath('/Test/TestID/text()', n))[1]::text as testid,
                (xpath('/Test/LastUpdatedOn/text()', n))[1]::text as lastupdatedon,
-               (xpath('/Test/LastUpdatedBy/text()', n))[1]::text as lastupdatedby,
+               replace(replace(replace((xpath('/Test/LastUpdatedBy/text()', n))[1]::text, '&lt;', '<'), '&gt;', '>'), '&amp;', '&') as lastupdatedby,
                (xpath('/Test/AnalysisLocationID/text()', n))[1]::text as analysislocationid
           from unnest(xpath('/JOB/Test', UpdateTestAnalysisLocationIDByXML.XML::xml)) n)
     update test t

@@ -8,12 +8,12 @@ returns table (testid bigint) language sql as $$
     with rows as (
         select (xpath('/Test/TestID/text()', n))[1]::text as testid,
                (xpath('/Test/LastUpdatedOn/text()', n))[1]::text as lastupdatedon,
-               (xpath('/Test/LastUpdatedBy/text()', n))[1]::text as lastupdatedby,
+               replace(replace(replace((xpath('/Test/LastUpdatedBy/text()', n))[1]::text, '&lt;', '<'), '&gt;', '>'), '&amp;', '&') as lastupdatedby,
                (xpath('/Test/StatusID/text()', n))[1]::text as statusid,
                (xpath('/Test/DateApproved/text()', n))[1]::text as dateapproved,
-               (xpath('/Test/ApprovedBy/text()', n))[1]::text as approvedby,
+               replace(replace(replace((xpath('/Test/ApprovedBy/text()', n))[1]::text, '&lt;', '<'), '&gt;', '>'), '&amp;', '&') as approvedby,
                (xpath('/Test/DateFinished/text()', n))[1]::text as datefinished,
-               (xpath('/Test/FinishedBy/text()', n))[1]::text as finishedby
+               replace(replace(replace((xpath('/Test/FinishedBy/text()', n))[1]::text, '&lt;', '<'), '&gt;', '>'), '&amp;', '&') as finishedby
           from unnest(xpath('/JOB/Test', UpdateTestStatusApprovedFinishedByXML.XML::xml)) n)
     update test t
        set statusid = trim(rows.statusid)::integer,
