@@ -203,9 +203,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                     //13021 Blank NR entries if single element selection is done
                     if (bIsSingleElement)
                     {
-                        // An NR check on a null FormatedEntry would throw here. Any exception is
+                        // A null FormatedEntry is not NR and is copied through. Any exception is
                         // logged and rethrown to the caller.
-                        if (result.FormatedEntry.Equals("NR", StringComparison.OrdinalIgnoreCase))
+                        if (string.Equals(result.FormatedEntry, "NR", StringComparison.OrdinalIgnoreCase))
                         {
                             weighingSO.FormatedEntry = string.Empty;
                         }

@@ -537,6 +537,12 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(new[] { "0.50", "" }, rows.Select(r => r.Value<string>("FormatedEntry")));
             Assert.All(rows, r => Assert.Equal(30.5m, r.Value<decimal>("CatchWeight")));
             Assert.Equal(new long[] { 9301, 9302 }, rows.Select(r => r.Value<long>("SampleBarcode")));
+
+            // A result not yet analysed has no formatted entry, and is listed all the same.
+            var third = new SampleService().InsertSample(new SampleSO { JobID = job, ClientSampleNo = "S-3", SampleBarcode = 9303, SampleCategoryID = 1, SampleSequence = 3 });
+            new ResultService().InsertManyResults(new List<ResultSO> { new ResultSO { JobID = job, SampleID = third.SampleID, ElementSymbol = "Au", DigestCode = "W93" } });
+            rows = (JArray)HostJson("WeighingService", "GetWeighingData", job.ToString(), WeighingElements, "1", "{}", "true", "93", "true", "\"\"", "null", "\"\"");
+            Assert.Equal(new[] { "0.50", "", null }, rows.Select(r => r.Value<string>("FormatedEntry")));
         }
 
         private const string WeighingElements = "[{\"ElementSymbol\":\"Au\",\"DigestCode\":\"W93\",\"Flags\":1,\"CatchWeight\":0},{\"ElementSymbol\":\"Ag\",\"DigestCode\":\"W93\",\"Flags\":0,\"CatchWeight\":25}]";
