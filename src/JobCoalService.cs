@@ -209,15 +209,15 @@ namespace BraveNor.LIMS.ServicesLibrary
                     {
                         var jobClient = new JobClient();
                         jobClientService.TranslateJobClientServiceObjectToBusinessEntity(x, ref jobClient);
+                        jobClient.JobID = jobCoalSO.JobID;
                         return jobClient;
                     }).ToList();
 
                     var jobClientController = new JobClientDataController();
                     // Client links are replaced, not merged. Every existing link for the job is
                     // deleted before the new ones go in. An empty but non-null list therefore
-                    // removes all links, while null leaves them untouched. No JobID is set on the
-                    // new links, so each one keeps whatever the translation copied from the
-                    // incoming object.
+                    // removes all links, while null leaves them untouched. Each new link gets this
+                    // job's JobID.
                     jobClientController.DeleteByJobID(jobCoalSO.JobID, null);
                     jobClientController.InsertMany(lstjobs);
                 }

@@ -467,6 +467,9 @@ namespace BraveNor.LIMS.Tests
 
             JobCoalSO coal = new JobCoalService().InsertJobCoal(new JobCoalSO { JobName = "COAL-K1", LocationID = 2, JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 6 } } });
             Assert.Equal(6, Assert.Single(new JobCoalService().GetJobCoalByJobID(coal.JobID, true).JobClients).ClientID);
+            coal.JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 16 } };
+            new JobCoalService().UpdateJobCoalIncludedRelatedData(coal);
+            Assert.Equal(16, Assert.Single(new JobCoalService().GetJobCoalByJobID(coal.JobID, true).JobClients).ClientID);
 
             JobMineralsSO minerals = new JobMineralsService().InsertJobMinerals(new JobMineralsSO { JobName = "MIN-K1", LocationID = 2, JobClients = new List<JobClientSO> { new JobClientSO { ClientID = 8 } } });
             JobMineralsSO mineralsRead = new JobMineralsService().GetJobMineralsByJobID(minerals.JobID, true);
