@@ -367,8 +367,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                     {
                         var BE = new JobClient();
                         jobClientService.TranslateJobClientServiceObjectToBusinessEntity(x, ref BE);
-                        // Unlike InsertJob, JobID is not set here, so each incoming job client
-                        // must already carry its JobID.
+                        // As in InsertJob, JobID is set from this job.
+                        BE.JobID = job.JobID;
                         return BE;
                     }).ToList();
                 
@@ -392,6 +392,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         if(objBE2.NoteID < 1)
                         {
                             objBE2.ActionRequired = "Insert";
+                            objBE2.BelongsTo = $"Job.{job.JobID}";
                         }
                         else
                         {
