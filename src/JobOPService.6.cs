@@ -46,6 +46,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         {
                             JobClient jobClient = new JobClient();
                             jobClientService.TranslateJobClientServiceObjectToBusinessEntity(x, ref jobClient);
+                            jobClient.JobID = jobOPSO.JobID;
                             return jobClient;
                         }).ToList();
                     JobClientDataController jobClientDataController = new JobClientDataController();
@@ -69,7 +70,10 @@ namespace BraveNor.LIMS.ServicesLibrary
                         // A NoteID below 1 marks a new note. An existing note with blank or
                         // whitespace-only text is deleted, and any other existing note is updated.
                         if (note.NoteID < 1)
+                        {
                             note.ActionRequired = "Insert";
+                            note.BelongsTo = string.Format("Job.{0}", jobOPSO.JobID);
+                        }
                         else
                             note.ActionRequired =
                                 string.IsNullOrWhiteSpace(note.NoteText) ? "Delete" : "Update";
