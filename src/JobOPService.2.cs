@@ -185,9 +185,8 @@ namespace BraveNor.LIMS.ServicesLibrary
                         // Containers are paired with the stored ones by position, not by ID. With
                         // 3 stored and 2 incoming, the first 2 are updated and the third is left
                         // as it is. With 2 stored and 4 incoming, 2 are updated and 2 are
-                        // inserted. SampleContainers is dereferenced without a null check, so
-                        // every incoming sample must carry a list, even an empty one.
-                        int loop = Math.Min(existingSampleContainersPerSample.Count, sampleOpso.SampleContainers.Count);
+                        // inserted. A null SampleContainers list is treated as empty.
+                        int loop = Math.Min(existingSampleContainersPerSample.Count, sampleOpso.SampleContainers?.Count ?? 0);
                         for (int containerCtr = 0; containerCtr < loop; containerCtr++)
                         {
                             var existingSampleContainerData = existingSampleContainersPerSample.ElementAt(containerCtr);
@@ -215,7 +214,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 jobStorageRegimes.Add(existingSampleContainerData.JobStorageRegime);
                             }
                         }
-                        if (loop < sampleOpso.SampleContainers.Count)
+                        if (loop < (sampleOpso.SampleContainers?.Count ?? 0))
                         {
                             for (int containerCtr = loop; containerCtr < sampleOpso.SampleContainers.Count; containerCtr++)
                             {
@@ -448,10 +447,10 @@ namespace BraveNor.LIMS.ServicesLibrary
                                                     LimitTypeID = limit.LimitTypeID,
                                                     ActionRequired = "Insert"
                                                 };
-                                                // The equation must not be null. #DigestCode and
+                                                // A null equation stays null. #DigestCode and
                                                 // #ElementSymbol are replaced with the values of the
                                                 // inserted result.
-                                                limitBo.Equation = limitBo.Equation.Replace("#DigestCode", r.DigestCode).Replace("#ElementSymbol", r.ElementSymbol);
+                                                limitBo.Equation = limitBo.Equation?.Replace("#DigestCode", r.DigestCode).Replace("#ElementSymbol", r.ElementSymbol);
                                                 bulkResultSpecLimits.Add(limitBo);
                                                 if (test.ResultSpecs != null)
                                                 {
@@ -463,7 +462,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                                         results.Add(new ResultSpecSO
                                                         {
                                                             ResultID = r.ResultID,
-                                                            SpecID = limit.SpecID,
+                                                            SpecID = rs.SpecID,
                                                             SpecName = rs.SpecName,
                                                             SpecVersionNo = rs.SpecVersionNo,
                                                             ReportFormat = rs.ReportFormat,
@@ -574,7 +573,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                             limitBo.CopyFrom(limit);
                                             limitBo.ResultID = r.ResultID;
                                             limitBo.ActionRequired = "Insert";
-                                            limitBo.Equation = limitBo.Equation.Replace("#DigestCode", r.DigestCode).Replace("#ElementSymbol", r.ElementSymbol);
+                                            limitBo.Equation = limitBo.Equation?.Replace("#DigestCode", r.DigestCode).Replace("#ElementSymbol", r.ElementSymbol);
                                             bulkResultSpecLimits.Add(limitBo);
                                             if (test.ResultSpecs != null)
                                             {
@@ -583,7 +582,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                                     results.Add(new ResultSpecSO
                                                     {
                                                         ResultID = r.ResultID,
-                                                        SpecID = limit.SpecID,
+                                                        SpecID = rs.SpecID,
                                                         SpecName = rs.SpecName,
                                                         SpecVersionNo = rs.SpecVersionNo,
                                                         ReportFormat = rs.ReportFormat,
@@ -628,7 +627,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                             limitBo.CopyFrom(limit);
                                             limitBo.ResultID = r.ResultID;
                                             limitBo.ActionRequired = "Insert";
-                                            limitBo.Equation = limitBo.Equation.Replace("#DigestCode", r.DigestCode).Replace("#ElementSymbol", r.ElementSymbol);
+                                            limitBo.Equation = limitBo.Equation?.Replace("#DigestCode", r.DigestCode).Replace("#ElementSymbol", r.ElementSymbol);
                                             // At most one limit per ResultID and LimitTypeID. An
                                             // existing limit of that type is switched from Delete
                                             // to Update with the new operators, operands, equation
@@ -655,7 +654,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                                     results.Add(new ResultSpecSO
                                                     {
                                                         ResultID = r.ResultID,
-                                                        SpecID = limit.SpecID,
+                                                        SpecID = rs.SpecID,
                                                         SpecName = rs.SpecName,
                                                         SpecVersionNo = rs.SpecVersionNo,
                                                         ReportFormat = rs.ReportFormat,
