@@ -1,6 +1,0 @@
-namespace BraveNor.LIMS.ServicesLibrary
-{
-public partial class SampleService
-{
-}
-}
