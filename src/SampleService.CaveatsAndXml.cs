@@ -180,7 +180,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             if (distinctDictionaryWorkItemIdsAndHisSampleIds.Count > 0)
             {
                 List<ObjectToCaveatSO> workItemCaveats = sampleCaveats.Where(item => item.BelongsTo == ObjectToCaveat.WorkItemBelongsTo).ToList();
-                List<ObjectToCaveatSO> testCaveats = sampleCaveats.Where(item => item.BelongsTo == "Sample").ToList();
+                List<ObjectToCaveatSO> existingSampleCaveats = sampleCaveats.Where(item => item.BelongsTo == "Sample").ToList();
 
                 if (workItemCaveats.Count > 0)
                 {
@@ -195,7 +195,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 // A sample that already has a caveat returned with BelongsTo
                                 // "Sample" and a RecordID equal to the sample ID gets no work item
                                 // caveat. The check compares only IDs, not caveat content.
-                                if (!testCaveats.Any(checkItem => checkItem.RecordID == sampleId.ToString()))
+                                if (!existingSampleCaveats.Any(checkItem => checkItem.RecordID == sampleId.ToString()))
                                 {
                                     ObjectToCaveat caveat = new ObjectToCaveat();
                                     objectToCaveatService.TranslateObjectToCaveatServiceObjectToBusinessEntity(workItemCaveat, ref caveat);
