@@ -24,9 +24,8 @@ namespace BraveNor.LIMS.DAL.BusinessEntities
         public bool Active { get; set; }
         public string JSONData { get; set; }
 
-        /// <summary>The BelongsTo of the caveats of a work item (a PreFormedHeader), a work item detail and a test.</summary>
+        /// <summary>The BelongsTo of the caveats of a work item (a PreFormedHeader) and a work item detail.</summary>
         public const string WorkItemBelongsTo = "PreFormedHeader";
         public const string PreFormedHeaderDetailBelongsTo = "PreFormedHeaderDetail";
-        public const string TestBelongsTo = "Test";
     }
 }
