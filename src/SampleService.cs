@@ -320,7 +320,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
 
         /// <summary>
-        /// Removes the samples whose results cover all worksheet elements of the digest [LIMS-8215]
+        /// Removes the samples whose results cover all worksheet elements of the digest
         /// </summary>
         /// <param name="jobID"></param>
         /// <param name="samples"></param>
@@ -414,7 +414,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         }
 
         /// <summary>
-        /// GetManySamples Extended [LIMS-7103]
+        /// GetManySamples Extended
         /// </summary>
         /// <param name="ids"></param>
         /// <param name="extendedItems"></param>
@@ -443,7 +443,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
         #region "-Seal Number-"
         /// <summary>
-        /// Get All Samples by Search Input Seal Numbers [LIMS-11168]
+        /// Get All Samples by Search Input Seal Numbers
         /// </summary>
         /// <param name="sealNumbers"></param>
         /// <returns></returns>

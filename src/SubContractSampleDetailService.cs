@@ -346,7 +346,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                         {
                             sampleIDs.AddRange(data.Where(s => s.SubContractSampleID != null).Select(s => s.SubContractSampleID.Value).ToList());
                         }
-                        // Step 4: Get the sample & Sample Container
+                        // Get the sample & Sample Container
 
                         sampleSOList = new SampleService().GetManySamples(sampleIDs);
                         // Containers and storage regimes are queried by the same comma-joined
@@ -539,7 +539,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                             {
                                 sampleIDs.AddRange(data.Where(s => s.SubContractSampleID != null).Select(s => s.SubContractSampleID.Value).ToList());
                             }
-                            // Step 4: Get the sample & Sample Container
+                            // Get the sample & Sample Container
 
                             sampleSOList = new SampleService().GetManySamples(sampleIDs);
                             sampleContainerSOList = new DataItemWrapperService().GetSampleContainersByFields("SampleID", String.Join(",", sampleIDs));

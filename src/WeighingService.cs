@@ -55,12 +55,10 @@ namespace BraveNor.LIMS.ServicesLibrary
                 StringBuilder sbElementSymbol = new StringBuilder("<JOB>");
                 string selectedWeightElementSymbol = string.Empty;
                 string mappingElementSymbol = string.Empty;
-                string digestCode = string.Empty;//58997, BatchWeighing - Standards are not getting sorted if job sample is mapped to 2 standards 29/01/2021
+                string digestCode = string.Empty;
                 string digestCodeForStandard = string.Empty;//Used to get the standard details for weights
 
-                //58248, BatchWeighing - Standards are not getting sorted if job sample is mapped to 2 standards 30/12/2020
                 #region get selected weigh element symbol and mapping element symbol
-                //58266 Optimise Session Collection
                 if (ElementStandard.Count() == 0)
                     canFetchAllStdData = false;
                 else
@@ -137,7 +135,6 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 strElements = strElements + "," + "'" + jeso.ElementSymbol + "'";
                             }
                         }
-                        //58266 Optimise Session Collection
                         else if (string.IsNullOrWhiteSpace(ElementStandard[jeso.ElementSymbol]))
                         {
                             if (string.IsNullOrWhiteSpace(strElements))
@@ -149,7 +146,6 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 strElements = strElements + "," + "'" + jeso.ElementSymbol + "'";
                             }
                         }
-                        //58583, BatchWeighing - Performance Improvement 14/01/2021
                         sbElementSymbol.AppendLine("<Element>");
                         // Every job element goes into the result query XML, not just the flagged
                         // ones. Results for unflagged elements come back but are filtered out
@@ -200,7 +196,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     weighingSO.Entry = result.Entry;
                     weighingSO.ElementSymbol = result.ElementSymbol;
                     weighingSO.DigestCode = result.DigestCode;
-                    //13021 Blank NR entries if single element selection is done
+                    //Blank NR entries if single element selection is done
                     if (bIsSingleElement)
                     {
                         // A null FormatedEntry is not NR and is copied through. Any exception is
@@ -221,10 +217,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                     weighingSO.Entry = result.Entry;
                     weighingSO.PageCount = iPageCount;
 
-                    //1432 Automatically map standards during Weigh to Standards
+                    //Automatically map standards during Weigh to Standards
                     #region StandardID
 
-                    //58266 Optimise Session Collection
                     if (ElementStandard.ContainsKey(selectedWeightElementSymbol))
                     {
                         // The standard is taken from the same sample's result for the mapping
@@ -232,11 +227,11 @@ namespace BraveNor.LIMS.ServicesLibrary
                         ResultSO objResult = lstResults.Where(x => x.ElementSymbol.ToUpper().Trim() == mappingElementSymbol.ToUpper().Trim() && x.SampleID == result.SampleID).FirstOrDefault();
                         if (objResult != null)
                         {
-                            weighingSO.StandardID = objResult.StandardID;//58997, BatchWeighing - Standards are not getting sorted if job sample is mapped to 2 standards 29/01/2021
+                            weighingSO.StandardID = objResult.StandardID;
                             // The result's digest code is overwritten with the mapping element's
                             // code. The catch weight fallback below then looks up that digest
                             // instead of the result's own.
-                            result.DigestCode = objResult.DigestCode;//58997, BatchWeighing - Standards are not getting sorted if job sample is mapped to 2 standards 29/01/2021
+                            result.DigestCode = objResult.DigestCode;
                         }
                         else
                         {
