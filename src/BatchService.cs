@@ -291,11 +291,11 @@ namespace BraveNor.LIMS.ServicesLibrary
                 var jobListGrouped = jobListResult.GroupBy(x => x.Item1).ToDictionary(x => x.Key);
                 // Notes are keyed by the text "Batch." plus the ID, so batch 42 is looked up as
                 // "Batch.42". The comparison in the note count below must build the same text.
-                var tgeBatches = batchIDs.Select(obj => "Batch." + obj).ToList();
+                var batchBelongsTos = batchIDs.Select(obj => "Batch." + obj).ToList();
 
                 // Fetches the type 1 notes for every batch in a single call, rather than one call
                 // per batch.
-                var notes = new BraveNor.LIMS.DAL.BusinessLogic.NoteDataController().SearchByBelongsToListAndNoteType(tgeBatches, 1);
+                var notes = new BraveNor.LIMS.DAL.BusinessLogic.NoteDataController().SearchByBelongsToListAndNoteType(batchBelongsTos, 1);
                 foreach (var batch in lstBatch)
                 {
                     var objSO = new BatchSO();

@@ -146,9 +146,9 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                 // The returned objects are newly built from the controller's output. The input
                 // BerthSO instances are not changed.
-                List<Berth> _Ebererthlist_BE_Out = new BerthDataController().InsertMany(_Berthlist_BE);
+                List<Berth> _Berthlist_BE_Out = new BerthDataController().InsertMany(_Berthlist_BE);
 
-                foreach (Berth berths_BE in _Ebererthlist_BE_Out)
+                foreach (Berth berths_BE in _Berthlist_BE_Out)
                 {
                     BerthSO berths = new BerthSO();
                     TranslateBerthBEToSO(berths_BE, ref berths);

@@ -229,12 +229,12 @@ namespace BraveNor.LIMS.ServicesLibrary
                         return BE;
                     }).ToList();
 
-                    var debws = new NoteDataController().InsertMany(lstNote);
+                    var insertedNotes = new NoteDataController().InsertMany(lstNote);
                     
                     // The caller's note list is replaced with the stored notes, so the returned
                     // job carries the database-assigned note IDs.
                     job.InstructionNotes = new List<NoteSO>();
-                    foreach (var noteBE in debws)
+                    foreach (var noteBE in insertedNotes)
                     {
                         var objSO = new NoteSO();
                         noteService.TranslateBusinessEntityToServiceObject(noteBE, ref objSO);
@@ -402,12 +402,12 @@ namespace BraveNor.LIMS.ServicesLibrary
                     }
 
                     // process the list of BEs
-                    var debws = new NoteDataController().ProcessManyNoteXML(notesBE, null);
+                    var processedNotes = new NoteDataController().ProcessManyNoteXML(notesBE, null);
 
                     // The caller's note list is replaced with what the data layer returns, so
                     // deleted notes drop out and new notes gain their IDs.
                     job.InstructionNotes = new List<NoteSO>();
-                    foreach (var b in debws)
+                    foreach (var b in processedNotes)
                     {
                         var objSO = new NoteSO();
                         noteService.TranslateBusinessEntityToServiceObject(b, ref objSO);

@@ -157,13 +157,13 @@ namespace BraveNor.LIMS.ServicesLibrary
                 this.TranslateResultSpecServiceObjectToBusinessEntity(ResultSpec, ref _objBE);
 
                 //Calling BusinessLogic and inserting the ResultSpecs
-                BraveNor.LIMS.DAL.BusinessEntities.ResultSpec satmenObj = new BraveNor.LIMS.DAL.BusinessLogic.ResultSpecDataController().InsertOne(_objBE);
+                BraveNor.LIMS.DAL.BusinessEntities.ResultSpec insertedResultSpec = new BraveNor.LIMS.DAL.BusinessLogic.ResultSpecDataController().InsertOne(_objBE);
                 // Only the values set by the insert are copied back onto the caller's object:
                 // creator, creation time and the new ResultSpecID. The same instance the caller
                 // passed in is returned, so the caller sees these changes on its own reference.
-                ResultSpec.CreatedBy = satmenObj.CreatedBy;
-                ResultSpec.CreatedOn = satmenObj.CreatedOn;
-                ResultSpec.ResultSpecID = satmenObj.ResultSpecID;
+                ResultSpec.CreatedBy = insertedResultSpec.CreatedBy;
+                ResultSpec.CreatedOn = insertedResultSpec.CreatedOn;
+                ResultSpec.ResultSpecID = insertedResultSpec.ResultSpecID;
             }
             catch (Exception ex)
             {

@@ -89,11 +89,11 @@ namespace BraveNor.LIMS.ServicesLibrary
                 WeighingData objBE = new WeighingData();
                 TranslateServiceObjectToBusinessEntity(stdSO, ref objBE);
 
-                WeighingData obBjBEWei = new WeighingDataDataController().InsertOne(objBE);
+                WeighingData insertedWeighingData = new WeighingDataDataController().InsertOne(objBE);
                 // The inserted record returned by the controller is copied back into the caller's
                 // object, so stdSO carries the values the controller returned, and the same
                 // instance is returned.
-                TranslateBusinessEntityToServiceObject(obBjBEWei, ref stdSO);
+                TranslateBusinessEntityToServiceObject(insertedWeighingData, ref stdSO);
             }
             catch (Exception ex)
             {

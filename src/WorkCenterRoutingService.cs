@@ -269,16 +269,16 @@ namespace BraveNor.LIMS.ServicesLibrary
                 List<WorkCenterRouting> workCenterRouting = new List<WorkCenterRouting>();
                 foreach (b.WorkCenterRoutingSO item in items)
                 {
-                    WorkCenterRouting _irodItem = new WorkCenterRouting();
-                    TranslateWorkCenterRoutingServiceObjectToBusinessEntity(item, ref _irodItem);
-                    workCenterRouting.Add(_irodItem);
+                    WorkCenterRouting routingBE = new WorkCenterRouting();
+                    TranslateWorkCenterRoutingServiceObjectToBusinessEntity(item, ref routingBE);
+                    workCenterRouting.Add(routingBE);
                 }
                 // Each returned entity gets a new transfer object, so none of the caller's input
                 // objects are changed.
-                foreach (WorkCenterRouting IrodItem in new WorkCenterRoutingDataController().ProcessManyWorkCenterRoutingXML(workCenterRouting))
+                foreach (WorkCenterRouting processedRouting in new WorkCenterRoutingDataController().ProcessManyWorkCenterRoutingXML(workCenterRouting))
                 {
                     b.WorkCenterRoutingSO WorkCenterRoutingobj = new b.WorkCenterRoutingSO();
-                    TranslateWorkCenterRoutingBusinessEntityToServiceObject(IrodItem, ref WorkCenterRoutingobj);
+                    TranslateWorkCenterRoutingBusinessEntityToServiceObject(processedRouting, ref WorkCenterRoutingobj);
                     list.Add(WorkCenterRoutingobj);
                 }
             }
