@@ -932,7 +932,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 List<string> chartConfigurationIDs = new List<string>();
                 chartConfigurationIDs.Add(chartConfigurationSO.ChartConfigurationID.ToString());
                 var masterConfigMappings = masterConfigMappingService.GetManyMasterConfigMappingByIDs(chartConfigurationIDs, "SourceChartConfigurationID");
-                List<MasterConfigItemSO> masterConfigItems = null;
+                List<MasterConfigItemSO> masterConfigItems = new List<MasterConfigItemSO>();
                 List<StandardSO> standardSOs = null;
                 List<StandardSetSO> standardSetSOs = null;
 
@@ -1119,7 +1119,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                     }
                                 }
 
-                                foreach (var masterConfigItem in masterConfigItems ?? Enumerable.Empty<MasterConfigItemSO>())
+                                foreach (var masterConfigItem in masterConfigItems)
                                 {
                                     MasterConfigItem _masterConfigItem = new MasterConfigItem();
                                     serviceMasterConfigItem.TranslateMasterConfigItemServiceObjectToBusinessEntity(masterConfigItem, ref _masterConfigItem);
@@ -1250,7 +1250,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                 MasterConfigMappingService masterConfigMappingService = new MasterConfigMappingService();
                 var masterConfigMappings = masterConfigMappingService.GetManyMasterConfigMappingByIDs(chartConfigurationIDs, "SourceChartConfigurationID");
-                List<MasterConfigItemSO> masterConfigItems = null;
+                List<MasterConfigItemSO> masterConfigItems = new List<MasterConfigItemSO>();
                 List<StandardSO> standardSOs = null;
                 List<StandardSetSO> standardSetSOs = null;
 
@@ -1388,7 +1388,7 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                             // Each new chart gets its own copy of every config item. For example,
                             // 2 config items and 3 new charts give 6 inserted copies.
-                            foreach (var masterConfigItem in masterConfigItems ?? Enumerable.Empty<MasterConfigItemSO>())
+                            foreach (var masterConfigItem in masterConfigItems)
                             {
                                 MasterConfigItem _masterConfigItem = new MasterConfigItem();
                                 serviceMasterConfigItem.TranslateMasterConfigItemServiceObjectToBusinessEntity(masterConfigItem, ref _masterConfigItem);
@@ -1543,7 +1543,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 }
                             }
 
-                            foreach (var masterConfigItem in masterConfigItems ?? Enumerable.Empty<MasterConfigItemSO>())
+                            foreach (var masterConfigItem in masterConfigItems)
                             {
                                 MasterConfigItem _masterConfigItem = new MasterConfigItem();
                                 serviceMasterConfigItem.TranslateMasterConfigItemServiceObjectToBusinessEntity(masterConfigItem, ref _masterConfigItem);
@@ -1625,7 +1625,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 //Get ready to delete the chartConfigurationSO, and all the mappings, since we found we have to flatten
                 chartConfigurationTestItemService.DeleteManyChartConfigurationTestItem(chartConfigurationTestItems);
                 masterConfigMappingService.DeleteManyMasterConfigMapping(masterConfigMappings);
-                serviceMasterConfigItem.DeleteManyMasterConfigItem(masterConfigItems ?? new List<MasterConfigItemSO>());
+                serviceMasterConfigItem.DeleteManyMasterConfigItem(masterConfigItems);
                 // This runs even when the draft has no Standard or StandardSet mappings, in which
                 // case the draft is deleted and no chart replaces it.
                 serviceChartConfigurationService.DeleteChartConfiguration(chartConfigurationSO);
