@@ -478,7 +478,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                                                     };
                                                     //Replace with actual value in insert equation
                                                     resultSpecLimitSO1.Equation = resultSpecLimitSO1.Equation?.Replace("#DigestCode", insertedResult1.DigestCode)
-                                                        ?.Replace("#ElementSymbol", insertedResult1.ElementSymbol);
+                                                        .Replace("#ElementSymbol", insertedResult1.ElementSymbol);
                                                     resultSpecLimitSOs.Add(resultSpecLimitSO1);
 
                                                     //Need resultspec to insert Result_Spec_SpecLimit table
