@@ -12,6 +12,10 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
+                if (new SourceSystemService().Authenticate(userName, password) <= 0)
+                {
+                    return false;
+                }
                 var file = Convert.FromBase64String(fileErrorString);
                 var fileName = $"{locationID}_{recordID}_{DateTime.UtcNow.ToString("ddMMyyyy_HHmmss")}_error.zip";
                 if (fileName.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0 || fileName != System.IO.Path.GetFileName(fileName))

@@ -250,6 +250,10 @@ namespace BraveNor.LIMS.ServicesLibrary
 		}
 		public Int64 Authenticate(string userName, string password)
 		{
+			if (userName == null || password == null)
+			{
+				return 0;
+			}
 			WCFSearchParameter parameter = new WCFSearchParameter();
 			parameter.SearchObjects = new object[1];
 			parameter.SearchInts = new int?[8];

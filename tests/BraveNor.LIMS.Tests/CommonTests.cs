@@ -139,6 +139,8 @@ namespace BraveNor.LIMS.Tests
             SourceSystemSO system = service.InsertSourceSystem(new SourceSystemSO { SourceSystemName = "ERP", UserName = user, UserPassward = "pw", Active = true });
             Assert.Equal(system.SourceSystemID, service.Authenticate(user, "pw"));
             Assert.Equal(0, service.Authenticate(user, "wrong"));
+            Assert.Equal(0, service.Authenticate(user, null));
+            Assert.Equal(0, service.Authenticate(null, null));
         }
 
         [Fact]

@@ -341,7 +341,7 @@ namespace BraveNor.LIMS.Tests
         }
 
         /// <summary>The Oblavan receiver lists active instruments (with their configuration's model),
-        /// locations and divisions, and writes an instrument's error report as a zip file.</summary>
+        /// locations and divisions, and writes an instrument's error report as a zip file for a source system's user name and password only.</summary>
         [Fact]
         public void OblavanDataReceiver_ListsMasterDataAndWritesErrorReports()
         {
@@ -361,11 +361,15 @@ namespace BraveNor.LIMS.Tests
             short divisionID = new DivisionService().InsertDivision(new DivisionSO { DivisionName = "D-" + tag }).DivisionID;
             Assert.Equal("D-" + tag, receiver.GetAllDivision().Single(d => d.DivisionID == divisionID).DivisionName);
 
-            Assert.True(receiver.InstrumentErrorReport(Convert.ToBase64String(new byte[] { 80, 75 }), "zip", "t", "OBL", 1, 3, 1, 0, "Instrument", tag, "u", "p"));
+            new SourceSystemService().InsertSourceSystem(new SourceSystemSO { SourceSystemName = "OBL", UserName = "u-" + tag, UserPassward = "p", Active = true });
+            Assert.False(receiver.InstrumentErrorReport(Convert.ToBase64String(new byte[] { 80, 75 }), "zip", "t", "OBL", 1, 3, 1, 0, "Instrument", tag, "u-" + tag, "wrong"));
+            Assert.False(receiver.InstrumentErrorReport(Convert.ToBase64String(new byte[] { 80, 75 }), "zip", "t", "OBL", 1, 3, 1, 0, "Instrument", tag, null, null));
+            Assert.Empty(Directory.GetFiles(Directory.GetCurrentDirectory(), "1_" + tag + "_*_error.zip"));
+            Assert.True(receiver.InstrumentErrorReport(Convert.ToBase64String(new byte[] { 80, 75 }), "zip", "t", "OBL", 1, 3, 1, 0, "Instrument", tag, "u-" + tag, "p"));
             string written = Assert.Single(Directory.GetFiles(Directory.GetCurrentDirectory(), "1_" + tag + "_*_error.zip"));
             Assert.Equal(new byte[] { 80, 75 }, File.ReadAllBytes(written));
             File.Delete(written);
-            Assert.Throws<ArgumentException>(() => receiver.InstrumentErrorReport("AA==", "zip", "t", "OBL", 1, 3, 1, 0, "Instrument", "../" + tag, "u", "p"));
+            Assert.Throws<ArgumentException>(() => receiver.InstrumentErrorReport("AA==", "zip", "t", "OBL", 1, 3, 1, 0, "Instrument", "../" + tag, "u-" + tag, "p"));
         }
 
         /// <summary>FileParserSearch with "Instrument" takes each parser's instrument from the workflows of
