@@ -281,9 +281,10 @@ namespace BraveNor.LIMS.ServicesLibrary
             }
 
             // Built from all of the user's rows, not the filtered set, so UserDivisions and the
-            // per-division dictionary cover every division the user has a row in. Distinct keeps
-            // the dictionary Add below from hitting a duplicate key.
-            IEnumerable<short?> lstDistinctDivisionsOfUser = userWithPermission.Select(obj => obj.DivisionID).Distinct();
+            // per-division dictionary cover every division the user has a row in. A row without a
+            // division has no key there. Distinct keeps the dictionary Add below from hitting a
+            // duplicate key.
+            IEnumerable<short?> lstDistinctDivisionsOfUser = userWithPermission.Where(obj => obj.DivisionID.HasValue).Select(obj => obj.DivisionID).Distinct();
 
             // The requested division is replaced by the chosen row's division, so the role lookup
             // below runs for the division actually selected. This matters when the fallback at the
@@ -337,9 +338,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                 LinkTableDataController linkCon = new LinkTableDataController();
                 DivisionDataController divCon = new DivisionDataController();
                 List<int> lstTempDivision = new List<int>();
-                // item.Value requires every row of the user to carry a DivisionID; a null one
-                // throws InvalidOperationException here. Each division gets an empty location list
-                // up front, so the indexing further down finds its key.
+                // Only divisions that are set are listed, so item.Value always has a value. Each
+                // division gets an empty location list up front, so the indexing further down finds
+                // its key.
                 foreach (var item in lstDistinctDivisionsOfUser)
                 {
                     lstTempDivision.Add(item.Value);
@@ -415,21 +416,22 @@ namespace BraveNor.LIMS.ServicesLibrary
                     TranslateLocationBEToSO(loc, ref locSO);
                     objRet.UserLocations.Add(locSO);
                     // The key is the chosen row's division. It is among the distinct divisions, so
-                    // the entry was created above.
-                    objRet.UserLocationsAsPerDivision[objRet.DivisionID.Value].Add(locSO);
+                    // the entry was created above; a row without a division has no entry.
+                    if (objRet.DivisionID.HasValue)
+                        objRet.UserLocationsAsPerDivision[objRet.DivisionID.Value].Add(locSO);
                 }
                 // The default location is flagged only when it is among the locations linked to
                 // the chosen row. Otherwise nothing is flagged and no error is raised.
                 if (objRet.DefaultLocationID.HasValue)
                 {
-                    LocationSO objLocSO = objRet.UserLocationsAsPerDivision[objRet.DivisionID.Value].FirstOrDefault(obj => obj.LocationID == objRet.DefaultLocationID);
+                    LocationSO objLocSO = objRet.UserLocations.FirstOrDefault(obj => obj.LocationID == objRet.DefaultLocationID);
                     if (objLocSO != null)
                         objLocSO.IsDefault = true;
                 }
                 // Every other row whose division differs from the chosen one adds its own linked
-                // locations under its own division. Rows that share the chosen division are
-                // skipped, so only the chosen row's locations appear for that division.
-                foreach (var division in userWithPermission.Where(obj => obj.DivisionID != objRet.DivisionID))
+                // locations under its own division. Rows that share the chosen division, or have no
+                // division, are skipped, so only the chosen row's locations appear for that division.
+                foreach (var division in userWithPermission.Where(obj => obj.DivisionID != objRet.DivisionID && obj.DivisionID.HasValue))
                 {
                     lstTempDivision = new List<int>();
                     // Same positional link search as for the chosen row, keyed by this row's

@@ -89,6 +89,13 @@ namespace BraveNor.LIMS.Tests
             Assert.Empty(auth.GetUserToRoles((short)division, null, 1));
             Assert.Null(auth.GetUserWithPermissions(null, "nobody"));
             Assert.Null(auth.GetRoleWithFunctionalities(null, -1));
+
+            // A row without a division is listed under no division and loads as any other row.
+            UserToRoleSO noDivision = auth.InsertUserToRole(new UserToRoleSO { UserName = "perm.user", RoleID = role, Active = true });
+            Assert.Equal(chosen.UserToRoleID, auth.GetUserWithPermissions((short)division, "perm.user").UserToRoleID);
+            user = auth.GetUserWithPermissions(null, "perm.user");
+            Assert.Equal(noDivision.UserToRoleID, user.UserToRoleID);
+            Assert.Equal(new[] { (short)division, (short)other }.OrderBy(d => d), user.UserLocationsAsPerDivision.Keys.OrderBy(d => d));
         }
 
         [Fact]
@@ -109,6 +116,17 @@ namespace BraveNor.LIMS.Tests
             UserToRoleSO user = auth.GetUserWithPermissions(null, "link.user");
             Assert.Equal(new[] { kept }, user.UserLocations.Select(l => l.LocationID));
             Assert.Equal(new[] { kept }, user.UserDivisions.Single().Locations.Select(l => l.LocationID));
+
+            // A second row without a division, linked to the kept location as its default.
+            UserToRoleSO loose = auth.InsertUserToRole(new UserToRoleSO { UserName = "link.user", DefaultLocationID = kept, Active = true });
+            links.InsertLinkTable(new LinkTableSO { Source = "Users", SourceID = loose.UserToRoleID.ToString(), Target = "Locations", TargetID = kept.ToString(), Active = true });
+            user = auth.GetUserWithPermissions((short)division, "link.user");
+            Assert.Equal(row.UserToRoleID, user.UserToRoleID);
+            Assert.Equal(new[] { kept }, user.UserLocationsAsPerDivision[(short)division].Select(l => l.LocationID));
+            user = auth.GetUserWithPermissions(null, "link.user");
+            Assert.Equal(loose.UserToRoleID, user.UserToRoleID);
+            Assert.True(user.UserLocations.Single(l => l.LocationID == kept).IsDefault);
+            Assert.Equal(new[] { kept }, user.UserLocationsAsPerDivision.Single().Value.Select(l => l.LocationID));
         }
 
         [Fact]
