@@ -1,4 +1,5 @@
 using BraveNor.LIMS.DAL.BusinessLogic;
+using BraveNor.Utilities;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -8,9 +9,8 @@ namespace BraveNor.LIMS.ServicesLibrary
     public static class JsonDataService
     {
         /// <summary>
-        /// Runs a named generic query and deserializes its JSON result into a list of T. Never
-        /// throws: a query failure, bad JSON or an empty result all yield an empty list, so callers
-        /// cannot tell no rows from an error.
+        /// Runs a named generic query and deserializes its JSON result into a list of T. An empty
+        /// result yields an empty list; a query failure or bad JSON is logged and thrown.
         /// </summary>
         public static List<T> Search<T>(string mode, string queryData, DbTransaction dbTransaction = null)
         {
@@ -24,9 +24,10 @@ namespace BraveNor.LIMS.ServicesLibrary
                 // A JSON literal null deserializes to a null list, which is returned as is.
                 return JsonConvert.DeserializeObject<List<T>>(data);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
-                return new List<T>();
+                BVLogger.LogException("Error in OblavanServiceLibrary JsonDataService Class -> BraveNor.LIMS.ServicesLibrary", ex);
+                throw;
             }
         }
     }

@@ -150,7 +150,7 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(chart, assessment.ControlLimitSet.ChartID);
 
             Assert.Throws<ArgumentException>(() => new GenericJsonDataController().GenericSearchByJson("Chart; drop table chart", ""));
-            Assert.Empty(JsonDataService.Search<Chart>("Chart.NoSuchQuery", ""));
+            Assert.ThrowsAny<System.Data.Common.DbException>(() => JsonDataService.Search<Chart>("Chart.NoSuchQuery", ""));
 
             // The control limit action runs over these records: its searches read them back as entities.
             int action = new SQCActionService().InsertSQCAction(new SQCActionSO { Name = "SQCCalculateControlLimit" }).SQCActionID;

@@ -468,7 +468,7 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal("[]", service.GenericSearchByJsonWithoutCompression(mode, ""));
             Assert.Equal("[{\"b\":\"x\"}]", Gunzip(service.GenericSearchMultipleResultsByJson(mode, "select 'x' as b").Single()).Replace(" ", ""));
             Assert.Equal(1, Host("CommonService", "GenericSearchByJson", "\"NoSuchQuery.Mode\"", "\"{}\"").Item1);
-            Assert.Empty(JsonDataService.Search<object>("not a mode", "{}"));
+            Assert.Throws<ArgumentException>(() => JsonDataService.Search<object>("not a mode", "{}"));
         }
 
         private static string Gunzip(byte[] data)
