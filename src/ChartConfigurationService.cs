@@ -1230,7 +1230,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         /// one for each StandardSet mapped to it. Every new chart is inserted with its own key, and
         /// the test items and config items are copied onto it. After that the draft, its test
         /// items, its mappings and its config items are deleted. The method returns the new charts,
-        /// read back with their details.
+        /// read back with their details. A draft mapped to neither is kept and returned as it is.
         /// </summary>
         public List<ChartConfigurationSO> FinalizeChartConfiguration(ChartConfigurationSO chartConfigurationSO, int hasFinalizedFlag, string finalizedBy, DateTime? finalizedOn)
         {
@@ -1622,13 +1622,20 @@ namespace BraveNor.LIMS.ServicesLibrary
                     }
                 }
 
-                //Get ready to delete the chartConfigurationSO, and all the mappings, since we found we have to flatten
-                chartConfigurationTestItemService.DeleteManyChartConfigurationTestItem(chartConfigurationTestItems);
-                masterConfigMappingService.DeleteManyMasterConfigMapping(masterConfigMappings);
-                serviceMasterConfigItem.DeleteManyMasterConfigItem(masterConfigItems);
-                // This runs even when the draft has no Standard or StandardSet mappings, in which
-                // case the draft is deleted and no chart replaces it.
-                serviceChartConfigurationService.DeleteChartConfiguration(chartConfigurationSO);
+                // A draft with no Standard or StandardSet mappings passes through: no chart replaces
+                // it, so it is kept and returned as it is.
+                if (chartConfigurationSOs.Count == 0)
+                {
+                    chartConfigurationSOs.Add(chartConfigurationSO);
+                }
+                else
+                {
+                    //Get ready to delete the chartConfigurationSO, and all the mappings, since we found we have to flatten
+                    chartConfigurationTestItemService.DeleteManyChartConfigurationTestItem(chartConfigurationTestItems);
+                    masterConfigMappingService.DeleteManyMasterConfigMapping(masterConfigMappings);
+                    serviceMasterConfigItem.DeleteManyMasterConfigItem(masterConfigItems);
+                    serviceChartConfigurationService.DeleteChartConfiguration(chartConfigurationSO);
+                }
 
                 // The charts are read back through GetManyByIDsWithDetail so the result carries
                 // the mappings, standards, sets and test items just written, not only the bare

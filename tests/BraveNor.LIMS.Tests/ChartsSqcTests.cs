@@ -317,6 +317,13 @@ namespace BraveNor.LIMS.Tests
             JToken withoutItems = HostJson("ChartConfigurationService", "FinalizeChartConfiguration", "{\"ChartConfigurationID\":" + plain.ChartConfigurationID + ",\"Name\":\"Cu QC\",\"Active\":true}", "8", "\"anna\"", "\"2026-12-13T12:00:00\"").Single();
             Assert.Equal("Cu QC-CRM-7", withoutItems.Value<string>("Name"));
             Assert.Empty(withoutItems["MasterConfigItemSOs"]);
+
+            // A plain draft, with no Standard or StandardSet mapping, passes through with its test items.
+            ChartConfigurationSO bare = new ChartConfigurationService().InsertChartConfiguration(new ChartConfigurationSO { Name = "Zn QC", Active = true });
+            new ChartConfigurationTestItemService().InsertChartConfigurationTestItem(new ChartConfigurationTestItemSO { ChartConfigurationID = bare.ChartConfigurationID, DigestCode = "D3", Active = true });
+            JToken passed = HostJson("ChartConfigurationService", "FinalizeChartConfiguration", "{\"ChartConfigurationID\":" + bare.ChartConfigurationID + ",\"Name\":\"Zn QC\",\"Active\":true}", "8", "\"anna\"", "\"2026-12-13T12:00:00\"").Single();
+            Assert.Equal(bare.ChartConfigurationID, passed.Value<long>("ChartConfigurationID"));
+            Assert.Equal(new[] { "D3" }, passed["ChartConfigurationTestItemSOs"].Select(i => i.Value<string>("DigestCode")));
         }
 
         [Fact]
