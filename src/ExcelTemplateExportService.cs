@@ -506,27 +506,27 @@ namespace BraveNor.LIMS.ServicesLibrary
                         }
                         query = query + queryPart;
                     }
+                }
                     
-                    string[] outputFieldsArray = outputFields.ToArray();
+                string[] outputFieldsArray = outputFields.ToArray();
 
-                    WCFSearchParameter searchParameter = new WCFSearchParameter();
-                    searchParameter.SearchStrings = outputFieldsArray;
-                    searchParameter.SearchObjects = new object[] { string.Empty, string.Empty, query };
+                WCFSearchParameter searchParameter = new WCFSearchParameter();
+                searchParameter.SearchStrings = outputFieldsArray;
+                searchParameter.SearchObjects = new object[] { string.Empty, string.Empty, query };
 
-                    CommonService commonService = new CommonService();
-                    List<ILSQLSO> dynamicILSQLList = commonService.GenericSearchILSQL(searchParameter);
+                CommonService commonService = new CommonService();
+                List<ILSQLSO> dynamicILSQLList = commonService.GenericSearchILSQL(searchParameter);
 
-                    foreach (ILSQLSO dynamicData in dynamicILSQLList)
+                foreach (ILSQLSO dynamicData in dynamicILSQLList)
+                {
+                    Dictionary<string, string> values = new Dictionary<string, string>();
+                    for (int index=0;index<outputFieldsArray.Length;index++)
                     {
-                        Dictionary<string, string> values = new Dictionary<string, string>();
-                        for (int index=0;index<outputFieldsArray.Length;index++)
-                        {
-                            string fieldName = outputFieldsArray[index];
-                            string fieldValue = dynamicData.Results[index] == null ? string.Empty : dynamicData.Results[index].ToString();
-                            values.Add(fieldName, fieldValue);
-                        }
-                        dataList.Add(values);
+                        string fieldName = outputFieldsArray[index];
+                        string fieldValue = dynamicData.Results[index] == null ? string.Empty : dynamicData.Results[index].ToString();
+                        values.Add(fieldName, fieldValue);
                     }
+                    dataList.Add(values);
                 }
 
             }

@@ -487,6 +487,14 @@ namespace BraveNor.LIMS.Tests
             var data = Assert.Single(new ExcelTemplateExportService().RetrieveExportDataForWordReport(doc, new Dictionary<string, string>(), new Dictionary<string, string> { { "Prefix", "W" } }));
             Assert.Equal("Rows", data.DataSourceName);
             Assert.Equal(new[] { "tag=W1;qty=1", "tag=W2;qty=2" }, data.DataList.Select(r => string.Join(";", r.DataRow.Select(d => d.TagName + "=" + d.TagData))));
+
+            // A procedure that takes no inputs is run all the same.
+            Database.Run(null, c => Dapper.SqlMapper.Execute(c,
+                "create or replace function etes_all_rows() returns table (tag text) language sql as $$ select 'A' || g from generate_series(1, 2) g $$"));
+            var all = new XMLDocBookSO();
+            all.DataSources.Add(new XMLDataSourceSO { DataSourceName = "All", StoreProcedure = "etes_all_rows", Outputs = { new XMLOutputSO { FieldName = "tag" } } });
+            var allData = Assert.Single(new ExcelTemplateExportService().RetrieveExportDataForWordReport(all, new Dictionary<string, string>(), new Dictionary<string, string>()));
+            Assert.Equal(new[] { "A1", "A2" }, allData.DataList.Select(r => r.DataRow.Single().TagData));
         }
             /// <summary>The division's active reporting templates at the listed locations.</summary>
         [Fact]
