@@ -85,21 +85,33 @@ namespace BraveNor.LIMS.ServicesLibrary
                     if (StartPagePrinter(hPrinter))
                     {
                         bSuccess = WritePrinter(hPrinter, pBytes, dwCount, out dwWritten);
+                        // The error is read at once, before the End and Close calls replace it.
+                        if (!bSuccess)
+                        {
+                            dwError = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+                        }
                         // EndPagePrinter and EndDocPrinter run after each start call that
                         // succeeded, even when WritePrinter fails, so the job is always closed in
                         // reverse order of opening.
                         EndPagePrinter(hPrinter);
                     }
+                    else
+                    {
+                        dwError = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+                    }
                     EndDocPrinter(hPrinter);
+                }
+                else
+                {
+                    dwError = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
                 }
                 // The handle is closed whenever OpenPrinter succeeded, whatever happened to the
                 // job in between.
                 ClosePrinter(hPrinter);
             }
-            if (!bSuccess)
+            if (!bSuccess && dwError == 0)
             {
-               // The last error is read only after the End and Close calls, so it may reflect
-               // those calls rather than the step that actually failed.
+               // Only OpenPrinter's failure is left to read here; no spooler call follows it.
                dwError = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
             }
             return dwError.ToString(); // getlastwin32error value description take from here "https://docs.microsoft.com/en-us/windows/win32/debug/system-error-codes"
