@@ -353,7 +353,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                     List<StatusSO> statuses = statusService.GetStatusByStatusTypeID(4);
                     StatusSO statusCrushInprogress = statuses?.Find(s => s.Flags == 16);
                     StatusSO statusPulverizeInprogress = statuses?.Find(s => s.Flags == 256);
-                    StatusSO statusCrushFinished = statuses?.Find(s => s.Flags == 16);
+                    StatusSO statusCrushFinished = statuses?.Find(s => s.Flags == 32);
                     StatusSO statusPulverizeFinished = statuses?.Find(s => s.Flags == 128);
 
                     List<TrackingProcessSO> trackingProcesses = new TrackingProcessService().GetAllTrackingProcess();

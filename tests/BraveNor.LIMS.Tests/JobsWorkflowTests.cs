@@ -267,6 +267,12 @@ namespace BraveNor.LIMS.Tests
             Scan(99999999, 6); // no such box, and a box of another scheme: nothing changes
             new JobTrackingWorkflowService().ScannItemsAndUpdateStatus(Scanned(boxes[0].StorageItemID, 682), null, null, crush, 6, 5, 6, "ann", DateTime.Now);
             Assert.Equal("6x,5", Details(job.JobID));
+
+            List<StatusSO> crushStatuses = new StatusService().InsertManyStatus(new List<StatusSO> { new StatusSO { StatusTypeID = 4, StatusName = "Crush In Progress", Flags = 16 }, new StatusSO { StatusTypeID = 4, StatusName = "Crush Finished", Flags = 32 } });
+            Scan(boxes[0].StorageItemID, 6);
+            Assert.Equal((true, (int?)crushStatuses[1].StatusID), Crushed()); // the crush-finished status of type 4, not the in-progress one
+            Scan(boxes[0].StorageItemID, 5);
+            Assert.Equal((false, (int?)crushStatuses[0].StatusID), Crushed());
         }
 
         [Fact]
