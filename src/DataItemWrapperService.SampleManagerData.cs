@@ -100,9 +100,12 @@ namespace BraveNor.LIMS.ServicesLibrary
                             sampleFoodService.UpdateSampleRemakrNotes(sampleManagerWrapperSO.SampleFoodSOList);
                             if (extendedItems.Contains(SampleManagerExtendedItem.SampleJob) && sampleManagerWrapperSO.SampleFoodSOList != null)
                             {
-                                // Job IDs are collected here, but no job lookup follows in this
-                                // branch. jobIDs stays as the working list for later code.
-                                jobIDs = sampleManagerWrapperSO.SampleFoodSOList.Where(s => s.JobID > 0).Select(s => s.JobID).Distinct().ToList();
+                                // The food rows carry only their own fields, so the job IDs
+                                // are read from the base sample rows. Their jobs fill
+                                // SampleJobSOList only where no branch above has set it.
+                                jobIDs = GetSamplesBySampleIDs(sampleManagerWrapperSO.SampleFoodSOList.Select(s => s.SampleID).ToList()).Where(s => s.JobID > 0).Select(s => s.JobID).Distinct().ToList();
+                                if (jobIDs.Count > 0 && sampleManagerWrapperSO.SampleJobSOList == null)
+                                    sampleManagerWrapperSO.SampleJobSOList = new JobService().GetManyJob(jobIDs);
                             }
                         }
 
@@ -112,7 +115,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                             sampleManagerWrapperSO.SampleMMTSOList = sampleMMTService.GetManySampleMMT(sampleIDs);
                             if (extendedItems.Contains(SampleManagerExtendedItem.SampleJob) && sampleManagerWrapperSO.SampleMMTSOList != null)
                             {
-                                jobIDs = sampleManagerWrapperSO.SampleMMTSOList.Where(s => s.JobID > 0).Select(s => s.JobID).Distinct().ToList();
+                                jobIDs = GetSamplesBySampleIDs(sampleManagerWrapperSO.SampleMMTSOList.Select(s => s.SampleID).ToList()).Where(s => s.JobID > 0).Select(s => s.JobID).Distinct().ToList();
+                                if (jobIDs.Count > 0 && sampleManagerWrapperSO.SampleJobSOList == null)
+                                    sampleManagerWrapperSO.SampleJobSOList = new JobService().GetManyJob(jobIDs);
                             }
                         }
 

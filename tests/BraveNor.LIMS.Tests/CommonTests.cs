@@ -762,6 +762,11 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(job, byIds["SampleJobSOList"].Single().Value<long>("JobID"));
             Assert.Empty(byIds["SampleContainerSOList"]);
             Assert.Equal("keep", Run("DataItemWrapperService", "GetSampleMamagerDataItemBySampleIDs", new[] { a }, 1, 1, new[] { "Sample_OCM", "JobStorageRegime" })["JobStorageRegimeSOList"].Single().Value<string>("Comments"));
+            long foodJob = NewJob(Next());
+            long food = new SampleFoodService().InsertSampleFood(new SampleFoodSO { JobID = foodJob, ClientSampleNo = "F" }).SampleID;
+            long mmt = new SampleMMTService().InsertSampleMMT(new SampleMMTSO { JobID = foodJob, ClientSampleNo = "M" }).SampleID;
+            Assert.Equal(foodJob, Run("DataItemWrapperService", "GetSampleMamagerDataItemBySampleIDs", new[] { food }, 1, 1, new[] { "Sample_Food", "SampleJob" })["SampleJobSOList"].Single().Value<long>("JobID"));
+            Assert.Equal(foodJob, Run("DataItemWrapperService", "GetSampleMamagerDataItemBySampleIDs", new[] { mmt }, 1, 1, new[] { "Sample_MMT", "SampleJob" })["SampleJobSOList"].Single().Value<long>("JobID"));
             JToken byJob = Run("DataItemWrapperService", "GetSampleMamagerDataItemByJobID", job, 1, 1, extras);
             Assert.Equal(2, byJob["SubsetSampleSOList"].Count());
             Assert.Equal(box, byJob["SampleContainerSOList"].Single().Value<long>("SampleContainerID"));
