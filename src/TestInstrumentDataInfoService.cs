@@ -156,9 +156,8 @@ namespace BraveNor.LIMS.ServicesLibrary
             foreach (var objectMappingSO in objMappings ?? new List<ObjectMappingSO>())
             {
                 // Mappings whose parent is not among the loaded tests are left out of the result.
-                // With fieldName "Sample" this compares TestID to a parent ID that refers to a
-                // sample.
-                var testSO = tests?.Find(t => t.TestID == objectMappingSO.ParentRecordID);
+                // With fieldName "Sample" the parent is a sample, so its first loaded test is taken.
+                var testSO = tests?.Find(t => (fieldName.Equals("Sample", StringComparison.OrdinalIgnoreCase) ? t.SampleID : t.TestID) == objectMappingSO.ParentRecordID);
                 if (testSO != null)
                 {
                     TestInstrumentDataInfoSO testInstrumentDataInfoSO = new TestInstrumentDataInfoSO();

@@ -522,6 +522,9 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(JTokenType.Null, infos[1]["DocumentSO"].Type);
             Assert.Empty(infos[1]["AuditDetailSOs"]);
             Assert.Empty(new TestInstrumentDataInfoService().GetTestInstrumentDataInfosByField("Sample", new List<string> { "9100" }));
+            HostJson("TestInstrumentDataInfoService", "ProcessAuditData", new JObject { ["ParentBelongsTo"] = "Sample", ["ParentRecordID"] = 9100, ["ChildBelongsTo"] = "Document", ["ChildRecordID"] = import.DocumentID, ["Active"] = true }.ToString(), "null", "null");
+            var bySample = Assert.Single(new TestInstrumentDataInfoService().GetTestInstrumentDataInfosByField("Sample", new List<string> { "9100" }));
+            Assert.Equal((test.TestID, "r91.csv"), (bySample.TestSO.TestID, bySample.DocumentSO.FileName));
         }
 
         /// <summary>
