@@ -53,9 +53,9 @@ namespace BraveNor.LIMS.ServicesLibrary
         }
 
         /// <summary>
-        /// Get All The PreFormedHeaderDetail.
+        /// Get The PreFormedHeaderDetails of the headers at one location.
         /// </summary>
-        /// <returns>All PreFormedHeaderDetail</returns>
+        /// <returns>The PreFormedHeaderDetails of the location's headers</returns>
         public List<PreFormedHeaderDetailSO> GetPreFormedHeaderDetailByLocationID(int locationID)
         {
             try
@@ -64,8 +64,8 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                 DAL.BusinessLogic.PreFormedHeaderDetailDataController controller = new DAL.BusinessLogic.PreFormedHeaderDetailDataController();
 
-                // All rows are loaded here; locationID plays no part in the query or in the loop.
-                DAL.BusinessEntities.PreFormedHeaderDetail[] preFormedHeaderDetailBOs = controller.GetAll();
+                // A detail carries no location of its own: it belongs to the location of its header.
+                DAL.BusinessEntities.PreFormedHeaderDetail[] preFormedHeaderDetailBOs = controller.GetManyByPreformedHeaderIDs(string.Join<int>(",", new DAL.BusinessLogic.PreFormedHeaderDataController().GetAll().Where(h => h.LocationID == locationID).Select(h => h.PreFormedHeaderID)));
 
                 foreach (DAL.BusinessEntities.PreFormedHeaderDetail preFormedHeaderDetailBO in preFormedHeaderDetailBOs)
                 {

@@ -288,6 +288,13 @@ namespace BraveNor.LIMS.Tests
             details.InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = header + 1, BelongsTo = "Note", RecordID = 2 });
             Assert.Single(details.GetPreFormedHeaderDetailsByPreformedHeaderID(header));
             Assert.Equal(2, details.GetPreFormedHeaderDetailsByPreformedHeaderIDs(new List<int> { header, header + 1 }).Count);
+
+            int location = Next();
+            PreFormedHeaderSO here = new PreFormedHeaderService().InsertPreFormedHeader(new PreFormedHeaderSO { PreFormedHeaderName = "Here", LocationID = location });
+            PreFormedHeaderSO there = new PreFormedHeaderService().InsertPreFormedHeader(new PreFormedHeaderSO { PreFormedHeaderName = "There", LocationID = location + 1 });
+            details.InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = here.PreFormedHeaderID, BelongsTo = "Scheme", RecordID = 3 });
+            details.InsertPreFormedHeaderDetail(new PreFormedHeaderDetailSO { PreFormedHeaderID = there.PreFormedHeaderID, BelongsTo = "Scheme", RecordID = 4 });
+            Assert.Equal(3, details.GetPreFormedHeaderDetailByLocationID(location).Single().RecordID);
         }
 
         [Fact]
