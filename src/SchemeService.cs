@@ -555,10 +555,9 @@ namespace BraveNor.LIMS.ServicesLibrary
                                 // Check for existing variable pricing
                                 var currentCostItems = new ObjectToCostItemService().GetObjectToCostItemsByBelongsToAndRecordID("Scheme", updatedSchemeSO.SchemeID.ToString());
                                 // updatedSchemeElements is null when no elements were passed with
-                                // this call. GetVariablePricingCostItems then throws once a
-                                // candidate entry matches the method code, because it reads from
-                                // that list.
-                                foreach (var costCodeID in GetVariablePricingCostItems(updatedSchemeElements, currentCostItems, updatedSchemeSO.DigestCode, _customVariablePricingList))
+                                // this call. The new scheme then has no elements, so an empty list
+                                // stands in for it and no candidate that names elements qualifies.
+                                foreach (var costCodeID in GetVariablePricingCostItems(updatedSchemeElements ?? new List<SchemeElementSO>(), currentCostItems, updatedSchemeSO.DigestCode, _customVariablePricingList))
                                 {
                                     ObjectToCostItemSO vpItem = new ObjectToCostItemSO();
                                     vpItem.BelongsTo = "Scheme";

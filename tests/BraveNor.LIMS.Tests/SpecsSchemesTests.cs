@@ -179,6 +179,14 @@ namespace BraveNor.LIMS.Tests
             Assert.Equal(5, Assert.Single(new ObjectToCaveatService().GetManyObjectToCaveatsByBelongsToAndRecordIDs("Scheme", new List<string> { id })).CaveatID);
             Assert.Equal("Dry first", Assert.Single(new NoteService().GetManyNotesByField(new List<string> { "TestMethod" + id }, "BelongsTo")).NoteText);
             Assert.Equal(new[] { "TestMethod" + id, "TestMethodVariant" + id }, new DocumentService().GetManyDocumentsByBelongsTo(new List<string> { "TestMethod" + id, "TestMethodVariant" + id }).OrderBy(d => d.DocumentID).Select(d => d.BelongsTo));
+
+            int location = Next();
+            NameValueSetSO costs = new NameValueSetService().InsertNameValueSet(new NameValueSetSO { NameValueSetName = "Variable costs", NameValueSetTypeID = 1, LocationID = location, Active = true });
+            new NameValueSetService().InsertNameValueSetDetail(new NameValueSetDetailSO { NameValueSetID = costs.NameValueSetID, Value2 = "CU" + location, Value3 = "Cu", Value4 = "40" });
+            SchemeSO priced = new SchemeService().UpdateSchemeWithDetails(new SchemeSO { SchemeID = -1, SchemeName = "Auto priced", DigestCode = "CU" + location, Flags = 4 },
+                null, null, null, null, null, null, null, null, null, location);
+            Assert.Empty(priced.SchemeElementSOs);
+            Assert.Empty(new ObjectToCostItemService().GetObjectToCostItemsByBelongsToAndRecordID("Scheme", priced.SchemeID.ToString()));
         }
 
         [Fact]
