@@ -1902,7 +1902,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         /// </summary>
         /// <param name="schemeElements"></param>
         /// <returns>List SchemeElementSO</returns>
-        private List<SchemeElementSO> ConvertToSOs(List<SchemeElement> schemeElements)
+        private List<SchemeElementSO> ConvertToSOs(List<SchemeElement> schemeElements, ILookup<int, int> referencingSchemeElementIDs = null)
         {
             // Every lookup below runs once for the whole list, not once per element, so a batch of
             // elements costs a fixed number of service calls. Null entries are skipped throughout,
@@ -1949,16 +1949,18 @@ namespace BraveNor.LIMS.ServicesLibrary
 
 
                 // References are followed only when they point to a different element with a
-                // positive ID. This keeps an element from loading itself. References are fetched
-                // through GetManySchemeElementBySchemeElementIDs, which calls back into this
-                // method, so a chain of references is loaded level by level. A longer chain makes
-                // more nested calls.
-                IEnumerable<int> referenceSchemeElementIDs = schemeElements.Where(s => s != null && s.ReferencedSchemeElementID != null && s.SchemeElementID != s.ReferencedSchemeElementID.GetValueOrDefault() && s.ReferencedSchemeElementID.GetValueOrDefault(0) > 0).Select(s => s.ReferencedSchemeElementID.Value);
+                // positive ID that is not among the elements whose references led to this one
+                // (referencingSchemeElementIDs, by element ID). This keeps an element from loading
+                // itself, directly or through a loop such as A to B to A. References are fetched
+                // through this method again, so a chain of references is loaded level by level. A
+                // longer chain makes more nested calls.
+                IEnumerable<int> referenceSchemeElementIDs = schemeElements.Where(s => s != null && s.ReferencedSchemeElementID != null && s.SchemeElementID != s.ReferencedSchemeElementID.GetValueOrDefault() && s.ReferencedSchemeElementID.GetValueOrDefault(0) > 0 && referencingSchemeElementIDs?[s.SchemeElementID].Contains(s.ReferencedSchemeElementID.Value) != true).Select(s => s.ReferencedSchemeElementID.Value);
                 List<SchemeElementSO> referenceSchemeElementsList = new List<SchemeElementSO>();
 
                 if (referenceSchemeElementIDs != null && referenceSchemeElementIDs.Count() > 0)
                 {
-                    List<SchemeElementSO> schemeElementSOList = GetManySchemeElementBySchemeElementIDs(referenceSchemeElementIDs.ToList());
+                    List<SchemeElementSO> schemeElementSOList = ConvertToSOs(new SchemeElementDataController().GetMany(string.Join(",", referenceSchemeElementIDs)),
+                        schemeElements.Where(s => s != null && s.ReferencedSchemeElementID.GetValueOrDefault(0) > 0).SelectMany(s => (referencingSchemeElementIDs?[s.SchemeElementID] ?? Enumerable.Empty<int>()).Append(s.SchemeElementID), (s, id) => new KeyValuePair<int, int>(s.ReferencedSchemeElementID.Value, id)).ToLookup(p => p.Key, p => p.Value));
 
                     if (schemeElementSOList != null && schemeElementSOList.Count() > 0)
                     {

@@ -194,6 +194,9 @@ namespace BraveNor.LIMS.Tests
         {
             SchemeSO scheme = new SchemeService().InsertScheme(new SchemeSO { SchemeName = "Sulphur", Active = true });
             SchemeElementSO sulphur = new SchemeService().InsertSchemeElement(new SchemeElementSO { SchemeID = scheme.SchemeID, ElementSymbol = "S" });
+            SchemeElementSO trioxide = new SchemeService().InsertSchemeElement(new SchemeElementSO { SchemeID = scheme.SchemeID, ElementSymbol = "SO3", ReferencedSchemeElementID = sulphur.SchemeElementID });
+            sulphur.ReferencedSchemeElementID = trioxide.SchemeElementID;
+            new SchemeService().UpdateSchemeElement(sulphur);
             SpecSO spec = new SpecService().InsertSpec(new SpecSO { SpecName = "Low sulphur" });
             SpecElementSO element = new SpecElementService().InsertSpecElement(new SpecElementSO { SpecID = spec.SpecID, ElementID = sulphur.SchemeElementID });
             new SpecRuleService().InsertSpecRule(new SpecRuleSO { SpecID = spec.SpecID });
@@ -201,6 +204,7 @@ namespace BraveNor.LIMS.Tests
             var (code, shown) = Host("SpecElementService", "GetSpecElementBySpecElementID", element.SpecElementID.ToString());
             Assert.Equal(0, code);
             Assert.Equal("S", JObject.Parse(shown)["SchemeElementSO"].Value<string>("ElementSymbol"));
+            Assert.Equal("SO3", JObject.Parse(shown)["SchemeElementSO"]["ReferencedSchemeElementSO"].Value<string>("ElementSymbol"));
             var (listed, specs) = Host("SpecService", "GetManySpecsByField", "[\"" + spec.SpecID + "\"]", "SpecID", "\"\"", "true");
             Assert.Equal(0, listed);
             JToken found = JArray.Parse(specs).Single();
