@@ -1431,12 +1431,10 @@ namespace BraveNor.LIMS.ServicesLibrary
 
                                         if (reportResultsperSample != null && reportResultsperSample.Count > 0)
                                         {
-                                            // The digest filter here is the reverse of the job
-                                            // export. With a blank digest code, only standards on
-                                            // results with that same blank code are kept. With a
-                                            // digest code given, standards from all digests are
-                                            // listed.
-                                            if (string.IsNullOrWhiteSpace(digestcode))
+                                            // With a digest code given, only standards on results
+                                            // with that code are kept. With a blank digest code,
+                                            // standards from all digests are listed.
+                                            if (!string.IsNullOrWhiteSpace(digestcode))
                                             {
                                                 standardIds = string.Join("|", System.Linq.Enumerable.ToList(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(reportResultsperSample, w => w.DigestCode == digestcode && (w.StandardID.GetValueOrDefault(0) > 0)), s => s.StandardID))));
                                             }

@@ -337,6 +337,20 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
+        public void ABatchsResultCsvListsTheStandardsOfTheRequestedDigestOnly()
+        {
+            Sample sample = new SampleDataController().InsertOne(new Sample { ClientSampleNo = "S-68", SampleSequence = 1 });
+            long batch = new BatchService().InsertBatch(new BatchSO { Name = "B-68", LocationID = 6 }).BatchID;
+            new BatchObjectsService().InsertBatchObjects(new BatchObjectsSO { BatchID = batch, ObjectID = sample.SampleID, ObjectType = "Sample", SampleID = sample.SampleID, SequenceNo = 1 });
+            new ResultDataController().InsertMany(new List<Result>
+            {
+                new Result { SampleID = sample.SampleID, ElementSymbol = "Au", DigestCode = "FA30", FormatedEntry = "1.2", StandardID = 41 },
+                new Result { SampleID = sample.SampleID, ElementSymbol = "Cu", DigestCode = "AR", FormatedEntry = "0.5", StandardID = 42 }
+            });
+            Assert.EndsWith(",FA30,,41,1.2,0.5", new ResultService().GetResultsByBatchName(6, "B-68", "FA30", null).Split(Environment.NewLine)[1]);
+        }
+
+        [Fact]
         public void ResultTablesOfAnUnknownJobOrBatchAreEmpty()
         {
             var service = new ResultDataTableService();
