@@ -340,9 +340,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             StandardCRMDefaultSO.CertifiedSTDDEV = StandardCRMDefault.CertifiedSTDDEV;
             StandardCRMDefaultSO.CertifiedValue = StandardCRMDefault.CertifiedValue;
-            // A null CertifiedValueUnitID from the data layer becomes 0 here, so callers cannot
-            // tell a missing unit from a unit whose ID is 0.
-            StandardCRMDefaultSO.CertifiedValueUnitID = StandardCRMDefault.CertifiedValueUnitID.GetValueOrDefault();
+            StandardCRMDefaultSO.CertifiedValueUnitID = StandardCRMDefault.CertifiedValueUnitID;
             StandardCRMDefaultSO.CreatedBy = StandardCRMDefault.CreatedBy;
             StandardCRMDefaultSO.CreatedOn = StandardCRMDefault.CreatedOn;
             StandardCRMDefaultSO.DigestCode = StandardCRMDefault.DigestCode;
@@ -356,8 +354,6 @@ namespace BraveNor.LIMS.ServicesLibrary
             StandardCRMDefaultSO.StandardID = StandardCRMDefault.StandardID.GetValueOrDefault();
             StandardCRMDefaultSO.UCL = StandardCRMDefault.UCL;
             StandardCRMDefaultSO.UnCertifiedValue = StandardCRMDefault.UnCertifiedValue;
-            // UnCertifiedValueUnitID is copied without GetValueOrDefault, unlike
-            // CertifiedValueUnitID above, so the two unit IDs do not follow the same null rule.
             StandardCRMDefaultSO.UnCertifiedValueUnitID = StandardCRMDefault.UnCertifiedValueUnitID;
             StandardCRMDefaultSO.PrecissionType = StandardCRMDefault.PrecissionType;
             StandardCRMDefaultSO.CertifiedCount = StandardCRMDefault.CertifiedCount;
@@ -413,7 +409,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             StandardCRMDefaultSO.CertifiedSTDDEV = StandardCRMDefault.CertifiedSTDDEV;
             StandardCRMDefaultSO.CertifiedValue = StandardCRMDefault.CertifiedValue;
-            StandardCRMDefaultSO.CertifiedValueUnitID = StandardCRMDefault.CertifiedValueUnitID.GetValueOrDefault();
+            StandardCRMDefaultSO.CertifiedValueUnitID = StandardCRMDefault.CertifiedValueUnitID;
             StandardCRMDefaultSO.CreatedBy = StandardCRMDefault.CreatedBy;
             StandardCRMDefaultSO.CreatedOn = StandardCRMDefault.CreatedOn;
             StandardCRMDefaultSO.DigestCode = StandardCRMDefault.DigestCode;

@@ -411,9 +411,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             StandardCRMSO.CertifiedSTDDEV = StandardCRM.CertifiedSTDDEV;
             StandardCRMSO.CertifiedValue = StandardCRM.CertifiedValue;
-            // A missing unit id on the stored record comes back as the type's default value rather
-            // than null, so callers can't tell "no unit" from a real default id.
-            StandardCRMSO.CertifiedValueUnitID = StandardCRM.CertifiedValueUnitID.GetValueOrDefault();
+            StandardCRMSO.CertifiedValueUnitID = StandardCRM.CertifiedValueUnitID;
             StandardCRMSO.CreatedBy = StandardCRM.CreatedBy;
             StandardCRMSO.CreatedOn = StandardCRM.CreatedOn;
             StandardCRMSO.DetectionLimit = StandardCRM.DetectionLimit;

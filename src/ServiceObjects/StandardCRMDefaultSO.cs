@@ -27,7 +27,7 @@ namespace BraveNor.LIMS.ServiceObjects
         public string AD { get; set; }
         public string PrecisionPerformance { get; set; }
         public string NormalityAssessment { get; set; }
-        public int CertifiedValueUnitID { get; set; }
+        public int? CertifiedValueUnitID { get; set; }
         public int StandardID { get; set; }
         public string ActionRequired { get; set; }
     }

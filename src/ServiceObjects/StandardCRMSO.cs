@@ -31,6 +31,6 @@ namespace BraveNor.LIMS.ServiceObjects
         public string OxideFactor { get; set; }
         public int Level { get; set; }
         public string CRMElement { get; set; }
-        public int CertifiedValueUnitID { get; set; }
+        public int? CertifiedValueUnitID { get; set; }
     }
 }

@@ -218,6 +218,13 @@ namespace BraveNor.LIMS.Tests
             Assert.Single(crms.GetStandardCRMByDigestByStandardID("'FA30'", "41", "1"));
             Assert.Equal(2, crms.GetStandardCRMByDigestByStandardID("FA30,AR", "41", "").Count);
             Assert.Equal("Cu", Assert.Single(crms.GetStandardCRMByElementbyDigestByStandardID("Cu", "AR, FA30", "41,42", null)).ElementSymbol);
+            StandardCRMSO crm = crms.GetStandardCRMByID(new StandardCRMDataController().InsertOne(new StandardCRM { StandardID = 43, ElementSymbol = "Pt" }).StandardCRMID);
+            crms.UpdateStandardCRM(crm);
+            Assert.Null(new StandardCRMDataController().GetOne(crm.StandardCRMID).CertifiedValueUnitID);
+            var defaults = new StandardCRMDefaultService();
+            StandardCRMDefaultSO crmDefault = defaults.GetStandardCRMDefaultByID(new StandardCRMDefaultDataController().InsertOne(new StandardCRMDefault { StandardID = 43, ElementSymbol = "Pt" }).StandardCRMDefaultID);
+            defaults.UpdateStandardCRMDefault(crmDefault);
+            Assert.Null(new StandardCRMDefaultDataController().GetOne(crmDefault.StandardCRMDefaultID).CertifiedValueUnitID);
         }
 
         [Fact]
