@@ -168,22 +168,22 @@ namespace BraveNor.LIMS.ServicesLibrary
                     #region Fetch Invoice Details                    
                     if (originalJobData != null)
                     {
+                        #region Fetch the status IDs
+                        List<StatusSO> allstatus = new StatusService().GetAllStatus();
+                        if (allstatus != null)
+                        {
+                            uninvoicedJobStatus = allstatus.FirstOrDefault(x => x.Status == "Uninvoiced" && x.Type == "JOB");
+                            logInJobStatus = allstatus.FirstOrDefault(x => x.Status == "Log-In" && x.Type == "JOB");
+                            plannedTestStatus = allstatus.FirstOrDefault(x => x.Status == "Planned" && x.Type == "TEST");
+                            InvoicedInvoiceStatus = allstatus.FirstOrDefault(x => x.Status == "Invoiced" && x.Type == "INVOICE");
+                        }
+                        #endregion Fetch the status IDs
+
                         #region Fetch and Assign the the unmerged fresh invoice, if the jobdata is un invoiced
                         if ((originalJobData.Flags & (int)JobFlags.Uninvoiced) == (int)JobFlags.Uninvoiced)
                         {
                             invService = new InvoiceService();
                             List<InvoiceSO> originalInvoiceSOs = invService.GetManyInvoicesByField(new List<string>() { originalJobData.JobID.ToString() }, "JobID", true);
-
-                            #region Fetch the status IDs
-                            List<StatusSO> allstatus = new StatusService().GetAllStatus();
-                            if (allstatus != null)
-                            {
-                                uninvoicedJobStatus = allstatus.FirstOrDefault(x => x.Status == "Uninvoiced" && x.Type == "JOB");
-                                logInJobStatus = allstatus.FirstOrDefault(x => x.Status == "Log-In" && x.Type == "JOB");
-                                plannedTestStatus = allstatus.FirstOrDefault(x => x.Status == "Planned" && x.Type == "TEST");
-                                InvoicedInvoiceStatus = allstatus.FirstOrDefault(x => x.Status == "Invoiced" && x.Type == "INVOICE");
-                            }
-                            #endregion Fetch the status IDs
 
                             if (originalInvoiceSOs != null)
                             {
