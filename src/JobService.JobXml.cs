@@ -203,7 +203,7 @@ namespace BraveNor.LIMS.ServicesLibrary
             // ConvertDateTimeToXMLString when jobSO is not a JobVerifuelSO. That helper has to
             // accept null here.
             sb.AppendLine("<BunkerDate>" + Global.ConvertDateTimeToXMLString(jobVerifuelSO?.BunkerDate) + "</BunkerDate>");
-            sb.AppendLine("<GradeOrdered>" + jobVerifuelSO?.GradeOrdered + "</GradeOrdered>");
+            sb.AppendLine("<GradeOrdered>" + (jobVerifuelSO?.GradeOrdered ?? Global.ReplaceStringXMLCharachers((jobSO as JobMMTSO)?.GradeOrdered)) + "</GradeOrdered>");
             sb.AppendLine("<GradeSulphurContent>" + Global.ReplaceStringXMLCharachers(jobVerifuelSO?.GradeSulphurContent) + "</GradeSulphurContent>");
             sb.AppendLine("<FuelUsage>" + Global.ReplaceStringXMLCharachers(jobVerifuelSO?.FuelUsage) + "</FuelUsage>");
             sb.AppendLine("<QuantityOrdered>" + jobVerifuelSO?.QuantityOrdered + "</QuantityOrdered>");
@@ -270,9 +270,8 @@ namespace BraveNor.LIMS.ServicesLibrary
 
             sb.AppendLine("<LotNo>" + Global.ReplaceStringXMLCharachers(jobMMTSO?.LotNo) + "</LotNo>");
             // GradeOrdered here comes from JobMMTSO and is escaped as text. The fuel block above
-            // emits its own GradeOrdered from JobVerifuelSO without escaping. Both elements are
-            // always present, and at most the one for the matching subtype carries a value,
-            // depending on the job's type.
+            // emits its own GradeOrdered from JobVerifuelSO without escaping, or else this value,
+            // since a reader takes the first element of a name. Both elements are always present.
             sb.AppendLine("<GradeOrdered>" + Global.ReplaceStringXMLCharachers(jobMMTSO?.GradeOrdered) + "</GradeOrdered>");
             sb.AppendLine("<IsMadeUpComposite>" + jobMMTSO?.IsMadeUpComposite + "</IsMadeUpComposite>");
             sb.AppendLine("<IsNoMsds>" + jobMMTSO?.IsNoMsds + "</IsNoMsds>");

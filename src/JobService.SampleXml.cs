@@ -245,7 +245,8 @@ public partial class JobService
 	        sampleXML.AppendLine("<FinalConditionColor>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleSO?.FinalConditionColor) + "</FinalConditionColor>");
 
 	        // The operational fields exist only on SampleOPSO. The as cast yields null for any
-	        // other record type, so these elements are written empty instead of being skipped.
+	        // other record type, so these elements are written empty instead of being skipped
+	        // (DeliveredDate and DeliveredBy carry a food record's values, see the food block).
 	        // Consumers can rely on the elements being present for every sample.
 	        BraveNor.LIMS.ServiceObjects.SampleOPSO sampleOPSO = sampleSO as BraveNor.LIMS.ServiceObjects.SampleOPSO;
 
@@ -263,9 +264,9 @@ public partial class JobService
 
 	        sampleXML.AppendLine("<CollectedBy>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleOPSO?.CollectedBy) + "</CollectedBy>");
 
-	        sampleXML.AppendLine("<DeliveredDate>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ConvertDateTimeToXMLString(sampleOPSO?.DeliveredDate) + "</DeliveredDate>");
+	        sampleXML.AppendLine("<DeliveredDate>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ConvertDateTimeToXMLString(sampleOPSO?.DeliveredDate ?? (sampleSO as BraveNor.LIMS.ServiceObjects.SampleFoodSO)?.DeliveredDate) + "</DeliveredDate>");
 
-	        sampleXML.AppendLine("<DeliveredBy>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleOPSO?.DeliveredBy) + "</DeliveredBy>");
+	        sampleXML.AppendLine("<DeliveredBy>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleOPSO?.DeliveredBy ?? (sampleSO as BraveNor.LIMS.ServiceObjects.SampleFoodSO)?.DeliveredBy) + "</DeliveredBy>");
 
 	        sampleXML.AppendLine("<DeliverTo>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleOPSO?.DeliverTo) + "</DeliverTo>");
 
@@ -352,9 +353,8 @@ public partial class JobService
 
 	        sampleXML.AppendLine("<ApprovalNo>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleFoodSO?.ApprovalNo) + "</ApprovalNo>");
 
-	        // This element name was already emitted in the operational block. For a food record,
-	        // the fragment carries a DeliveredDate element from each block, with the operational
-	        // one empty unless the record is also a SampleOPSO.
+	        // These element names were already emitted in the operational block, which carries
+	        // the food values too, since a reader takes the first element of a name.
 	        sampleXML.AppendLine("<DeliveredDate>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ConvertDateTimeToXMLString(sampleFoodSO?.DeliveredDate) + "</DeliveredDate>");
 
 	        sampleXML.AppendLine("<DeliveredBy>" + BraveNor.LIMS.DAL.BusinessLogic.Global.ReplaceStringXMLCharachers(sampleFoodSO?.DeliveredBy) + "</DeliveredBy>");

@@ -422,11 +422,16 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
-        public void AVerifuelJobFromATemplateKeepsTheJobsClientOrderNO()
+        public void AVerifuelJobFromATemplateKeepsTheJobsClientOrderNOAndAnMMTJobItsGradeOrdered()
         {
             JobVerifuelSO source = new JobVerifuelService().InsertJobVerifuel(new JobVerifuelSO { JobName = "SRC-VF", LocationID = 4, DivisionID = 4, ClientOrderNO = "PO-9c" });
             JobTemplateSO template = new JobTemplateService().InsertJobTemplate(new JobTemplateSO { JobTemplateName = "T-VF", JobID = source.JobID });
             Assert.Equal("PO-9c", new JobService().CreateJobFromTemplate(template.JobTemplateID, 4, 9, "VF", "FROM-VF", "Z1", "ann", "2026-12-13").ClientOrderNO);
+
+            // The MMT GradeOrdered element follows the (empty) verifuel one of the same name.
+            JobMMTSO mmt = new JobMMTService().InsertJobMMT(new JobMMTSO { JobName = "SRC-MMT", LocationID = 4, DivisionID = 5, GradeOrdered = "G-62" });
+            JobTemplateSO mmtTemplate = new JobTemplateService().InsertJobTemplate(new JobTemplateSO { JobTemplateName = "T-MMT", JobID = mmt.JobID });
+            Assert.Equal("G-62", Assert.IsType<JobMMTSO>(new JobService().CreateJobFromTemplate(mmtTemplate.JobTemplateID, 5, 9, "MT", "FROM-MMT", "Z1", "ann", "2026-12-13")).GradeOrdered);
         }
 
         [Fact]
