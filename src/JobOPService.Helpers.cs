@@ -157,9 +157,9 @@ namespace BraveNor.LIMS.ServicesLibrary
         }
 
         /// <summary>
-        /// Runs without a transaction, so it is not rolled back with any caller's transaction.
+        /// Runs in the caller's transaction when one is given.
         /// </summary>
-        private void DeleteJobData(long jobID)
+        private void DeleteJobData(long jobID, DbTransaction dbTransaction = null)
         {
             string sqlQuery = string.Format("exec dbo.DeleteJobOPData @jobID={0}", jobID);
 
@@ -170,11 +170,11 @@ namespace BraveNor.LIMS.ServicesLibrary
             };
 
             var commonService = new CommonService();
-            commonService.GenericSearchILSQL(wCFSearchParameter);
+            commonService.GenericSearchILSQL(wCFSearchParameter, dbTransaction);
         }
 
         /// <summary>
-        /// Runs without a transaction, like DeleteJobData.
+        /// Runs without a transaction.
         /// </summary>
         private void DeleteSampleContainerbySampleID(long sampleId)
         {

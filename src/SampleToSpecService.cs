@@ -137,7 +137,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         /// </summary>
         /// <param name="SampleToSpec">List of SampleToSpec records in the form of SampleToSpec-SO that is to be inserted</param>
         /// <returns>List of SampleToSpec records in the form of SampleToSpec-SO after insertion</returns>
-        public List<SampleToSpecSO> InsertManySampleToSpec(List<SampleToSpecSO> SampleToSpec)
+        public List<SampleToSpecSO> InsertManySampleToSpec(List<SampleToSpecSO> SampleToSpec, DbTransaction dbTransaction = null)
         {
             List<SampleToSpecSO> _lstObjSO = new List<SampleToSpecSO>();
             try
@@ -152,7 +152,7 @@ namespace BraveNor.LIMS.ServicesLibrary
                 SampleToSpecDataController obj = new SampleToSpecDataController();
                 // The returned list is rebuilt from the controller's result, so values filled in
                 // on storage are reflected here, unlike the single insert.
-                List<SampleToSpec> _lstObjInsertedBE = obj.InsertMany(_lstObjBE);
+                List<SampleToSpec> _lstObjInsertedBE = obj.InsertMany(_lstObjBE, dbTransaction);
 
                 foreach (SampleToSpec _objInsertedBE in _lstObjInsertedBE)
                 {

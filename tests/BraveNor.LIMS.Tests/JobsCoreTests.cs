@@ -412,12 +412,19 @@ namespace BraveNor.LIMS.Tests
         }
 
         [Fact]
-        public void ExternalJobsTakeNewSamplesThatCarryNoContainersList()
+        public void ExternalJobsTakeNewSamplesThatCarryNoContainersListAndAFailedReimportKeepsTheOldJob()
         {
             var service = new JobOPService();
             service.InsertNewJobFromExternal(new JobOPSO { JobName = "EXT-1", LocationID = 1, SourceSystemJobName = "EXT-1", SampleOPs = new List<SampleOPSO> { new SampleOPSO { SampleSequence = 1 } } });
             long jobID = Convert.ToInt64(new ILSqlDataController().ExecuteQuery("select max(jobid) from job where jobname = 'EXT-1'", null)[0].Results[0]);
             service.UpdateExternalJob(new JobOPSO { JobID = jobID, JobName = "EXT-1", LocationID = 1, SampleOPs = new List<SampleOPSO> { new SampleOPSO { SampleSequence = 2 } } });
+            Assert.Equal(new[] { "EXT-1-001", "EXT-1-002" }, new SampleDataController().GetSamplesByJobID(jobID).Select(s => s.ClientSampleNo).OrderBy(n => n));
+
+            // A re-import that fails at a later step (its test carries the key of a stored test) leaves the old job whole.
+            long storedTestID = new TestDataController().InsertOne(new Test { SuiteID = 5 }).TestID;
+            Assert.ThrowsAny<Exception>(() => service.InsertNewJobFromExternal(new JobOPSO { JobName = "EXT-1", LocationID = 1, SourceSystemJobName = "EXT-1",
+                SampleOPs = new List<SampleOPSO> { new SampleOPSO { SampleSequence = 1, SampleTests = new List<TestSO> { new TestSO { TestID = storedTestID } } } } }));
+            Assert.Equal(jobID, Convert.ToInt64(new ILSqlDataController().ExecuteQuery("select max(jobid) from job where jobname = 'EXT-1'", null)[0].Results[0]));
             Assert.Equal(new[] { "EXT-1-001", "EXT-1-002" }, new SampleDataController().GetSamplesByJobID(jobID).Select(s => s.ClientSampleNo).OrderBy(n => n));
         }
 
