@@ -304,6 +304,10 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
+                if (new SourceSystemService().Authenticate(userName, password) <= 0)
+                {
+                    throw new UnauthorizedAccessException("The user name and password match no source system.");
+                }
                 var newLog = new TransactionLog()
                 {
                     Message = inputStream,
@@ -331,6 +335,10 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
+                if (new SourceSystemService().Authenticate(userName, password) <= 0)
+                {
+                    throw new UnauthorizedAccessException("The user name and password match no source system.");
+                }
                 var newLog = new TransactionLog()
                 {
                     Message = inputStream,
@@ -385,6 +393,10 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
+                if (new SourceSystemService().Authenticate(userName, password) <= 0)
+                {
+                    throw new UnauthorizedAccessException("The user name and password match no source system.");
+                }
                 var newLog = new TransactionLog()
                 {
                     Message = inputStream,
@@ -499,6 +511,10 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
+                if (new SourceSystemService().Authenticate(userName, password) <= 0)
+                {
+                    throw new UnauthorizedAccessException("The user name and password match no source system.");
+                }
                 var newLog = new TransactionLog()
                 {
                     MessageFormat = streamFormat,
