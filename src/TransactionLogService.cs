@@ -304,10 +304,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
-                if (new SourceSystemService().Authenticate(userName, password) <= 0)
-                {
-                    throw new UnauthorizedAccessException("The user name and password match no source system.");
-                }
+                CheckSourceSystemCredentials(userName, password);
                 var newLog = new TransactionLog()
                 {
                     Message = inputStream,
@@ -335,10 +332,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
-                if (new SourceSystemService().Authenticate(userName, password) <= 0)
-                {
-                    throw new UnauthorizedAccessException("The user name and password match no source system.");
-                }
+                CheckSourceSystemCredentials(userName, password);
                 var newLog = new TransactionLog()
                 {
                     Message = inputStream,
@@ -393,10 +387,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
-                if (new SourceSystemService().Authenticate(userName, password) <= 0)
-                {
-                    throw new UnauthorizedAccessException("The user name and password match no source system.");
-                }
+                CheckSourceSystemCredentials(userName, password);
                 var newLog = new TransactionLog()
                 {
                     Message = inputStream,
@@ -511,10 +502,7 @@ namespace BraveNor.LIMS.ServicesLibrary
         {
             try
             {
-                if (new SourceSystemService().Authenticate(userName, password) <= 0)
-                {
-                    throw new UnauthorizedAccessException("The user name and password match no source system.");
-                }
+                CheckSourceSystemCredentials(userName, password);
                 var newLog = new TransactionLog()
                 {
                     MessageFormat = streamFormat,
@@ -668,6 +656,17 @@ namespace BraveNor.LIMS.ServicesLibrary
         #endregion Custom Methods
 
         #region Private Methods
+
+        /// <summary>
+        /// Throws when the user name and password match no source system, before anything is logged or written.
+        /// </summary>
+        private void CheckSourceSystemCredentials(string userName, string password)
+        {
+            if (new SourceSystemService().Authenticate(userName, password) <= 0)
+            {
+                throw new UnauthorizedAccessException("The user name and password match no source system.");
+            }
+        }
 
         private string GetFilePathMapping(string fileName)
         {
